@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+[System.Serializable]
+public class ClassInt 
+{
+	public int[] value;		
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ClassButtonUnit
+{
+	public string name;
+	public int index;
+}

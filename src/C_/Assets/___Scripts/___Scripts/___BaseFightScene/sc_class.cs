@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class sc_class : MonoBehaviour 
+{	
+	
+	
+}

@@ -1,0 +1,194 @@
+using UnityEngine;
+
+public class sc_body : MonoBehaviour {
+
+	public Transform create_point;
+
+	[SerializeField]private gui_button2 	button_back;
+
+
+	[SerializeField]
+	private sc_info script_info;
+	[SerializeField]
+	private sc_game script_game;
+	
+	private Transform 	unit;
+	[SerializeField]
+	private Transform[] point_weapon;
+	
+	private Transform 	pelvus;
+	private Transform 	spine_1;
+	private Transform 	spine_2;
+	private Transform 	head;
+	private Transform 	foot_l;
+	private Transform 	foot_r;
+	private Transform 	fofearm_l;
+	private Transform 	fofearm_r;
+	private Transform 	hand_l;
+	private Transform 	hand_r;
+	
+	private Transform 	item_l;
+	private Transform 	item_r;
+	
+	[SerializeField]
+	private Transform camera_tr;
+	[SerializeField]
+	private Transform[] point;
+	
+	[SerializeField]
+	private Transform[] camera_point;
+	private float angle;
+	private int camera_index;
+	
+	void Start()
+	{
+
+	}
+	
+	void Update () 
+	{
+		if(camera_tr && camera_point[camera_index])
+		{
+			camera_tr.position = 	Vector3.Lerp(camera_tr.position, 	camera_point[camera_index].position, 10*Time.deltaTime);
+			camera_tr.eulerAngles = Vector3.Lerp(camera_tr.eulerAngles, camera_point[camera_index].eulerAngles, 10*Time.deltaTime);
+		}
+		
+	}
+	
+	public void CreateUnit(ClassGlobalUnit _unit, bool _sword, bool _bow, bool _shield, int _camera)
+	{
+		camera_index=_camera;				
+		
+		
+		int v11 = 1;
+		if(_unit.body.Length >0)
+		{
+			v11 = _unit.body[0].value[Random.Range(0, _unit.body[0].value.Length)];
+		}
+		int v12 = 1;
+		if(_unit.body.Length >0)
+		{
+			v12 = _unit.body[1].value[Random.Range(0, _unit.body[1].value.Length)];
+		}		
+		
+		int v21 = _unit.armor[0].value[Random.Range(0, _unit.armor[0].value.Length)];
+		int v22 = _unit.armor[1].value[Random.Range(0, _unit.armor[1].value.Length)];
+		int v23 = _unit.armor[2].value[Random.Range(0, _unit.armor[2].value.Length)];
+		int v24 = _unit.armor[3].value[Random.Range(0, _unit.armor[3].value.Length)];
+		int v26 = _unit.armor[4].value[Random.Range(0, _unit.armor[4].value.Length)];
+		int v27 = _unit.armor[5].value[Random.Range(0, _unit.armor[5].value.Length)];
+		
+		if(v22 == 0)
+		{
+			v22=100;
+		}
+		
+		if(v23 == 0)
+		{
+			v23=101;
+		}
+		
+		if(unit)
+		{
+			Destroy(unit.gameObject);
+		}
+
+		unit = Instantiate(script_info.objects[v22].objects[0], create_point.position, create_point.rotation) as Transform;
+		unit.parent = transform;
+		FindBones(unit);
+		
+		CreateArmor(script_info.hand[0], hand_l);
+		CreateArmor(script_info.hand[1], hand_r);		
+		
+		if(v21 > 0)
+		{
+			CreateArmor(script_info.objects[v21].objects[0], head);		
+		}
+		else
+			if(v12 > 0)
+			{
+				Transform _object = CreateArmor(script_info.hair[v12], head);
+				Color color = script_game.color_hair[Random.Range(0, script_game.color_hair.Length)];
+				
+				_object.GetChild(0).renderer.material.color = color;
+				_object.GetChild(1).renderer.material.color = color;
+			}
+	
+		CreateArmor(script_info.objects[v23].objects[0], foot_l);		
+		CreateArmor(script_info.objects[v23].objects[1], foot_r);	
+		
+		if(_shield && v24 > 0)
+		{
+			CreateArmor(script_info.objects[v24].objects[0], fofearm_l);					
+		}
+		
+		
+		if(_sword && v26 > 0 && script_info.objects[v26].type2 != 2)
+		{
+			CreateArmor(script_info.objects[v26].objects[0], point[0]);					
+		}
+		else
+			if(_sword && v26 > 0)
+			{
+				CreateArmor(script_info.objects[v26].objects[0], point[1]);					
+			}
+			
+		if(_bow && v27 > 0)
+		{
+			CreateArmor(script_info.objects[v27].objects[1], spine_2);
+			CreateArmor(script_info.objects[v27].objects[0], point[2]);					
+		}
+
+		if(script_info.objects[v21].value[0] || v21 == 0)
+		{
+			CreateArmor(script_info.head[v11], head);	
+		}
+		
+		unit.localScale = new Vector3(10, 10, 10);
+	}
+	
+	private void FindBones(Transform _unit)
+	{
+		pelvus   	 = _unit.FindChild("abdomen");
+		spine_1   	 = pelvus.FindChild("spine");
+		foot_l 	 	 = pelvus.FindChild("thigh.L").FindChild("calf.L");
+		foot_r 	 	 = pelvus.FindChild("thigh.R").FindChild("calf.R");
+		spine_2		 = spine_1.FindChild("thorax");
+ 	    head		 = spine_2.FindChild("head");
+		fofearm_l	 = spine_2.FindChild("shoulder.L").FindChild("upperarm.L").FindChild("forearm.L");
+		fofearm_r	 = spine_2.FindChild("shoulder.R").FindChild("upperarm.R").FindChild("forearm.R");
+		hand_l 		 = fofearm_l.FindChild("hand.L");
+		hand_r 		 = fofearm_r.FindChild("hand.R");
+		
+		item_l		 = hand_l.FindChild("item.L");
+		item_r		 = hand_r.FindChild("item.R");
+
+
+		CreatePoint(0,spine_1);
+		CreatePoint(1,spine_2);
+		CreatePoint(2,spine_2);
+	}
+	
+	public Transform CreateArmor(Transform _object, Transform _bone)
+	{
+		Transform item = Instantiate(_object) as Transform;
+		item.parent = _bone;
+		
+		item.localPosition = Vector3.zero;
+		item.localEulerAngles = Vector3.zero;
+		
+		
+		return item;
+	}
+	
+	public void CreatePoint(int _point, Transform _bone)
+	{
+		Transform item = Instantiate(point_weapon[_point]) as Transform;
+		item.parent = _bone;
+		
+		item.localPosition = Vector3.zero;
+		item.localEulerAngles = Vector3.zero;
+		
+		point[_point]=item.GetChild(0);
+	}
+}
