@@ -188,7 +188,7 @@ public class sc_global_move : MonoBehaviour
         }
     }
 
-    public void Go(Vector3 _position, Transform _target)
+    public void Go(Vector3 _position, Transform _target = null)
     {
         if(script_unit.hide)
         {

@@ -216,7 +216,7 @@ public class global_windows : MonoBehaviour
     }
 
     //---------------------Окна--------------------------
-    public void ActivateWindow(bool _active, int _num, int _time = 0, bool _camera = true)
+    public void ActivateWindow(bool _active, int _num = 0, int _time = 0, bool _camera = true)
     {  
 
         window_num = _num;
@@ -285,7 +285,7 @@ public class global_windows : MonoBehaviour
         }
     }
     //-----------------------------------------------
-    public void SelectList(int _num, int _index)
+    public void SelectList(int _num = 0, int _index = 0)
     {
         if (_index == 0)
         {
@@ -299,7 +299,7 @@ public class global_windows : MonoBehaviour
         }
     }
     //------------------------------------
-    public void SelectObject(int _index, List<int> _objects, int _object)
+    public void SelectObject(int _index, List<int> _objects, int _object = 0)
     {
         if (_index == 0)
         {

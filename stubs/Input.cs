@@ -1,0 +1,67 @@
+// Stand-in for the Unity engine (UnityEngine): Input, fed by the start (Tap, Key, SetAxis are not Unity's).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum KeyCode { None, Alpha1, Alpha2, Alpha3, I, K, L, M, P, R, T, U, V, Y, Keypad1, Keypad2, LeftControl, LeftShift, Mouse0, Mouse1 }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position;
+        public Vector2 deltaPosition;
+        public TouchPhase phase;
+    }
+
+    public static class Input
+    {
+        static readonly List<Vector2> taps = new List<Vector2>();
+        static readonly List<KeyCode> keys = new List<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        static Touch[] current = new Touch[0];
+        static Vector3 mouse;
+
+        // GUI coordinates (y from the top): a touch Began at (x, Screen.height - y) in the next frame, Ended in the one after;
+        // Mouse0 down and up likewise; mousePosition moves there
+        public static void Tap(float x, float y) { taps.Add(new Vector2(x, Screen.height - y)); }
+        // the key is down in the next frame and up in the one after
+        public static void Key(KeyCode code) { keys.Add(code); }
+        public static void SetAxis(string name, float value) { axes[name] = value; }
+
+        internal static void NextFrame()
+        {
+            up.Clear();
+            up.UnionWith(down);
+            down.Clear();
+            foreach (KeyCode k in keys) down.Add(k);
+            keys.Clear();
+            List<Touch> touches = new List<Touch>();
+            foreach (Touch t in current)
+                if (t.phase == TouchPhase.Began) touches.Add(new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Ended });
+            foreach (Vector2 p in taps)
+            {
+                touches.Add(new Touch { fingerId = touches.Count, position = p, phase = TouchPhase.Began });
+                down.Add(KeyCode.Mouse0);
+                mouse = p;
+            }
+            taps.Clear();
+            current = touches.ToArray();
+        }
+        internal static void Reset() { taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); axes.Clear(); current = new Touch[0]; mouse = Vector3.zero; }
+        internal static List<Vector2> BeganGui()
+        {
+            List<Vector2> list = new List<Vector2>();
+            foreach (Touch t in current) if (t.phase == TouchPhase.Began) list.Add(new Vector2(t.position.x, Screen.height - t.position.y));
+            return list;
+        }
+
+        public static Touch[] touches { get { return (Touch[])current.Clone(); } }
+        public static Vector3 mousePosition { get { return mouse; } }
+        public static bool GetKey(KeyCode key) { return down.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
+        public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0; }
+    }
+}
