@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-// The commands of the console (and of tests): screen, press NAME, tap X Y, key CODE, wait S, quit.
+// The commands of the console (and of tests): screen, press NAME, tap X Y, key CODE, type TEXT, wait S, quit.
 // Each runs at least one frame; the answer ends with the scenes that were loaded meanwhile.
 public static class Commands
 {
@@ -56,11 +56,16 @@ public static class Commands
                     answer.AppendLine("waited " + s + " s");
                     Frames(Math.Max(1, (int)Math.Round(s / Engine.step)), answer);
                     break;
+                case "type":
+                    Input.Type(line.Trim().Substring(4).Trim());
+                    answer.AppendLine("typed into the field that was tapped last");
+                    Frames(1, answer);
+                    break;
                 case "quit":
                     Application.Quit();
                     return "bye";
                 default:
-                    return "unknown command " + w[0] + " (screen, press NAME, tap X Y, key CODE, wait S, quit)";
+                    return "unknown command " + w[0] + " (screen, press NAME, tap X Y, key CODE, type TEXT, wait S, quit)";
             }
         }
         catch (Exception e) { answer.AppendLine("error: " + e.Message); }

@@ -18,6 +18,9 @@ public static class Scenes
             catch (Exception e) { reports.Add("error building scene " + (name ?? index.ToString()) + ": " + e); }
         };
         // Add(name, build index or -1, builder) for each scene
+        Add("Loading", -1, MenuScenes.Loading);
+        Add("Menu", -1, MenuScenes.Menu);
+        Add("GlobalMap", 0, GlobalMapScene.Build);
     }
 
     public static void Add(string name, int index, Action build) { table.Add(new Entry { name = name, index = index, build = build }); }

@@ -57,7 +57,7 @@ namespace UnityEngine
         // null sets the default skin, as in Unity
         public static GUISkin skin { get { return current; } set { current = Object.Dead(value) ? default_skin : value; } }
 
-        internal static void Reset() { records = new List<GUIRecord>(); drawing = new List<GUIRecord>(); views.Clear(); offsets.Clear(); }
+        internal static void Reset() { focus = null; records = new List<GUIRecord>(); drawing = new List<GUIRecord>(); views.Clear(); offsets.Clear(); }
 
         // OnGUI of every enabled behaviour, back (high depth) to front, once a frame
         internal static void Frame()
@@ -110,10 +110,22 @@ namespace UnityEngine
         public static bool Button(Rect position, string text) { return Hit(Draw("Button", position, text)); }
         public static bool Button(Rect position, string text, GUIStyle style) { return Hit(Draw("Button", position, text)); }
         public static void DrawTexture(Rect position, Texture image) { Draw("DrawTexture", position, Name(image)); }
-        public static string TextField(Rect position, string text, GUIStyle style) { Draw("TextField", position, text); return text; }
+        // a tap gives the field the keyboard; what Input.Type sends then goes into it
+        public static string TextField(Rect position, string text, GUIStyle style)
+        {
+            Rect s = Draw("TextField", position, text);
+            if (Hit(s)) focus = owner;
+            if (focus == owner && owner && Input.typed != null) { text = Input.typed; Input.typed = null; }
+            return text;
+        }
+        static GameObject focus;
+        // a tap on the bar sets the value there (the thumb's width is the end stops', as in Unity)
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
         {
-            Draw("HorizontalSlider", position, value.ToString(Mathf.inv));
+            Rect s = Draw("HorizontalSlider", position, value.ToString(Mathf.inv));
+            float thumb = Mathf.Clamp(skin.horizontalSliderThumb.fixedWidth, 0, s.width - 1);
+            foreach (Vector2 p in taps)
+                if (s.Contains(p)) value = leftValue + Mathf.Clamp((p.x - s.x - thumb / 2) / (s.width - thumb), 0, 1) * (rightValue - leftValue);
             return value;
         }
 

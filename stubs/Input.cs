@@ -29,6 +29,9 @@ namespace UnityEngine
         // the key is down in the next frame and up in the one after
         public static void Key(KeyCode code) { keys.Add(code); }
         public static void SetAxis(string name, float value) { axes[name] = value; }
+        // the text of the text field that a tap gave the keyboard
+        public static void Type(string text) { typed = text; }
+        internal static string typed;
 
         internal static void NextFrame()
         {
@@ -49,7 +52,7 @@ namespace UnityEngine
             taps.Clear();
             current = touches.ToArray();
         }
-        internal static void Reset() { taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); axes.Clear(); current = new Touch[0]; mouse = Vector3.zero; }
+        internal static void Reset() { taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); axes.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
         internal static List<Vector2> BeganGui()
         {
             List<Vector2> list = new List<Vector2>();

@@ -12,15 +12,15 @@ public class sc_clan_ai : MonoBehaviour {
 	public sc_info script_info;
 
 	private float timer = 0f;
-	private float timer_max = Random.Range (30,60);
+	private float timer_max;
 	private float attack_timer = 0f;
-	private float attack_timer_max = Random.Range (30,40);
+	private float attack_timer_max;
 	private sc_global_unit near_enemy;
 	public List<int> enemy_clan = new List<int>();
 
 	// Use this for initialization
 	void Start () {
-	
+		timer_max = Random.Range (30,60); attack_timer_max = Random.Range (30,40);
 	}
 	
 	// Update is called once per frame

@@ -60,7 +60,7 @@ public class sc_global_bot : MonoBehaviour {
 
 	public void GoToHome(){
 		Transform pos = null;
-		if(script_unit.global_unit.home>=0){
+		if(script_unit.global_unit.home>0){
 			pos = script_game.unit[script_unit.global_unit.home].transform;
 		}else{
 			

@@ -25,7 +25,7 @@ public class gwn_player_menu : MonoBehaviour
         lab_0.text = language.gwn_other.language[language.language].text[0];
         box_0.text = language.gwn_other.language[language.language].text[27];
         slider_difficulty.text = language.gwn_difficulty.language[language.language].text[slider_difficulty.value];
-        script_info.money = (5 - slider_difficulty.value) * 999999888;
+        script_info.money = (5 - slider_difficulty.value) * 1000;
         lab_money.text = script_info.money.ToString();            
 
         if (button_ok.down_pressed)
@@ -34,9 +34,9 @@ public class gwn_player_menu : MonoBehaviour
             PlayerPrefs.SetString("player_name", lab_name.text);
             PlayerPrefs.SetString("clan_name", lab_clan_name.text);
             PlayerPrefs.SetInt("difficulty", slider_difficulty.value);
-            PlayerPrefs.SetInt("money", (5 - slider_difficulty.value) * 999999888);
+            PlayerPrefs.SetInt("money", (5 - slider_difficulty.value) * 1000);
             script_info.difficulty = slider_difficulty.value;
-            script_info.money = (5 - slider_difficulty.value) * 999999888;
+            script_info.money = (5 - slider_difficulty.value) * 1000;
             script_info.CreateGlobalUnits();
             script_windows.ActivateWindow(true, 24, 0, true);
             script_windows.history.Clear();

@@ -24,7 +24,7 @@ button[a].text = language.game_menu.language[language.language].text[a];
 
 // если нажата одна из кнопок
 if (button[a].down_pressed)
-{//0 - назад
+{button[a].down_pressed = false; //0 - назад
 if (a == 0) script_windows.ActivateWindow(false);
 
 //1 -  сохраниться

@@ -4550,6 +4550,7 @@ public class sc_language : MonoBehaviour {
 		one.text.Add("保存");
 		one.text.Add("播放器");
 		one.text.Add("庫存");
+		one.text.Add("reset");
 
 	global_menu.language.Add(one);
 

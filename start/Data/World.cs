@@ -1,0 +1,137 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+// The world's content that the global map's inspectors held, in its plainest form: clans with their soldiers and
+// shops, the objects, the player's army and the lords, the towns and castles, the lords' dialog, the businesses.
+// Made anew for each scene, as Unity loads a scene's data anew. Blank entries fill the places the code indexes past.
+public static class World
+{
+    // clans by their index in clan_name (the battle scene indexes clans up to 18): colour, bandits, and wars below
+    public const int clans = 19;
+    static readonly Dictionary<int, Color> colors = new Dictionary<int, Color> {
+        { 0, Color.white }, { 1, Color.red }, { 2, new Color(0, 1, 0) }, { 15, new Color(0.5f, 0.5f, 0.5f) } };
+    // clans at war (respect -1): Rus and the Ottoman Empire; the bandits with everybody
+    static readonly int[,] wars = { { 1, 2 }, { 15, 0 }, { 15, 1 }, { 15, 2 } };
+    // the clans a new game can start in
+    public static readonly int[] start_clans = { 1, 2 };
+
+    // towns and castles: clan, name (unit_name), type (1 castle, 2 town), x, z on the map (the map is 320 x 180)
+    public static readonly int[,] towns = {
+        { 1, 1, 1, 50, 50 }, { 1, 2, 2, 50, 130 }, { 2, 14, 1, 270, 50 }, { 2, 13, 2, 270, 130 }, { 1, 5, 2, 160, 90 } };
+    // lords: clan, name (unit_name), home (a town above), soldiers
+    public static readonly int[,] lords = {
+        { 1, 60, 0, 20 }, { 1, 61, 1, 15 }, { 2, 73, 2, 20 }, { 2, 74, 3, 15 }, { 15, 134, 3, 12 } };
+
+    // soldier types: name (unit_type), level, the types it can be upgraded to
+    static readonly int[] levels = { 1, 2, 2, 2, 3, 3, 3, 4, 4, 4 };
+    static readonly int[][] next = { new[] { 1, 2, 3 }, new[] { 4 }, new[] { 5 }, new[] { 6 }, new[] { 7 }, new[] { 8 }, new[] { 9 }, new int[0], new int[0], new int[0] };
+
+    // objects: index, type (0 helmet ... 6 horse, 7 food, 10 ship), price, name (object_name), info[0], info[1]
+    static readonly int[,] things = {
+        { 1, 0, 100, 0, 10, 0 }, { 2, 1, 300, 1, 30, 0 }, { 3, 2, 80, 2, 5, 0 }, { 4, 3, 120, 3, 15, 0 }, { 5, 4, 200, 4, 20, 0 },
+        { 6, 5, 150, 7, 10, 0 }, { 7, 6, 1000, 39, 0, 0 }, { 8, 7, 20, 19, 100, 0 }, { 93, 10, 5000, 0, 10, 50 },
+        { 100, 1, 0, 1, 0, 0 }, { 101, 2, 0, 2, 0, 0 } };
+
+    // what each clan's market sells (gwn_shop_objects index 0 armour, 1 weapons, 2 siege, 3 horses): objects by category
+    static readonly int[][][] shops = {
+        new[] { new[] { 2 }, new[] { 1 }, new[] { 3 }, new[] { 4 } }, new[] { new[] { 5 }, new int[0], new int[0], new int[0], new[] { 6 }, new int[0] },
+        new[] { new int[0] }, new[] { new[] { 7 }, new int[0] } };
+
+    public static ClassClan[] Clans()
+    {
+        ClassClan[] clan = new ClassClan[clans];
+        for (int c = 0; c < clans; c++)
+        {
+            Color color;
+            clan[c] = new ClassClan {
+                name = "", nation = "", index = c, bandits = c == 15, color = colors.TryGetValue(c, out color) ? color : Color.white,
+                respect = new int[clans], ships = new[] { 93 }, icon_man = new[] { 0 }, icon_horse = new[] { 1 },
+                squad_type = new[] { Ints(0, 1, 2, 3) }, booty = new[] { Ints(1, 5, 8) },
+                type = new[] { new ClassClanType { unit = new[] { 0, 1, 2, 3 }, lord = new[] { 7 } } },
+                shop = new ClassClanShopType[4], units = new ClassGlobalUnit[levels.Length] };
+            clan[c].respect[c] = 1;
+            for (int i = 0; i < 4; i++)
+            {
+                clan[c].shop[i] = new ClassClanShopType { name = "", type = new ClassClanShopObj[shops[i].Length] };
+                for (int j = 0; j < shops[i].Length; j++) clan[c].shop[i].type[j] = new ClassClanShopObj { name = "", obj = shops[i][j] };
+            }
+            for (int i = 0; i < levels.Length; i++) clan[c].units[i] = Unit(i, levels[i], next[i]);
+        }
+        for (int i = 0; i < wars.GetLength(0); i++) clan[wars[i, 0]].respect[wars[i, 1]] = clan[wars[i, 1]].respect[wars[i, 0]] = -1;
+        clan[0].units[0] = Unit(0, 1, new int[0]); // the player himself
+        clan[0].units[0].armor[4] = Ints(5);
+        return clan;
+    }
+
+    static ClassInt Ints(params int[] value) { return new ClassInt { value = value }; }
+
+    static ClassGlobalUnit Unit(int name, int level, int[] next_solder)
+    {
+        ClassGlobalUnit u = new ClassGlobalUnit { name = "", name_index = name, level = level, price_index = 1,
+            health = 100 + 50 * level, power = 5 + 5 * level, accuracy = 5 + 5 * level,
+            body = new[] { Ints(0), Ints(0) }, armor = new ClassInt[7], next_solder = next_solder };
+        for (int i = 0; i < 7; i++) u.armor[i] = Ints(0);
+        if (level > 1) u.armor[4] = Ints(5);
+        return u;
+    }
+
+    // body: the man that object 100 (the default body) shows; ship: the map icon of object 93
+    public static ClassObject[] Objects(Transform body, Transform ship)
+    {
+        ClassObject[] o = new ClassObject[102];
+        for (int i = 0; i < o.Length; i++)
+            o[i] = new ClassObject { name = "", objects = new Transform[2], objects_name = new[] { "", "" }, info = new float[2], value = new bool[2] };
+        for (int i = 0; i < things.GetLength(0); i++)
+        {
+            ClassObject t = o[things[i, 0]];
+            t.type = things[i, 1]; t.price = things[i, 2]; t.name_index = things[i, 3]; t.info[0] = things[i, 4]; t.info[1] = things[i, 5];
+        }
+        o[100].objects[0] = body;
+        o[93].objects[0] = ship;
+        return o;
+    }
+
+    // sc_info's global units from the inspector: the player's army at [0], then the lords; the towns add themselves
+    public static List<ClassGlobalMapUnit> Units()
+    {
+        List<ClassGlobalMapUnit> list = new List<ClassGlobalMapUnit>();
+        list.Add(MapUnit(0, 0, 0, 0, 0, 0, 5)); // the player and five recruits
+        for (int i = 0; i < lords.GetLength(0); i++)
+            list.Add(MapUnit(lords[i, 0], lords[i, 1], 0, 1 + lords.GetLength(0) + lords[i, 2], 7, 1, lords[i, 3]));
+        return list;
+    }
+
+    public static ClassGlobalMapUnit Town(int i)
+    {
+        return MapUnit(towns[i, 0], towns[i, 1], towns[i, 2], 0, 0, 3, towns[i, 2] == 1 ? 30 : 15);
+    }
+
+    // a map unit (a lord or army: led by its commander, of the type lord) with count soldiers of the type soldier
+    static ClassGlobalMapUnit MapUnit(int clan, int name, int type, int home, int lord, int soldier, int count)
+    {
+        ClassGlobalMapUnit u = new ClassGlobalMapUnit { clan = clan, old_clan = clan, name = "", name_index = name, type = type, home = home,
+            icon = 0, squad = 0, scale = type == 0 ? 1 : 5, commander = new ClassGlobalTypeUnit { clan = clan, type = lord, lord = true } };
+        if (type == 0) u.unit.Add(new ClassGlobalTypeUnit { clan = clan, type = lord, lord = true });
+        u.unit.Add(new ClassGlobalTypeUnit { clan = clan == 0 ? 1 : clan, type = soldier, count = count });
+        u.ColculateSolders();
+        return u;
+    }
+
+    // the lord's dialog: node texts (gwn_dialog texts); node 0 asks, the others answer (DialogFunction's node numbers)
+    static readonly int[] answers = { 2, 3, 4, 0, 0, 0, 5, 6, 8, 9, 10, 12 };
+    public static ClassDialog[] Dialog()
+    {
+        ClassDialog[] d = new ClassDialog[answers.Length];
+        for (int i = 0; i < d.Length; i++) d[i] = new ClassDialog { text = answers[i], button = new ClassDialogButton[0] };
+        d[0].button = new[] { new ClassDialogButton { name = 0, function = 1 }, new ClassDialogButton { name = 7, function = 2 }, new ClassDialogButton { name = 11, function = 3 } };
+        return d;
+    }
+
+    // businesses: Coop, Pigsty, Stable, Windmill, Sawmill: price, profit a day
+    public static ClassBisnes[] Bisnes()
+    {
+        ClassBisnes[] b = new ClassBisnes[5];
+        for (int i = 0; i < 5; i++) b[i] = new ClassBisnes { price = 10000 * (i + 1), profit = 300 * (i + 1) };
+        return b;
+    }
+}
