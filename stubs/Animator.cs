@@ -1,12 +1,12 @@
 // Stand-in for the Unity engine (UnityEngine): Animator, with a RuntimeAnimatorController that is plain data
 // (the animation asset in its plainest form). The format:
-//   controller.states: AnimatorState(parameter, value, name, length, events...):
+//   controller.states: AnimatorState { parameter, value, name, length, events }:
 //     when a Set* call changes `parameter` to `value` (bools are 1 and 0), the state `name` is entered: the
 //     animator reports it (GetCurrentAnimatorStateInfo: IsName(name), normalizedTime = seconds in it / length) and
 //     calls its events. The first state that matches wins; entering another state drops the events not yet called.
-//   AnimatorEvent(time, function, argument): `time` seconds (scaled time) after the state was entered, the method
+//   AnimatorEvent { time, function, argument }: `time` seconds (scaled time) after the state was entered, the method
 //     `function` of every script on the Animator's GameObject is called, with `argument` if it takes one.
-//   controller.motions: AnimatorMotion(parameter, velocity): root motion: the float parameter's value times
+//   controller.motions: AnimatorMotion { parameter, velocity }: root motion: the float parameter's value times
 //     `velocity` (local units/s) moves the object each frame (as the rigidbody's horizontal velocity if it has a
 //     non-kinematic one).
 using System.Collections.Generic;
@@ -23,12 +23,7 @@ namespace UnityEngine
     {
         public string parameter, name;
         public float value, length;
-        public List<AnimatorEvent> events;
-        public AnimatorState(string parameter, float value, string name, float length, params AnimatorEvent[] events)
-        {
-            this.parameter = parameter; this.value = value; this.name = name; this.length = length;
-            this.events = new List<AnimatorEvent>(events);
-        }
+        public List<AnimatorEvent> events = new List<AnimatorEvent>();
     }
 
     public class AnimatorEvent
@@ -36,14 +31,12 @@ namespace UnityEngine
         public float time;
         public string function;
         public int argument;
-        public AnimatorEvent(float time, string function, int argument = 0) { this.time = time; this.function = function; this.argument = argument; }
     }
 
     public class AnimatorMotion
     {
         public string parameter;
         public Vector3 velocity;
-        public AnimatorMotion(string parameter, Vector3 velocity) { this.parameter = parameter; this.velocity = velocity; }
     }
 
     public struct AnimatorStateInfo

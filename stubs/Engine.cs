@@ -173,15 +173,12 @@ namespace UnityEngine
             {
                 if (!c.routine.MoveNext()) { c.done = true; return; }
                 c.wait = c.routine.Current;
-                WaitForSeconds w = c.wait as WaitForSeconds;
-                if (w != null) c.until = Time.time + w.seconds;
             }
             catch (Exception e) { c.done = true; Error(e); }
         }
         static bool Ready(Coroutine c)
         {
             object w = c.wait;
-            if (w is WaitForSeconds) return Time.time >= c.until;
             if (w is WWW) return ((WWW)w).isDone;
             if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
             if (w is Coroutine) return ((Coroutine)w).done;

@@ -20,7 +20,6 @@ namespace UnityEngine
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
     }
 
     [Serializable]
@@ -103,10 +102,8 @@ namespace UnityEngine
         }
         static string Name(Texture t) { return t is null ? "" : t.name; }
 
-        public static void Label(Rect position, string text) { Draw("Label", position, text); }
         public static void Label(Rect position, string text, GUIStyle style) { Draw("Label", position, text); }
         public static void Box(Rect position, string text) { Draw("Box", position, text); }
-        public static void Box(Rect position, string text, GUIStyle style) { Draw("Box", position, text); }
         public static bool Button(Rect position, string text) { return Hit(Draw("Button", position, text)); }
         public static bool Button(Rect position, string text, GUIStyle style) { return Hit(Draw("Button", position, text)); }
         public static void DrawTexture(Rect position, Texture image) { Draw("DrawTexture", position, Name(image)); }

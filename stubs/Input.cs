@@ -1,10 +1,10 @@
-// Stand-in for the Unity engine (UnityEngine): Input, fed by the start (Tap, Key, SetAxis are not Unity's).
+// Stand-in for the Unity engine (UnityEngine): Input, fed by the start (Tap, Key, Type are not Unity's).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Alpha1, Alpha2, Alpha3, I, K, L, M, P, R, T, U, V, Y, Keypad1, Keypad2, LeftControl, LeftShift, Mouse0, Mouse1 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { Alpha1, Alpha2, Alpha3, I, K, L, M, P, R, T, U, V, Y, Keypad1, Keypad2, LeftControl, LeftShift, Mouse0, Mouse1 }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
@@ -19,7 +19,6 @@ namespace UnityEngine
         static readonly List<Vector2> taps = new List<Vector2>();
         static readonly List<KeyCode> keys = new List<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static Touch[] current = new Touch[0];
         static Vector3 mouse;
 
@@ -28,7 +27,6 @@ namespace UnityEngine
         public static void Tap(float x, float y) { taps.Add(new Vector2(x, Screen.height - y)); }
         // the key is down in the next frame and up in the one after
         public static void Key(KeyCode code) { keys.Add(code); }
-        public static void SetAxis(string name, float value) { axes[name] = value; }
         // the text of the text field that a tap gave the keyboard
         public static void Type(string text) { typed = text; }
         internal static string typed;
@@ -52,7 +50,7 @@ namespace UnityEngine
             taps.Clear();
             current = touches.ToArray();
         }
-        internal static void Reset() { taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); axes.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
+        internal static void Reset() { taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
         internal static List<Vector2> BeganGui()
         {
             List<Vector2> list = new List<Vector2>();
@@ -65,6 +63,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0; }
+        public static float GetAxis(string axisName) { return 0; } // no stick or mouse movement is fed
     }
 }

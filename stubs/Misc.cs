@@ -49,7 +49,7 @@ namespace UnityEngine
         public Mesh mesh;
     }
 
-    public enum LightShadows { None, Hard, Soft }
+    public enum LightShadows { None, Hard }
     public class Light : Behaviour
     {
         public LightShadows shadows;
@@ -76,7 +76,6 @@ namespace UnityEngine
         string _error, _text = "";
         public bool isDone { get { return done; } }
         public string error { get { return done ? _error : null; } }
-        public string text { get { return done ? _text : ""; } }
 
         public WWW(string url)
         {

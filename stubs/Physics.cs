@@ -57,29 +57,6 @@ namespace UnityEngine
         }
     }
 
-    public class BoxCollider : Collider
-    {
-        public Vector3 center;
-        public Vector3 size = Vector3.one;
-        internal override void Box(out Vector3 c, out Vector3 s) { c = center; s = size; }
-    }
-
-    public class SphereCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f;
-        internal override void Box(out Vector3 c, out Vector3 s) { c = center; s = Vector3.one * radius * 2; }
-        internal override bool Ray(Vector3 origin, Vector3 direction, out float distance, out Vector3 normal)
-        {
-            Vector3 ls = transform.lossyScale, c = transform.TransformPoint(center), m = origin - c;
-            float r = radius * System.Math.Max(Mathf.Abs(ls.x), System.Math.Max(Mathf.Abs(ls.y), Mathf.Abs(ls.z)));
-            float b = Vector3.Dot(m, direction), q = Vector3.Dot(m, m) - r * r, disc = b * b - q;
-            distance = -b - Mathf.Sqrt(System.Math.Max(disc, 0));
-            normal = (origin + direction * distance - c).normalized;
-            return q > 0 && disc >= 0 && distance >= 0;
-        }
-    }
-
     public class CapsuleCollider : Collider
     {
         public Vector3 center;
@@ -136,8 +113,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Transform transform { get { return collider.transform; } }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Rigidbody rigidbody { get { return collider.body; } }
     }
 
     public static class Physics

@@ -21,7 +21,6 @@ namespace UnityEngine
         // setting it loads that file (none: no keys)
         public static string path
         {
-            get { return file; }
             set
             {
                 file = value;
