@@ -7,11 +7,11 @@ using UnityEngine;
 // Each runs at least one frame; the answer ends with the scenes that were loaded meanwhile.
 public static class Commands
 {
-    // loads the Loading scene, as the game starts
+    // loads the Loading scene, as the game starts, and runs the frames until the scene it loads is drawn
     public static string Start()
     {
         Application.LoadLevel("Loading");
-        return Frames(1, new StringBuilder());
+        return Frames(4, new StringBuilder());
     }
 
     public static string Execute(string line)
