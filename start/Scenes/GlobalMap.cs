@@ -108,6 +108,13 @@ public static class GlobalMapScene
         game.transform.Find("label_saved").GetComponent<gui_label>().enabled = false;
         game.transform.Find("lab_money_add").GetComponent<gui_label>().enabled = false;
 
+        // the ad offer (AdMob stand-in): its window with OK opens once the internet check passes; the money button asks for it
+        AdMobShow ad = Make.Wire(Make.Go("AdMobShow").AddComponent<AdMobShow>());
+        Make.Into(Make.Go("show_window", ad.transform, false).transform, ad, "ok");
+        Make.Set(ad, "show_window", ad.transform.Find("show_window"));
+        Make.Place(ad.transform.Find("button_money"), 0.01f, 0.02f, 0.15f, 0.06f);
+        Make.Set(w[5].GetComponent<gwn_fight>(), "adMobShow", ad);
+
         // the towns and castles (each adds itself to the map units) and the area where lords wander
         for (int i = 0; i < World.towns.GetLength(0); i++)
         {
