@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-// The commands of the console (and of tests): screen, press NAME, tap X Y, key CODE, type TEXT, wait S, quit.
+// The commands of the console (and of tests): screen, press NAME, tap X Y, drag X1 Y1 X2 Y2, key CODE, type TEXT, wait S, quit.
 // Each runs at least one frame; the answer ends with the scenes that were loaded meanwhile.
 public static class Commands
 {
@@ -43,6 +43,13 @@ public static class Commands
                     answer.AppendLine(string.Format("tapped {0} {1}", x, y));
                     Tap(x, y, answer);
                     break;
+                case "drag":
+                    float x2, y2;
+                    if (w.Length < 5 || !float.TryParse(w[1], out x) || !float.TryParse(w[2], out y) || !float.TryParse(w[3], out x2) || !float.TryParse(w[4], out y2)) return "drag X1 Y1 X2 Y2";
+                    answer.AppendLine(string.Format("dragged {0} {1} to {2} {3}", x, y, x2, y2));
+                    Input.Drag(x, y, x2, y2, drag_frames);
+                    Frames(drag_frames + 2, answer);
+                    break;
                 case "key":
                     KeyCode code;
                     if (w.Length < 2 || !Enum.TryParse(w[1], out code)) return "unknown key " + (w.Length < 2 ? "" : w[1]);
@@ -65,12 +72,15 @@ public static class Commands
                     Application.Quit();
                     return "bye";
                 default:
-                    return "unknown command " + w[0] + " (screen, press NAME, tap X Y, key CODE, type TEXT, wait S, quit)";
+                    return "unknown command " + w[0] + " (screen, press NAME, tap X Y, drag X1 Y1 X2 Y2, key CODE, type TEXT, wait S, quit)";
             }
         }
         catch (Exception e) { answer.AppendLine("error: " + e.Message); }
         return answer.ToString().TrimEnd('\n', '\r');
     }
+
+    // a drag: its Began frame, then the finger moves for a third of a second, then its Ended frame
+    const int drag_frames = 10;
 
     // a tap needs its Began frame and its Ended frame
     static void Tap(float x, float y, StringBuilder answer)

@@ -179,7 +179,7 @@ namespace UnityEngine
         static bool Ready(Coroutine c)
         {
             object w = c.wait;
-            if (w is WWW) return ((WWW)w).isDone;
+            if (w is WWW) return ((WWW)w).Wait(step);
             if (w is AsyncOperation) return ((AsyncOperation)w).isDone;
             if (w is Coroutine) return ((Coroutine)w).done;
             return true;

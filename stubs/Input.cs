@@ -1,10 +1,10 @@
-// Stand-in for the Unity engine (UnityEngine): Input, fed by the start (Tap, Key, Type are not Unity's).
+// Stand-in for the Unity engine (UnityEngine): Input, fed by the start (Tap, Drag, Key, Type are not Unity's).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum KeyCode { Alpha1, Alpha2, Alpha3, I, K, L, M, P, R, T, U, V, Y, Keypad1, Keypad2, LeftControl, LeftShift, Mouse0, Mouse1 }
-    public enum TouchPhase { Began, Ended }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {
@@ -17,6 +17,7 @@ namespace UnityEngine
     public static class Input
     {
         static readonly List<Vector2> taps = new List<Vector2>();
+        static readonly Queue<Vector2> path = new Queue<Vector2>(); // where a dragged touch moves, a frame each
         static readonly List<KeyCode> keys = new List<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         static Touch[] current = new Touch[0];
@@ -25,6 +26,12 @@ namespace UnityEngine
         // GUI coordinates (y from the top): a touch Began at (x, Screen.height - y) in the next frame, Ended in the one after;
         // Mouse0 down and up likewise; mousePosition moves there
         public static void Tap(float x, float y) { taps.Add(new Vector2(x, Screen.height - y)); }
+        // a tap at (x1, y1) whose touch then moves to (x2, y2) in equal steps over the frames given, and ends after them
+        public static void Drag(float x1, float y1, float x2, float y2, int frames)
+        {
+            Tap(x1, y1);
+            for (int i = 1; i <= frames; i++) path.Enqueue(new Vector2(x1 + (x2 - x1) * i / frames, Screen.height - y1 - (y2 - y1) * i / frames));
+        }
         // the key is down in the next frame and up in the one after
         public static void Key(KeyCode code) { keys.Add(code); }
         // the text of the text field that a tap gave the keyboard
@@ -40,7 +47,11 @@ namespace UnityEngine
             keys.Clear();
             List<Touch> touches = new List<Touch>();
             foreach (Touch t in current)
-                if (t.phase == TouchPhase.Began) touches.Add(new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Ended });
+                if (t.phase != TouchPhase.Ended)
+                {
+                    Vector2 p = path.Count > 0 ? path.Dequeue() : t.position;
+                    touches.Add(new Touch { fingerId = t.fingerId, position = p, deltaPosition = p - t.position, phase = p != t.position ? TouchPhase.Moved : TouchPhase.Ended });
+                }
             foreach (Vector2 p in taps)
             {
                 touches.Add(new Touch { fingerId = touches.Count, position = p, phase = TouchPhase.Began });
@@ -50,7 +61,7 @@ namespace UnityEngine
             taps.Clear();
             current = touches.ToArray();
         }
-        internal static void Reset() { taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
+        internal static void Reset() { taps.Clear(); path.Clear(); keys.Clear(); down.Clear(); up.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
         internal static List<Vector2> BeganGui()
         {
             List<Vector2> list = new List<Vector2>();

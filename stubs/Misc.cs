@@ -74,13 +74,16 @@ namespace UnityEngine
     {
         volatile bool done;
         string _error, _text = "";
+        readonly Task task;
         public bool isDone { get { return done; } }
         public string error { get { return done ? _error : null; } }
+        // a frame that waits for the download lasts up to its step in real time, as a frame in Unity does
+        internal bool Wait(float seconds) { task.Wait(TimeSpan.FromSeconds(seconds)); return done; }
 
         public WWW(string url)
         {
             string host = Environment.GetEnvironmentVariable("WWW_HOST");
-            Task.Run(async () =>
+            task = Task.Run(async () =>
             {
                 try
                 {

@@ -32,6 +32,9 @@ public static class World
         { 6, 5, 150, 7, 10, 0 }, { 7, 6, 1000, 39, 0, 0 }, { 8, 7, 20, 19, 100, 0 }, { 93, 10, 5000, 0, 10, 50 },
         { 100, 1, 0, 1, 0, 0 }, { 101, 2, 0, 2, 0, 0 } };
 
+    // what a new game's player carries: a helmet, a horse, bread
+    public static readonly int[] inventory = { 1, 7, 8 };
+
     // what each clan's market sells (gwn_shop_objects index 0 armour, 1 weapons, 2 siege, 3 horses): objects by category
     static readonly int[][][] shops = {
         new[] { new[] { 2 }, new[] { 1 }, new[] { 3 }, new[] { 4 } }, new[] { new[] { 5 }, new int[0], new int[0], new int[0], new[] { 6 }, new int[0] },
@@ -80,7 +83,7 @@ public static class World
     {
         ClassObject[] o = new ClassObject[102];
         for (int i = 0; i < o.Length; i++)
-            o[i] = new ClassObject { name = "", objects = new Transform[2], objects_name = new[] { "", "" }, info = new float[2], value = new bool[2] };
+            o[i] = new ClassObject { name = "", objects = new Transform[2], objects_name = new[] { "", "" }, info = new float[3], value = new bool[2] }; // a horse: info[2]
         for (int i = 0; i < things.GetLength(0); i++)
         {
             ClassObject t = o[things[i, 0]];

@@ -54,7 +54,9 @@ public static class GlobalMapScene
         sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship")),
             "global_unit", World.Units(), "unit_prefab", new[] { Unit("lord", true), Unit("castle", false), Unit("town", false) },
             "icon", new[] { Icon("icon_man"), Icon("icon_horse") }, "hand", new[] { Prefab("hand_l"), Prefab("hand_r") },
-            "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 }));
+            "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 },
+            "inventory", new System.Collections.Generic.List<int>(World.inventory)));
+        info.objects[7].objects[0] = Horse(); // the horse (object 7) that the body screen seats the man on
         GameObject fight = Engine.Prefab("fight");
         fight.AddComponent<sc_global_fight>();
         sc_global_game game = Make.Single(Make.Add<sc_global_game>(Make.Go("GlobalGame"), "_camera", camera.transform,
@@ -84,7 +86,7 @@ public static class GlobalMapScene
             w[i] = Make.Go("window[" + i + "]", windows.transform, false).transform;
             w[i].gameObject.AddComponent<AudioSource>(); // the sound some play when they open
             bool body_window = Array.IndexOf(body_windows, i) >= 0;
-            sit[i] = new ClassGWSit { time = body_window ? 1 : 0, _camera = !body_window && i != 1 };
+            sit[i] = new ClassGWSit { time = body_window || i == 1 ? 1 : 0, _camera = !body_window && i != 1 }; // the map's zoom runs on time
             if (window[i] == null) continue;
             if (window[i] == typeof(gwn_open_window)) Make.sizes["gwn_open_window.button"] = open_window[i == 16 ? 0 : 1].Length;
             if (window[i] == typeof(gwn_shop_objects)) Make.sizes["gwn_shop_objects.button"] = shop_buttons[Array.IndexOf(shop_window, i)];
@@ -113,6 +115,9 @@ public static class GlobalMapScene
         Make.Into(Make.Go("show_window", ad.transform, false).transform, ad, "ok");
         Make.Set(ad, "show_window", ad.transform.Find("show_window"));
         Make.Place(ad.transform.Find("button_money"), 0.01f, 0.02f, 0.15f, 0.06f);
+        Make.Place(ad.transform.Find("show_window/ok"), 0.4f, 0.45f, 0.2f, 0.075f); // in the middle, clear of the money button
+        Make.Set(ad.transform.Find("button_money").GetComponent<gui_button2>(), "text", "+500");
+        Make.Set(ad.transform.Find("show_window/ok").GetComponent<gui_button2>(), "text", "OK");
         Make.Set(w[5].GetComponent<gwn_fight>(), "adMobShow", ad);
 
         // the towns and castles (each adds itself to the map units) and the area where lords wander
@@ -204,6 +209,15 @@ public static class GlobalMapScene
             Transform t = go.transform;
             foreach (string bone in path.Split('/')) t = t.Find(bone) ?? Make.Go(bone, t).transform;
         }
+        return go.transform;
+    }
+
+    // a horse: the bone the rider sits on, the collider the body screen removes
+    static Transform Horse()
+    {
+        GameObject go = Engine.Prefab("horse");
+        Make.Go("collider", go.transform);
+        Make.Add<sc_horse>(go, "bone", Make.Go("bone", go.transform).transform);
         return go.transform;
     }
 

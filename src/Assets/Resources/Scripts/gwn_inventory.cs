@@ -77,7 +77,7 @@ if (button_take.down_pressed)
 // если это еда
 if ( script_info.objects[ script_windows.object_index].type == 7)
 {
-script_windows.back_level = 15; // возвращаемся назад
+script_windows.back_level = 15; button_take.down_pressed = false; // возвращаемся назад
 script_windows.apply_index = 2;
 script_windows.ActivateWindow(true, 9); // окно подтверждения
 }
@@ -238,5 +238,5 @@ inventory.Reset();
 // устанавливаем количество рядов в окне инвентаря
 inventory.scale.y = script_info.max_inventory / inventory.scale.x;
 inventory.objects = script_info.inventory; // устанавливаем элементы в инвентарь
-script_windows.SelectObject(0,inventory.objects); // выбираем первый объект в инвентаре
+script_windows.SelectObject(0,inventory.objects, script_windows.apply ? script_windows.select_index : 0); // выбираем первый объект в инвентаре (after the confirmation: the food chosen)
 }}

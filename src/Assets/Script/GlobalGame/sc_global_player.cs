@@ -154,6 +154,7 @@ public class sc_global_player : MonoBehaviour
             local_element.Add(local_unit);
         }
         local_document.Add(local_element);
+        System.IO.Directory.CreateDirectory("Assets/Data/Save"); // the folder may be missing
         local_document.Save("Assets/Data/Save/sv_file.xml");
     }
 
