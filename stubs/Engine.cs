@@ -111,11 +111,17 @@ namespace UnityEngine
                 if (b != null && !b.awoken && b.go.live) Awake(b);
             }
         }
+        // an object that becomes active: Awake for its behaviours not yet awake, then OnEnable for the enabled ones
         internal static void AwakeTree(GameObject go)
         {
             if (deferring > 0 || !go.live) return;
             foreach (Component c in go.components.ToArray())
-                if (c is MonoBehaviour && !((MonoBehaviour)c).awoken && !c.destroyed) Awake((MonoBehaviour)c);
+            {
+                MonoBehaviour b = c as MonoBehaviour;
+                if (b == null || c.destroyed) continue;
+                if (!b.awoken) Awake(b);
+                if (b.enabled) Call(b, "OnEnable");
+            }
             foreach (Transform t in go.transform.children.ToArray()) if (t.gameObject.self_active) AwakeTree(t.gameObject);
         }
 

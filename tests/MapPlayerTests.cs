@@ -37,16 +37,16 @@ public class MapPlayerTests
         Assert.Equal(new[] { 1, 7, 8 }, info.inventory); // helmet, horse, bread
         MenuTests.Play("press button[6]", "wait 0.1", "tap 230 324", "press button_take", "wait 0.1"); // the second cell
         Assert.Equal(7, Player().armor[6].value[0]);
-        MenuTests.Play("tap 100 324", "press button_take", "wait 0.1");
-        Assert.Equal(1, Player().armor[0].value[0]);
-        Assert.Equal(new[] { 8 }, info.inventory);
-        MenuTests.Play("press button_inventory[0]", "press button_out", "wait 0.1");
-        Assert.Equal(0, Player().armor[0].value[0]);
-        Assert.Equal(new[] { 8, 1 }, info.inventory);
-        MenuTests.Play("tap 100 324", "press button_take", "wait 0.1");
+        MenuTests.Play("tap 230 324", "press button_take", "wait 0.1"); // the bread, now second
         Assert.True(Window(9));
         MenuTests.Play("press button_ok", "wait 0.1");
         Assert.True(Window(15));
+        Assert.Equal(new[] { 1 }, info.inventory);
+        MenuTests.Play("tap 100 324", "press button_take", "wait 0.1");
+        Assert.Equal(1, Player().armor[0].value[0]);
+        Assert.Empty(info.inventory);
+        MenuTests.Play("press button_inventory[0]", "press button_out", "wait 0.1");
+        Assert.Equal(0, Player().armor[0].value[0]);
         Assert.Equal(new[] { 1 }, info.inventory);
         MenuTests.Play("press button_back", "wait 0.2");
         Assert.Equal(2, info.global_unit[0].squad);
@@ -104,6 +104,8 @@ public class MapPlayerTests
         Assert.True(map.transform.position.x > x + 20);
         MenuTests.Play("press button_zoom_minus", "wait 0.1");
         Assert.True(map.orthographicSize > size - 5);
+        MenuTests.Play("press button_ok", "wait 0.1", "press button[1]", "wait 0.1"); // the OK that closed it is not seen again
+        Assert.True(Window(1));
     }
 
     [Fact]

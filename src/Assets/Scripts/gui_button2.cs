@@ -35,6 +35,13 @@ public class gui_button2 : MonoBehaviour
 	private float scale;
 	private Rect rect;
 
+	// a window that opens again starts with its buttons up (a press that closed it is not seen again)
+	void OnEnable()
+	{
+		pressed = false;
+		down_pressed = false;
+	}
+
 	void LateUpdate()
 	{
 		pressed = false;

@@ -77,7 +77,7 @@ if (button_take.down_pressed)
 // если это еда
 if ( script_info.objects[ script_windows.object_index].type == 7)
 {
-script_windows.back_level = 15; button_take.down_pressed = false; // возвращаемся назад
+script_windows.back_level = 15; // возвращаемся назад
 script_windows.apply_index = 2;
 script_windows.ActivateWindow(true, 9); // окно подтверждения
 }
