@@ -49,8 +49,9 @@ namespace UnityEngine
             foreach (Touch t in current)
                 if (t.phase != TouchPhase.Ended)
                 {
-                    Vector2 p = path.Count > 0 ? path.Dequeue() : t.position;
-                    touches.Add(new Touch { fingerId = t.fingerId, position = p, deltaPosition = p - t.position, phase = p != t.position ? TouchPhase.Moved : TouchPhase.Ended });
+                    bool moves = path.Count > 0;
+                    Vector2 p = moves ? path.Dequeue() : t.position;
+                    touches.Add(new Touch { fingerId = t.fingerId, position = p, deltaPosition = p - t.position, phase = moves ? TouchPhase.Moved : TouchPhase.Ended });
                 }
             foreach (Vector2 p in taps)
             {
