@@ -4,6 +4,8 @@
 //     when a Set* call changes `parameter` to `value` (bools are 1 and 0), the state `name` is entered: the
 //     animator reports it (GetCurrentAnimatorStateInfo: IsName(name), normalizedTime = seconds in it / length) and
 //     calls its events. The first state that matches wins; entering another state drops the events not yet called.
+//     A `still` state (a death) has no root motion; a state's own `motion` (local units/s, an attack's step) moves
+//     the object while the state plays (up to its length).
 //   AnimatorEvent { time, function, argument }: `time` seconds (scaled time) after the state was entered, the method
 //     `function` of every script on the Animator's GameObject is called, with `argument` if it takes one.
 //   controller.motions: AnimatorMotion { parameter, velocity }: root motion: the float parameter's value times
@@ -23,6 +25,8 @@ namespace UnityEngine
     {
         public string parameter, name;
         public float value, length;
+        public bool still;
+        public Vector3 motion;
         public List<AnimatorEvent> events = new List<AnimatorEvent>();
     }
 
@@ -98,8 +102,8 @@ namespace UnityEngine
         // root motion (in the physics phase)
         internal void Move(float dt)
         {
-            if (runtimeAnimatorController is null || runtimeAnimatorController.motions.Count == 0) return;
-            Vector3 local = Vector3.zero;
+            if (runtimeAnimatorController is null || runtimeAnimatorController.motions.Count == 0 || state != null && state.still) return;
+            Vector3 local = state != null && state_time < state.length ? state.motion : Vector3.zero;
             foreach (AnimatorMotion m in runtimeAnimatorController.motions)
             {
                 float v;
