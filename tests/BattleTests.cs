@@ -42,4 +42,76 @@ public class BattleTests
         Assert.Contains(game.units.Concat(game.death_units), t => t.GetComponent<sc_man_new>().health < t.GetComponent<sc_man_new>().health_max);
         Assert.Empty(Engine.errors);
     }
+
+    // a new game on the map (in Rus), the player meets the bandits (their lord, 12 swordsmen) and opens his
+    // battle: the fight window's Fight, the settings (battle size as saved), Fight
+    void FromTheMap(int fight_scale = 30)
+    {
+        string prefs = Path.GetTempFileName();
+        MenuTests.Start(0, prefs);
+        MenuTests.Play("tap 300 180", "press button_ok", "wait 0.2", "press button_ok", "wait 0.2");
+        sc_global_game map = GameObject.Find("GlobalGame").GetComponent<sc_global_game>();
+        sc_global_unit lord = map.unit.Select(t => t.GetComponent<sc_global_unit>()).First(u => u.global_unit.name_index == 134);
+        map.HitUnit(map.script_unit, lord);
+        PlayerPrefs.SetInt("fight_scale", fight_scale);
+        MenuTests.Play("wait 0.1", "press button_fight", "wait 0.1", "press button_fight", "wait 2.5");
+        Find();
+    }
+
+    sc_fight_info FightInfo() { return GameObject.Find("FightInfo").GetComponent<sc_fight_info>(); }
+    bool Window(int n) { return GameObject.Find("Windows").GetComponent<windows>().window[n].gameObject.activeSelf; }
+    string Text(string name) { return GameObject.Find(name).GetComponent<gui_label>().text; }
+
+    [Fact]
+    public void A_battle_from_the_map_spawns_both_armies_and_the_player_among_his_own()
+    {
+        FromTheMap();
+        Assert.Equal("Battle", Application.loadedLevelName);
+        Assert.Equal(6, Team(0).Length);  // the player and his five recruits
+        Assert.Equal(13, Team(1).Length);
+        Assert.True(Team(0).Single(m => m.player).transform == game.player);
+        Assert.True(Team(0).All(m => Vector3.Distance(m.transform.position, Team(0)[0].transform.position) < 10));
+        Assert.Equal("6 VS 13", Text("lab_solders"));
+        Assert.Empty(Engine.errors);
+    }
+
+    // U (sc_fight's key) kills half the enemies each time: until none is left
+    void KillEnemies()
+    {
+        for (int i = 0; i < 8 && Team(1).Length > 0; i++) MenuTests.Play("key U");
+        MenuTests.Play("wait 0.2");
+    }
+
+    [Fact]
+    public void A_won_battle_shows_the_losses_and_leaving_brings_the_booty_to_the_map()
+    {
+        FromTheMap();
+        int bandits = FightInfo().FU_1[0].index;
+        KillEnemies();
+        Assert.True(Window(26));
+        Assert.Equal("VICTORY", Text("lab_winer"));
+        Assert.Equal("enemy loss (13)", Text("lab_loss_1"));
+        MenuTests.Play("press button_exit", "wait 0.5");
+        Assert.Equal("GlobalMap", Application.loadedLevelName);
+        Assert.True(FightInfo().booty.active);
+        Assert.True(GameObject.Find("Windows").GetComponent<global_windows>().window[14].gameObject.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("global_unit" + bandits + "_units"));
+        MenuTests.Play("press but_back", "wait 0.2");
+        Assert.False(PlayerPrefs.HasKey("start_loss" + bandits)); // the map has taken the loss
+    }
+
+    [Fact]
+    public void Another_wave_brings_the_survivors_that_the_battle_size_left_out()
+    {
+        FromTheMap(6);
+        Assert.Equal(5, Team(1).Length);  // 6 of 19 soldiers: 1 of the player's, 5 bandits
+        KillEnemies();
+        Assert.True(Window(26));
+        MenuTests.Play("press button_fight", "wait 0.1");
+        Assert.True(Window(27));
+        MenuTests.Play("press button_fight", "wait 3");
+        Assert.False(Window(27));
+        Assert.Equal(4, Team(1).Length);  // 6 of 14: 2 and 4
+        Assert.Equal(8, FightInfo().FU_1[0].unit.Sum(u => u.count));
+    }
 }

@@ -71,7 +71,10 @@ public static class World
             health = 100 + 50 * level, power = 5 + 5 * level, accuracy = 5 + 5 * level,
             body = new[] { Ints(0), Ints(0) }, armor = new ClassInt[7], next_solder = next_solder };
         for (int i = 0; i < 7; i++) u.armor[i] = Ints(0);
-        if (level > 1) u.armor[4] = Ints(5);
+        // every soldier has a sword, the archers (3, 6) a bow instead; from level 3 a shield
+        if (name == 3 || name == 6) u.armor[5] = Ints(6);
+        else u.armor[4] = Ints(5);
+        if (level > 2) u.armor[3] = Ints(4);
         return u;
     }
 

@@ -15,6 +15,9 @@ public static class BattleScene
     static readonly Vector3[] spawn = { new Vector3(0, 0, -40), new Vector3(0, 0, 40), new Vector3(-40, 0, 0), new Vector3(40, 0, 0) };
     static readonly int[][] combination = { new[] { 0, 1 }, new[] { 2, 3 } };
     static readonly Vector3[] spawn_near = { new Vector3(0, 0, -10), new Vector3(0, 0, 10) };
+    // the soldiers' names by type (sc_language unit_type), that the losses window shows
+    static readonly string[] unit_names = { "Recruit", "Swordsman", "Spearman", "Archer", "Swordsman Expert", "Spearman Expert",
+        "Archer Expert", "Swordsman Elite", "Spearman Elite", "Archer Elite" };
     // the camera rig's views (sc_camera2 camera_position): 0 death, 1 zoom, 2 behind, 3 far behind
     static readonly Vector3[] views = { new Vector3(0, 6, -8), new Vector3(0.5f, 1.8f, -1.5f), new Vector3(0, 2.2f, -4), new Vector3(0, 4, -8) };
 
@@ -37,6 +40,7 @@ public static class BattleScene
         // the data and the map's hand-over
         RuntimeAnimatorController controller = Soldier.Controller();
         ClassClan[] clan = World.Clans();
+        foreach (ClassClan c in clan) foreach (ClassGlobalUnit u in c.units) u.name = unit_names[u.name_index];
         sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Soldier.Man(controller), null)));
         Soldier.Dress(info, controller);
         GameObject fight_info = GameObject.Find("FightInfo");
