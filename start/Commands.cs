@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 
-// The commands of the console (and of tests): screen, press NAME, tap X Y, key CODE, type TEXT, wait S, quit.
+// The commands of the console (and of tests): screen, press NAME, tap X Y, hold X Y S, key CODE, type TEXT, wait S, quit.
 // Each runs at least one frame; the answer ends with the scenes that were loaded meanwhile.
 public static class Commands
 {
@@ -43,6 +43,14 @@ public static class Commands
                     answer.AppendLine(string.Format("tapped {0} {1}", x, y));
                     Tap(x, y, answer);
                     break;
+                case "hold":
+                    float hx, hy, hs;
+                    if (w.Length < 4 || !float.TryParse(w[1], out hx) || !float.TryParse(w[2], out hy) || !float.TryParse(w[3], out hs)) return "hold X Y S";
+                    int frames = Math.Max(2, (int)Math.Round(hs / Engine.step));
+                    Input.Hold(hx, hy, frames);
+                    answer.AppendLine(string.Format("held {0} {1} for {2} s", hx, hy, hs));
+                    Frames(frames + 1, answer);
+                    break;
                 case "key":
                     KeyCode code;
                     if (w.Length < 2 || !Enum.TryParse(w[1], out code)) return "unknown key " + (w.Length < 2 ? "" : w[1]);
@@ -65,7 +73,7 @@ public static class Commands
                     Application.Quit();
                     return "bye";
                 default:
-                    return "unknown command " + w[0] + " (screen, press NAME, tap X Y, key CODE, type TEXT, wait S, quit)";
+                    return "unknown command " + w[0] + " (screen, press NAME, tap X Y, hold X Y S, key CODE, type TEXT, wait S, quit)";
             }
         }
         catch (Exception e) { answer.AppendLine("error: " + e.Message); }

@@ -21,6 +21,7 @@ public static class Scenes
         Add("Loading", -1, MenuScenes.Loading);
         Add("Menu", -1, MenuScenes.Menu);
         Add("GlobalMap", 0, GlobalMapScene.Build);
+        TownScenes.Register();
     }
 
     public static void Add(string name, int index, Action build) { table.Add(new Entry { name = name, index = index, build = build }); }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public enum KeyCode { Alpha1, Alpha2, Alpha3, I, K, L, M, P, R, T, U, V, Y, Keypad1, Keypad2, LeftControl, LeftShift, Mouse0, Mouse1 }
-    public enum TouchPhase { Began, Ended }
+    public enum TouchPhase { Began, Stationary, Ended }
 
     public struct Touch
     {
@@ -29,6 +29,10 @@ namespace UnityEngine
         public static void Key(KeyCode code) { keys.Add(code); }
         // the text of the text field that a tap gave the keyboard
         public static void Type(string text) { typed = text; }
+        // a finger held at (x, y) (GUI coordinates) for the next frames: Began, then Stationary, Ended in the last
+        public static void Hold(float x, float y, int frames) { held = new Vector2(x, Screen.height - y); held_frames = frames; }
+        static Vector2 held;
+        static int held_frames;
         internal static string typed;
 
         internal static void NextFrame()
@@ -40,7 +44,7 @@ namespace UnityEngine
             keys.Clear();
             List<Touch> touches = new List<Touch>();
             foreach (Touch t in current)
-                if (t.phase == TouchPhase.Began) touches.Add(new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Ended });
+                if (t.phase == TouchPhase.Began && !(t.fingerId == 9 && held_frames > 0)) touches.Add(new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Ended });
             foreach (Vector2 p in taps)
             {
                 touches.Add(new Touch { fingerId = touches.Count, position = p, phase = TouchPhase.Began });
@@ -48,9 +52,15 @@ namespace UnityEngine
                 mouse = p;
             }
             taps.Clear();
+            if (held_frames > 0)
+            {
+                bool began = !System.Array.Exists(current, t => t.fingerId == 9 && t.phase != TouchPhase.Ended);
+                held_frames--;
+                touches.Add(new Touch { fingerId = 9, position = held, phase = began ? TouchPhase.Began : held_frames == 0 ? TouchPhase.Ended : TouchPhase.Stationary });
+            }
             current = touches.ToArray();
         }
-        internal static void Reset() { taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
+        internal static void Reset() { held_frames = 0; taps.Clear(); keys.Clear(); down.Clear(); up.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
         internal static List<Vector2> BeganGui()
         {
             List<Vector2> list = new List<Vector2>();

@@ -23,7 +23,7 @@ public class win_sale : MonoBehaviour {
 	[SerializeField]
 	private sc_language language;
 	
-	private sc_man script_man;
+	private sc_man_new script_man;
 	
 	private int money;
 	

@@ -6,7 +6,7 @@ public class sc_hitarea : MonoBehaviour
 
     void  OnTriggerStay (Collider _collision)
     {
-        if(_collision.transform.root.GetComponent<sc_man>() != null && _collision.transform.root.GetComponent<sc_man>().player && Time.timeScale == 1)
+        if(_collision.transform.root.GetComponent<sc_man_new>() != null && _collision.transform.root.GetComponent<sc_man_new>().player && Time.timeScale == 1)
         {
             hit = true;
         }

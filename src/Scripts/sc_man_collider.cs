@@ -35,7 +35,7 @@ public class sc_man_collider : MonoBehaviour
 		}
 		Transform man = script_game.CreateUnit(null, script_path.man[index].clan, script_path.man[index].type, 
 		transform.position, transform.eulerAngles, false, 0);
-		man.GetComponent<sc_bot>().walk = true;
+		man.GetComponent<sc_bot_new>().walk = true;
         Destroy(gameObject);
 	}
 }

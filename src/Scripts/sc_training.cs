@@ -26,7 +26,7 @@ public class sc_training : MonoBehaviour {
     public List<Transform> unit = new List<Transform>();
     public List<Transform> unit1 = new List<Transform>();
     public List<Transform> unit2 = new List<Transform>();
-	private sc_man script_man;
+	private sc_man_new script_man;
     private float timer_fight;
 	private int player_health;
 	private int player_weapon1;
@@ -55,7 +55,7 @@ public class sc_training : MonoBehaviour {
 		script_game.CreateUnit(player, 3, 0, spawn_player[0].position, spawn_player[0].eulerAngles, true, -1);
 		Fight(false, 3, 3);
 		Fight1(false, 6);
-		script_man = script_game.player.GetComponent<sc_man>();
+		script_man = script_game.player.GetComponent<sc_man_new>();
 	}
 
 	void  LateStart ()
@@ -79,7 +79,7 @@ public class sc_training : MonoBehaviour {
 
 		if(unit1.Count > 0)
 		{		
-			if(!unit1[0].GetComponent<sc_man>().enabled)
+			if(!unit1[0].GetComponent<sc_man_new>().enabled)
 			{
 				unit1.RemoveAt(0);
 			}
@@ -87,7 +87,7 @@ public class sc_training : MonoBehaviour {
 
 		if(unit2.Count > 0)
 		{		
-			if(!unit2[0].GetComponent<sc_man>().enabled)
+			if(!unit2[0].GetComponent<sc_man_new>().enabled)
 			{
 				unit2.RemoveAt(0);
 			}
@@ -122,7 +122,7 @@ public class sc_training : MonoBehaviour {
 		{
             if(unit[i] == script_game.player)
             {
-                if(script_game.player.GetComponent<sc_man>().death)
+                if(script_game.player.GetComponent<sc_man_new>().death)
                 {
                     script_game.CreatePlayer(player);
                 }
@@ -218,7 +218,7 @@ public class sc_training : MonoBehaviour {
 		{
             if(unit[i] == script_game.player)
             {
-                if(script_game.player.GetComponent<sc_man>().death)
+                if(script_game.player.GetComponent<sc_man_new>().death)
                 {
                     script_game.CreatePlayer(null);
                 }
@@ -228,7 +228,7 @@ public class sc_training : MonoBehaviour {
                     script_game.player.position = spawn_player[2].position;
                     script_game.player.eulerAngles = spawn_player[2].eulerAngles;
                     script_game._camera.eulerAngles = spawn_player[2].eulerAngles;
-                    script_game.player.GetComponent<sc_man>().team = 0;
+                    script_game.player.GetComponent<sc_man_new>().team = 0;
 
  	                script_game.Save();
 				}
@@ -251,8 +251,8 @@ public class sc_training : MonoBehaviour {
 
 			spawn_target_pints[i].position = spawn_target_pints[i].position + new Vector3(0, 0, target_distance[Random.Range(0, target_distance.Length)]);
 			Transform tr = script_game.CreateUnit(null, 3, 0, spawn_target_pints[i].position, spawn_target_pints[i].eulerAngles, false, -1);
-			tr.GetComponent<sc_bot>().enemy_target = targets[i];
-			tr.GetComponent<sc_bot>().weapon_current = 2;
+			tr.GetComponent<sc_bot_new>().enemy_target = targets[i];
+			tr.GetComponent<sc_bot_new>().weapon_current = 2;
 		}
 	}
 }

@@ -58,7 +58,7 @@ public class sc_underground : MonoBehaviour
 
 		script_game.CreateUnit(null, 0, 0, spawn_player[0].position, spawn_player[0].eulerAngles, true, 0);
 		script_game.CreateUnit(null, 9, 0, spawn_work.position, spawn_work.eulerAngles, false, 0);
-        script_game.player.GetComponent<sc_man>().damage = false;
+        script_game.player.GetComponent<sc_man_new>().damage = false;
     }
 
     void Update ()
@@ -83,7 +83,7 @@ public class sc_underground : MonoBehaviour
 
 		if(unit1.Count > 0)
 		{		
-			if(!unit1[0].GetComponent<sc_man>().enabled)
+			if(!unit1[0].GetComponent<sc_man_new>().enabled)
 			{
 				unit1.RemoveAt(0);
 			}
@@ -91,7 +91,7 @@ public class sc_underground : MonoBehaviour
 
 		if(unit2.Count > 0)
 		{		
-			if(!unit2[0].GetComponent<sc_man>().enabled)
+			if(!unit2[0].GetComponent<sc_man_new>().enabled)
 			{
 				unit2.RemoveAt(0);
 			}
@@ -169,7 +169,7 @@ public class sc_underground : MonoBehaviour
 	public void Fight(bool _player, int _count1, int _count2, ClassGlobalUnit _unit1, ClassGlobalUnit _unit2)
 	{
 		timer_fight = 0;
-		sc_man script_man = script_game.player.GetComponent<sc_man>();
+		sc_man_new script_man = script_game.player.GetComponent<sc_man_new>();
 
  		for(int i = 0; i < unit.Count; i++)
 		{
@@ -187,7 +187,7 @@ public class sc_underground : MonoBehaviour
                 
                 if(script_game.player != null)
                 {
-                    script_game.player.GetComponent<sc_man>().damage = false;
+                    script_game.player.GetComponent<sc_man_new>().damage = false;
                     if(reward)
 					{
 						script_player.AddMoney(player_money, true);
@@ -219,7 +219,7 @@ public class sc_underground : MonoBehaviour
 			player_fight = true;
 			button_inventory.enabled = false;
 			button_next_weapon.enabled = false;
-            script_game.player.GetComponent<sc_man>().damage = true;
+            script_game.player.GetComponent<sc_man_new>().damage = true;
 
 			player_money = _unit2.level * money + script_game.CalculateArmor(_unit2, true);
 
@@ -244,10 +244,10 @@ public class sc_underground : MonoBehaviour
 
 		for(int i = 0; i < _count1; i++)
 		{
-			Transform tr = script_game.CreateUnit(_unit1, 0, 0, spawn_pints[i].position, spawn_pints[i].eulerAngles, false, 0);
+			Transform tr = script_game.CreateUnit(_unit1, 0, 0, spawn_pints[i].position, spawn_pints[i].eulerAngles, false, 1);
 			if(bow)
 			{
-				tr.GetComponent<sc_bot>().weapon_current = 2;
+				tr.GetComponent<sc_bot_new>().weapon_current = 2;
 			}
 
 			unit.Add(tr);
@@ -255,23 +255,23 @@ public class sc_underground : MonoBehaviour
 
 			if(bet > 0 && team_bet == 0)
 			{
-				tr.GetComponent<sc_man>().bet = true;
+				tr.GetComponent<sc_man_new>().bet = true;
 			}
 		}
 
 		for(int i = 0; i < _count2; i++)
 		{
-			Transform tr = script_game.CreateUnit(_unit2, 0, 0, spawn_pints[3+i].position, spawn_pints[3+i].eulerAngles, false, 1);
+			Transform tr = script_game.CreateUnit(_unit2, 0, 0, spawn_pints[3+i].position, spawn_pints[3+i].eulerAngles, false, 2);
 			if(bow)
 			{
-				tr.GetComponent<sc_bot>().weapon_current = 2;
+				tr.GetComponent<sc_bot_new>().weapon_current = 2;
 			}
 			unit.Add(tr);
 			unit2.Add(tr);
 
 			if(bet > 0 && team_bet == 1)
 			{
-				tr.GetComponent<sc_man>().bet = true;
+				tr.GetComponent<sc_man_new>().bet = true;
 			}
 		}
 	}

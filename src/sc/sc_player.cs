@@ -127,7 +127,7 @@ public class sc_player : MonoBehaviour
         but_aim.pressed = find_enemy;
         but_fire1.enabled = !find_enemy;
         but_defence1.enabled = !find_enemy;
-        if ((script_fight.castle && script_fight.tactic_team == 0) || (script_fight.near_battle))
+        if (script_fight && ((script_fight.castle && script_fight.tactic_team == 0) || (script_fight.near_battle)))
         {
             but_squad.enabled = false;
         }
@@ -179,11 +179,11 @@ public class sc_player : MonoBehaviour
             squad_menu.gameObject.SetActive(true);
             script_game.input.gameObject.SetActive(false);
         }
-        if (script_fight.fight_sit[0].create && !but_squad.gameObject.active)
+        if (script_fight && script_fight.fight_sit[0].create && !but_squad.gameObject.active)
         {
             but_squad.gameObject.active = true;
         }
-        else if (!script_fight.fight_sit[0].create && but_squad.gameObject.active)
+        else if ((!script_fight || !script_fight.fight_sit[0].create) && but_squad.gameObject.active)
         {
             but_squad.gameObject.active = false;
         }

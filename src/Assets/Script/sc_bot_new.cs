@@ -59,6 +59,10 @@ public class sc_bot_new : MonoBehaviour {
 	}
 
 	void Update () {
+		if(walk && !script_game.pause){
+			Walk();
+			return;
+		}
 		if(!script_game.pause){
 			if(enemy && (script_man_enemy || script_siege)){
 				if((script_man_enemy && !script_man_enemy.death) || script_siege){
@@ -257,6 +261,7 @@ public class sc_bot_new : MonoBehaviour {
 
 	void FindTarget(){
 		Invoke("FindTarget",5);
+		if(Peaceful()) return;
 		hit_man = false;
 		if(!other_doing){
 			if(!tactic_defence){
@@ -267,7 +272,7 @@ public class sc_bot_new : MonoBehaviour {
 						target_enemy = script_game.team_units[script_man.team_enemy]._transform[Random.Range(0,script_game.team_units[script_man.team_enemy]._transform.Count)];
 						script_man_target = target_enemy.GetComponent<sc_man_new>();
 						target_position = target_enemy.position;
-						if(!castle && !script_fight.near_battle){
+						if(!castle && (!script_fight || !script_fight.near_battle)){
 							stop_distance = 10;
 							target_position += new Vector3(Random.Range(-10.0f,10.0f),0,Random.Range(-10.0f,10.0f));
 						}
@@ -317,12 +322,13 @@ public class sc_bot_new : MonoBehaviour {
 	
 	void FindEnemy(){
 		Invoke("FindEnemy",2);
+		if(Peaceful()) return;
 	    if(!fight){
 		if(script_man.weapon_current.type==0 && script_man.shield_index==0){
 			script_man.Shield(1);
 		}
 	    }
-		if(castle || script_fight.near_battle){
+		if(castle || (script_fight && script_fight.near_battle)){
 			if(!tactic_defence){
 				if(script_man.team != tactic_team){
 						if(enemy && distance>10){
@@ -338,7 +344,7 @@ public class sc_bot_new : MonoBehaviour {
 		Transform temp_target = null;
 		float dist = 0;
 		float max_dist = 20;
-		if(other_doing || castle || script_fight.near_battle){
+		if(other_doing || castle || (script_fight && script_fight.near_battle)){
 			max_dist = 10;
 		}
 		if(script_man.weapon_current.type == 1){
@@ -407,5 +413,38 @@ public class sc_bot_new : MonoBehaviour {
 			script_man.arrow = 2;
 			script_man_enemy = null;
 		}
+	}
+
+	// the town's people: walking its paths (sc_path), from point to a near point
+	public bool walk;
+	// what the town's fights ask: the archers' target, the weapon to hold
+	public Transform enemy_target;
+	public int weapon_current;
+	private sc_path script_path;
+	private ClassPathPoint walk_point;
+
+	// outside a battle only teams 1 and 2 fight (training, the underground); the town's people on 0 and -1 do not
+	bool Peaceful(){
+		return walk || (!script_fight && script_man.team != 1 && script_man.team != 2);
+	}
+
+	void Walk(){
+		if(!script_path) script_path = GameObject.Find("Paths").GetComponent<sc_path>();
+		if(walk_point == null || Vector3.Distance(new Vector3(walk_point._position.x,0,walk_point._position.z),new Vector3(transform.position.x,0,transform.position.z)) < walk_point.radius + 0.5f){
+			ClassPathPoint next = null;
+			float distance_min = float.MaxValue;
+			if(walk_point == null){
+				foreach(ClassPathPoint p in script_path.path){
+					float d = Vector3.Distance(p._position,transform.position);
+					if(d < distance_min){ distance_min = d; next = p; }
+				}
+			}else if(walk_point.near_point.Count > 0){
+				next = script_path.path[walk_point.near_point[Random.Range(0,walk_point.near_point.Count)]];
+			}
+			if(next == null) return;
+			walk_point = next;
+		}
+		Vector3 relative = walk_point._position - transform.position;
+		script_man.Run(Vector3.forward * 0.5f,Quaternion.LookRotation(new Vector3(relative.x,0,relative.z)).eulerAngles.y,true);
 	}
 }

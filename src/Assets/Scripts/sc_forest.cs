@@ -33,7 +33,7 @@ public class sc_forest : MonoBehaviour
 
 	private ClassGlobalUnit player;
 
-	private sc_man script_man;
+	private sc_man_new script_man;
 
 	void Start()
 	{
@@ -47,7 +47,7 @@ public class sc_forest : MonoBehaviour
 
 		script_game.CreateUnit(player, 3, 0, spawn_player.position, spawn_player.eulerAngles, true, 0);
 		script_game._camera.eulerAngles = spawn_player.eulerAngles;
-		script_man = script_game.player.GetComponent<sc_man>();
+		script_man = script_game.player.GetComponent<sc_man_new>();
 
 		Invoke("AfterStart", 0.1f);
 	}

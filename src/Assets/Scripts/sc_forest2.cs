@@ -45,7 +45,7 @@ public class sc_forest2 : MonoBehaviour
 	[SerializeField]
 	private int create_distance;
 
-	private sc_man script_man;
+	private sc_man_new script_man;
 
 	private ClassGlobalUnit player;
 

@@ -381,8 +381,8 @@ public class sc_game : MonoBehaviour
 		
 		Transform ob = CreateUnit(_player, 0, 0, player.position, player.eulerAngles, true, team_player);
 		
-		sc_man script_temp = temp_player.GetComponent<sc_man>();
-		sc_man script = ob.GetComponent<sc_man>();
+		sc_man_new script_temp = temp_player.GetComponent<sc_man_new>();
+		sc_man_new script = ob.GetComponent<sc_man_new>();
 		
 		script.wanted = script_temp.wanted;
 		script.wanted_timer = script_temp.wanted_timer;
@@ -531,7 +531,7 @@ public class sc_game : MonoBehaviour
 	
 	public void HitTarget(Transform _man, Transform _bullet, Transform _hit)
 	{
-		if(_man.GetComponent<sc_man>().player)
+		if(_man.GetComponent<sc_man_new>().player)
 		{
 			Transform point = _hit.FindChild("point");
 			

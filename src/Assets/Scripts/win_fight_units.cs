@@ -91,7 +91,7 @@ public class win_fight_units : MonoBehaviour {
 			body_screen.gameObject.SetActive(false);
 			script_windows.ActivateWindow(false, 0, 0, false, true);
 			script_player.player.gameObject.SetActive(true);
-			script_player.player.GetComponent<sc_man>().attack = false;
+			script_player.player.GetComponent<sc_man_new>().attack = false;
 			if(type == 0) {
 				script_fight.Fight(true, 0, 1, null, units[script_windows.list_index]);//Бой		
 			}
@@ -107,7 +107,7 @@ public class win_fight_units : MonoBehaviour {
 			body_screen.gameObject.SetActive(false);
 			script_windows.ActivateWindow(false, 0, 0, false, true);
 			script_player.player.gameObject.SetActive(true);
-			script_player.player.GetComponent<sc_man>().attack = false;
+			script_player.player.GetComponent<sc_man_new>().attack = false;
 		}
 	}
 	//Активация

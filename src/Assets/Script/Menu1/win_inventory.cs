@@ -26,7 +26,7 @@ public class win_inventory : MonoBehaviour {
 	private sc_info script_info;
 	[SerializeField]
 	private sc_game script_game;
-	private sc_man script_man;
+	private sc_man_new script_man;
 	[SerializeField]
 	private sc_language language;
 	[SerializeField]
@@ -185,7 +185,7 @@ public class win_inventory : MonoBehaviour {
             body_screen.gameObject.SetActive(false);
             script_windows.ActivateWindow(false, 0, 0, false, true);
 			script_player.player.gameObject.SetActive(true);
-			script_player.player.GetComponent<sc_man>().attack=false;
+			script_player.player.GetComponent<sc_man_new>().attack=false;
 			script_game.Save();
 			if (create_player) {
 			script_game.CreatePlayer(null);

@@ -41,7 +41,7 @@ public class win_map : MonoBehaviour {
 		for (int i=0;i<label_icon.Length;i++) label_icon[i].text=language.entrance.language[language.language].text[i+1];
 		//--------
 		if (button_ok.down_pressed) {
-			script_player.player.GetComponent<sc_man>().attack=false;
+			script_player.player.GetComponent<sc_man_new>().attack=false;
 			script_windows.ActivateWindow(false,0,0,false,true);	
 			}
 		if (button_zoom_plus.pressed && Camera.orthographicSize>20) Camera.orthographicSize--;

@@ -11,7 +11,7 @@ public class win_shop : MonoBehaviour {
 	[SerializeField] windows script_windows;
 	[SerializeField] sc_player script_player;
 	[SerializeField] sc_info script_info;
-	sc_man script_man;
+	sc_man_new script_man;
 	[SerializeField] sc_language language;
 	[SerializeField] sc_body_screen body_screen;
 	public ClassGlobalUnit unit;

@@ -12,7 +12,7 @@ public class win_sleep_time : MonoBehaviour {
 	[SerializeField] windows script_windows;
 	[SerializeField] sc_body body;
 	[SerializeField] sc_player script_player;
-	[SerializeField] sc_man script_man;
+	[SerializeField] sc_man_new script_man;
 	[HideInInspector] public float time_size;
 	Vector3 end_time;
 	float health_timer;
@@ -94,7 +94,7 @@ public class win_sleep_time : MonoBehaviour {
 	public void Activate() {
 		script_player.enabled = true;
 		script_weather.time_speed = 10;//싨줾 훻
-		script_man = script_player.player.GetComponent<sc_man>();
+		script_man = script_player.player.GetComponent<sc_man_new>();
 		end_time = script_weather.time + new Vector3(time_size, 0, 0);//뜮
 		if(end_time.x > 24) {
 			end_time = new Vector3(end_time.x - 24, end_time.y, end_time.z + 1);

@@ -7,7 +7,7 @@ public class win_training : MonoBehaviour {
 	[SerializeField] gui_button_active[] button_level;
 	[SerializeField] windows script_windows;
 	sc_player script_player;
-	sc_man script_man;
+	sc_man_new script_man;
 	[SerializeField] sc_language language;
 
 	void Start () {

@@ -103,12 +103,13 @@ public class sc_man_new : MonoBehaviour
         animator = GetComponent<Animator>();
         animator.SetBool("old_fight", old_fight);
         team_enemy = Mathf.Abs(team - 1);
+        if (!script_fight && team == 1) team_enemy = 2; // outside a battle 1 fights 2 (training, underground)
         health_max = unit.health;
         power = unit.power;
         accuracy = unit.accuracy;
         level = unit.level;
         script_game.units.Add(_transform);
-        script_game.team_units[team]._transform.Add(_transform);
+        TeamRegister();
         CreateUnit(unit);
         defence_num = Mathf.Clamp(level * 4, 20, 90);
         if (horse) SetHorse(horse);
@@ -116,6 +117,7 @@ public class sc_man_new : MonoBehaviour
 
     void Update()
     {
+        if (team != team_registered) TeamRegister();
         if (!script_game.pause)
         {
             animator.SetFloat("shield", shield_index, 0.15f,
@@ -284,7 +286,7 @@ public class sc_man_new : MonoBehaviour
             script_horse.ManDeath();
 
         script_game.units.Remove(_transform);
-        script_game.team_units[team]._transform.Remove(_transform);
+        if (team_registered >= 0) script_game.team_units[team_registered]._transform.Remove(_transform);
         script_game.death_units.Add(_transform);
     }
 
@@ -417,6 +419,7 @@ public class sc_man_new : MonoBehaviour
 
     void HitEnemy(int _hit)
     {
+        if (!damage) return;
         bool ray_hit = false;
         if (enemy)
         {
@@ -509,6 +512,7 @@ public class sc_man_new : MonoBehaviour
                         result = true;
                     }
                 }
+                else result = HitThing(hit.transform.root);
             }
 
             if (result && horse)
@@ -944,5 +948,43 @@ public class sc_man_new : MonoBehaviour
     {
         Invoke("DeathProcess", 0.1f);
         transform.position += new Vector3(0, -0.005f, 0);
+    }
+
+    // what the town's code asks of a soldier (the old sc_man's flags): swinging, dealing damage (off in the
+    // underground's stands), a bet on him, wanted by the guards
+    [HideInInspector]
+    public bool attack;
+    [HideInInspector]
+    public bool damage = true;
+    [HideInInspector]
+    public bool bet;
+    [HideInInspector]
+    public bool wanted;
+    [HideInInspector]
+    public float wanted_timer;
+    private int team_registered = -1;
+
+    // the team's list of units holds him under his current team (the town's scripts change it); team -1 is in none
+    void TeamRegister()
+    {
+        if (team_registered >= 0) script_game.team_units[team_registered]._transform.Remove(transform);
+        team_registered = team;
+        if (team >= 0) script_game.team_units[team]._transform.Add(transform);
+    }
+
+    // a blow on a thing: wood to chop (sc_object), game to hunt (sc_animal)
+    bool HitThing(Transform _thing)
+    {
+        if (_thing.GetComponent<sc_object>())
+        {
+            _thing.GetComponent<sc_object>().Damage(weapon_current.info.info[0] / 2, transform.TransformDirection(Vector3.forward));
+            return true;
+        }
+        if (_thing.GetComponent<sc_animal>())
+        {
+            _thing.GetComponent<sc_animal>().Damage(weapon_current.info.info[0], transform.TransformDirection(Vector3.forward));
+            return true;
+        }
+        return false;
     }
 }

@@ -106,7 +106,7 @@ public class sc_door : MonoBehaviour {
 	
 	void OnTriggerStay(Collider _collision)
 	{
-		if( _collision.transform.root.GetComponent<sc_man>() && _collision.transform.root.GetComponent<sc_man>().player && !button.enabled 
+		if( _collision.transform.root.GetComponent<sc_man_new>() && _collision.transform.root.GetComponent<sc_man_new>().player && !button.enabled 
 			&& Time.timeScale == 1)
 			{
 			this.enabled=true;
