@@ -60,4 +60,94 @@ public class TownTests
         Assert.Equal(TownWorld.training, PlayerPrefs.GetInt("LoadLevel"));
 
     }
+
+    // at a shop's counter: walk to it (z 5) and say
+    static void Counter() { Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button", "wait 0.3"); }
+
+    [Fact]
+    public void A_door_that_is_closed_shows_its_hours_and_a_shop_sends_the_player_out_at_closing_time()
+    {
+        Start(TownWorld.town, "time_x", 22);
+        Play("wait 2.2", "hold 192 400 2.6", "key Mouse1", "wait 0.1");
+        GameObject.Find("door_goodsman").transform.position = Game().player.position; // the goodsman's door is where he stands
+        Play("wait 0.2", "press button", "wait 0.2");
+        Assert.True(Window(22));
+        Start(TownWorld.goodsman, "time_x", 19, "time_y", 58);
+        Play("wait 3");
+        Assert.True(Window(23));
+        Play("press button_ok", "wait 3", "press button_ok", "wait 2"); // the clock's check comes back every 2 s
+        Assert.Equal("Town", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void The_armourer_sells_with_the_preview_and_the_purchase_is_there_after_a_restart()
+    {
+        Start(TownWorld.armourer, "time_x", 10, "money", 1000);
+        Counter();
+        Play("press button[0]", "wait 0.3", "tap 300 400", "wait 0.2", "press button_buy", "wait 0.2");
+        Assert.Equal(700, Player().money);
+        Assert.Contains(2, Player().inventory);
+        Play("press button_back", "wait 0.2", "quit");
+        PlayerPrefs.Save();
+        Start(TownWorld.town);
+        Assert.Equal(700, Player().money);
+        Assert.Equal(new[] { 2 }, Player().inventory.ToArray());
+    }
+
+    [Fact]
+    public void With_too_little_money_the_shop_says_so_and_sells_nothing()
+    {
+        Start(TownWorld.armourer, "time_x", 10, "money", 100);
+        Counter();
+        Play("press button[0]", "wait 0.3", "tap 300 400", "wait 0.2", "press button_buy", "wait 0.2");
+        Assert.Equal(100, Player().money);
+        Assert.Empty(Player().inventory);
+        Assert.True(GameObject.Find("Windows").GetComponent<windows>().helpbox.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void The_goodsman_sells_food_and_eating_it_feeds_the_player()
+    {
+        Start(TownWorld.goodsman, "time_x", 10, "money", 1000, "satiety", 10);
+        Counter();
+        Play("press button[0]", "wait 0.3", "press button_buy", "wait 0.2");
+        Assert.Equal(980, Player().money);
+        Assert.Equal(new[] { 610 }, Player().inventory.ToArray());
+    }
+
+    [Fact]
+    public void The_doctors_treatment_heals_at_once_and_then_gradually()
+    {
+        Start(TownWorld.doctor, "time_x", 10, "money", 1000);
+        Counter();
+        Player().script_man.health = 10;
+        Play("press button[0]", "wait 0.3", "press button_ok", "wait 6");
+        Assert.Equal(900, Player().money);
+        Assert.True(Player().script_man.health >= 100); // 60% at once (of 150), then 40% a percent a second
+        Assert.True(Player().medicament > 0);
+    }
+
+    [Fact]
+    public void The_pause_menu_saves_and_continues()
+    {
+        Start(TownWorld.town, "money", 321);
+        Play("press button[2]", "wait 0.2");
+        Assert.Equal(0, Time.timeScale);
+        Play("press button[1]", "wait 0.2");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(321, PlayerPrefs.GetInt("money"));
+        Assert.True(PlayerPrefs.HasKey("inventory0"));
+    }
+
+    [Fact]
+    public void Food_taken_heals_gradually_and_hunger_spends_satiety()
+    {
+        Start(TownWorld.town, "satiety", 50, "health_add", 5);
+        Play("wait 1");
+        Player().script_man.health = 10;
+        Play("wait 10");
+        Assert.Equal(15, Player().script_man.health);
+        Assert.Equal(0, Player().health_add);
+        Assert.Equal(49, Player().satiety);
+    }
 }

@@ -190,6 +190,7 @@ public class sc_player : MonoBehaviour
         if (script_man && script_man.enabled)
         {
             timer_health += Time.deltaTime;
+            Tick();
             if (money_add)
             {
                 timer_money += Time.deltaTime;
@@ -726,5 +727,74 @@ public class sc_player : MonoBehaviour
                 }
             }
         }
+    }
+
+    // the town's state as the last scene saved it (the keys sc_game.ResetSave writes); the player's own record
+    // (level, health, armour) when the town was reached without the map's save
+    void Awake()
+    {
+        if (PlayerPrefs.GetInt("save") != 1 && PlayerPrefs.HasKey("level") && script_info) script_info.LoadPlayer();
+        money = PlayerPrefs.GetInt("money", money);
+        satiety = PlayerPrefs.GetInt("satiety", satiety);
+        stamina = PlayerPrefs.GetInt("stamina", stamina);
+        health_add = PlayerPrefs.GetInt("health_add", health_add);
+        medicament = PlayerPrefs.GetInt("medicament", medicament);
+        max_inventory = PlayerPrefs.GetInt("max_inventory", max_inventory);
+        if (PlayerPrefs.HasKey("inventory0")) inventory = LoadList("inventory");
+        if (PlayerPrefs.HasKey("2inventory0")) inventory2 = LoadList("2inventory");
+    }
+    public void SaveState()
+    {
+        PlayerPrefs.SetInt("money", money);
+        PlayerPrefs.SetInt("satiety", satiety);
+        PlayerPrefs.SetInt("stamina", stamina);
+        PlayerPrefs.SetInt("health_add", health_add);
+        PlayerPrefs.SetInt("medicament", medicament);
+        SaveList("inventory", inventory);
+        SaveList("2inventory", inventory2);
+        ClassGlobalUnit unit = script_info.clan[0].units[0];
+        for (int i = 0; i < unit.armor.Length; i++) PlayerPrefs.SetInt("armor" + i, unit.armor[i].value[0]);
+    }
+    // a list of object indices: key0, key1, ... and a 0 after the last (as sc_info keeps the inventory)
+    static void SaveList(string _key, List<int> _list)
+    {
+        for (int i = 0; i < _list.Count; i++) PlayerPrefs.SetInt(_key + i, _list[i]);
+        PlayerPrefs.SetInt(_key + _list.Count, 0);
+    }
+    static List<int> LoadList(string _key)
+    {
+        List<int> list = new List<int>();
+        for (int i = 0; PlayerPrefs.GetInt(_key + i) > 0; i++) list.Add(PlayerPrefs.GetInt(_key + i));
+        return list;
+    }
+    // over time: the food's health (health_add) and the medicine's (medicament) come in 1% of the maximum a second;
+    // hunger spends satiety and a fed man gets his stamina back, a point every 10 seconds
+    void Tick()
+    {
+        timer_health_add += Time.deltaTime;
+        timer_medicament += Time.deltaTime;
+        if (timer_medicament >= 1)
+        {
+            timer_medicament = 0;
+            medicament = Heal(medicament);
+        }
+        if (timer_health_add >= 1)
+        {
+            timer_health_add = 0;
+            health_add = Heal(health_add);
+        }
+        if (timer_health >= 10)
+        {
+            timer_health = 0;
+            if (satiety > 0) satiety--;
+            if (satiety > 0) AddStamina(1);
+        }
+    }
+    int Heal(int _pool)
+    {
+        if (_pool <= 0 || script_man.health >= script_man.health_max) return _pool;
+        int add = Mathf.Clamp(script_man.health_max / 100, 1, _pool);
+        script_man.health = Mathf.Clamp(script_man.health + add, 0, script_man.health_max);
+        return _pool - add;
     }
 }

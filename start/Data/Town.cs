@@ -6,7 +6,7 @@ using UnityEngine;
 public static class TownWorld
 {
     // the levels that the doors lead to (sc_door.level); the town's spawn points by the door that was left (point)
-    public const int town = 1, home = 4, goodsman = 5, doctor = 6, armourer = 7, training = 8, underground = 9, forest = 10, forest2 = 11;
+    public const int town = 1, home = 4, goodsman = 5, doctor = 6, armourer = 7, weaponsmith = 8, training = 9, underground = 10, forest = 11, forest2 = 12;
 
     // objects: index, type (0 helmet, 1 body, 2 boots, 3 shield, 4 melee, 5 bow, 6 food, 7 medicine, 8 loot),
     // type2 (weapons: 0 one-handed, 1 bow, 2 two-handed, 3 spear; medicine: value[0] instantly), price, name (object_name),
@@ -22,9 +22,9 @@ public static class TownWorld
         { 615, 7, 1, 100, 23, 30, 0 }, { 616, 7, 0, 80, 24, 50, 0 } };
     public const int size = 620;
 
-    // what the shops sell: the armourer's categories (helmets, costumes, boots, shields), the weaponsmith's
+    // what the shops sell: the armourer's categories (costumes, helmets, boots, shields), the weaponsmith's
     // (swords, axes, spears, maces, bows), the goodsman's food, the doctor's medicine
-    public static readonly int[][] armour = { new[] { 1 }, new[] { 2 }, new[] { 3 }, new[] { 4 } };
+    public static readonly int[][] armour = { new[] { 2 }, new[] { 1 }, new[] { 3 }, new[] { 4 } };
     public static readonly int[][] weapons = { new[] { 46, 5 }, new[] { 56 }, new[] { 49 }, new[] { 47, 48 }, new[] { 6 } };
     public static readonly int[] food = { 610, 611 }, medicine = { 615, 616 };
     // the animals' loot: meat and skin
@@ -41,8 +41,8 @@ public static class TownWorld
             t.type = things[i, 1]; t.type2 = things[i, 2]; t.price = things[i, 3]; t.name_index = things[i, 4];
             t.info[0] = things[i, 5]; t.info[1] = things[i, 6];
             if (t.type == 7) t.value[0] = t.type2 == 1;
+            if (t.type == 1) t.objects[0] = body; // a costume is the man wearing it
         }
-        o[100].objects[0] = body;
         return o;
     }
 

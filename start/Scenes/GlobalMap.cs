@@ -208,7 +208,7 @@ public static class GlobalMapScene
     }
 
     // the body of a soldier or of an item, shown by the squad, inventory, shop and dialog windows
-    static sc_body_screen BodyScreen()
+    public static sc_body_screen BodyScreen()
     {
         GameObject go = Make.Go("body_screen", null, false);
         Transform[] point_weapon = new Transform[4];

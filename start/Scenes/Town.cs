@@ -22,9 +22,11 @@ public static class TownScenes
         "win_home.button", "3", "win_sleep.button", "6", "win_sleep_time.bar", "3", "win_sleep_time.bar_label", "3",
         "win_sleep_time.bar_restore", "3", "win_training.label_fight", "3", "win_training.button_weapon", "4",
         "win_training.button_level", "4", "win_fight.button", "3", "win_fight_units.label", "4", "win_fight_units.bar", "4",
-        "win_bet.button", "4", "win_doctor.button", "3", "win_goodsman.button", "3", "win_map.label_icon", "0",
-        "win_armorman.button", "5", "sc_home.button", "2" };
+        "win_bet.button", "4", "win_doctor.button", "2", "win_goodsman.button", "2", "win_map.label_icon", "0",
+        "sc_home.button", "2" };
     const int ground_layer = 8;
+    // the HUD's buttons (windows.button): the level, the inventory, the pause menu, the health, the map
+    static readonly string[] hud_names = { "Level", "Inventory", "Menu", "Health", "Map" };
 
     // what the scene's own builder gets: the game, the player's script, the windows
     static sc_game game;
@@ -37,13 +39,108 @@ public static class TownScenes
     public static void Register()
     {
         Scenes.Add("Town", TownWorld.town, Town);
+        Scenes.Add("Home", TownWorld.home, Home);
+        Scenes.Add("Goodsman", TownWorld.goodsman, Goodsman);
+        Scenes.Add("Doctor", TownWorld.doctor, Doctor);
+        Scenes.Add("Armourer", TownWorld.armourer, () => Smith(0));
+        Scenes.Add("Weaponsmith", TownWorld.weaponsmith, () => Smith(1));
+    }
+
+    // the town's doors: name, level, entrance (language.entrance), fee, opening hours (from, to; the weekdays open);
+    // each stands at x = 6 * its place, z = 10; the player comes out of it at its spawn point (place + 1) at z = 5
+    static readonly object[,] doors = {
+        { "door_training", TownWorld.training, 2, 10, 0, 24 }, { "door_home", TownWorld.home, 8, 0, 0, 24 },
+        { "door_goodsman", TownWorld.goodsman, 7, 0, 8, 20 }, { "door_doctor", TownWorld.doctor, 6, 0, 8, 20 },
+        { "door_armourer", TownWorld.armourer, 4, 0, 8, 20 }, { "door_weaponsmith", TownWorld.weaponsmith, 5, 0, 8, 20 },
+        { "door_underground", TownWorld.underground, 3, 20, 18, 24 }, { "door_forest", TownWorld.forest, 9, 0, 6, 22 },
+        { "door_forest2", TownWorld.forest2, 10, 0, 0, 24 } };
+    static readonly float[] door_x = { 0, 6, 12, 18, 24, -6, -12, -18, -24 };
+
+    static int Place(int level)
+    {
+        for (int i = 0; i < doors.GetLength(0); i++) if ((int)doors[i, 1] == level) return i;
+        return 0;
+    }
+
+    // the way out of an interior: the door back to the town, at the spawn point of its door there; a shop that
+    // closes sends the player out (can_closed)
+    static sc_door Exit(int level, bool can_closed)
+    {
+        int i = Place(level);
+        sc_door door = Door("door_exit", new Vector3(0, 0, -6), TownWorld.town, 0, 0, i + 1, true, (int)doors[i, 4], (int)doors[i, 5]);
+        Make.Set(door, "can_closed", can_closed);
+        return door;
+    }
+
+    // a counter: the trigger where the player stands to talk (sc_hitarea)
+    static sc_hitarea Counter(string name, Vector3 position)
+    {
+        GameObject go = Make.Go(name);
+        Trigger(go, position);
+        return go.AddComponent<sc_hitarea>();
+    }
+
+    // the control a script of the scene shows (its field's child), moved to the middle of the screen
+    static void Show(Component c, string field, int row = 0)
+    {
+        Make.Place(c.transform.Find(field), 0.4f, 0.45f + row * 0.1f, 0.2f, 0.075f);
+        ((Behaviour)c.transform.Find(field).GetComponent<MonoBehaviour>()).enabled = false;
+    }
+
+    // home: sleep, the chest and the backpack at the bed, food from the servant
+    static void Home()
+    {
+        Base();
+        Exit(TownWorld.home, false);
+        Transform[] player = Points("spawn_player", new Vector3(0, 0, 0), new Vector3(0, 0, -3));
+        sc_hitarea bed = Counter("bed", new Vector3(0, 0, 5)), servant = Counter("servant", new Vector3(5, 0, 0));
+        sc_home home = Make.Wire(Make.Add<sc_home>(Make.Go("Home"), "spawn_man", Points("spawn_man", new Vector3(-8, 0, 8)), "spawn_player", player,
+            "spawn_work", Points("spawn_work", new Vector3(6, 0, 0))[0], "hit_area", new[] { bed, servant }));
+        Show(home, "button[0]");
+        Show(home, "button[1]", 1);
+    }
+
+    static void Goodsman()
+    {
+        Base();
+        sc_goodsman shop = Make.Add<sc_goodsman>(Make.Go("Goodsman"), "spawn_pints", Points("spawn_man", new Vector3(0, 0, 7)),
+            "spawn_player", Points("spawn_player", Vector3.zero), "objects", new System.Collections.Generic.List<int>(TownWorld.food),
+            "hit_area", Counter("counter", new Vector3(0, 0, 5)));
+        Exit(TownWorld.goodsman, true);
+        Show(Make.Wire(Link(shop)), "button");
+    }
+
+    static void Doctor()
+    {
+        Base();
+        Transform body = Make.Go("body", null, false).transform;
+        sc_doctor doctor = Make.Add<sc_doctor>(Make.Go("Doctor"), "spawn_pints", Points("spawn_man", new Vector3(0, 0, 7)),
+            "spawn_player", Points("spawn_player", Vector3.zero), "objects", new System.Collections.Generic.List<int>(TownWorld.medicine),
+            "hit_area", Counter("counter", new Vector3(0, 0, 5)), "body", body, "door", Exit(TownWorld.doctor, true));
+        Show(Make.Wire(Link(doctor)), "button");
+    }
+
+    // the armourer (type 0, window 3) and the weaponsmith (type 1, window 6): their categories of goods
+    static void Smith(int type)
+    {
+        Base();
+        int[][] goods = type == 0 ? TownWorld.armour : TownWorld.weapons;
+        System.Collections.Generic.List<ClassListInt> objects = new System.Collections.Generic.List<ClassListInt>();
+        foreach (int[] g in goods) objects.Add(new ClassListInt { value = new System.Collections.Generic.List<int>(g) });
+        sc_armor_man smith = Make.Add<sc_armor_man>(Make.Go("Smith"), "window", type == 0 ? 3 : 6, "spawn_player", Points("spawn_player", Vector3.zero)[0],
+            "spawn_point", Points("spawn_man", new Vector3(0, 0, 7)), "hit_area", Counter("counter", new Vector3(0, 0, 5)), "objects", objects);
+        Exit(type == 0 ? TownWorld.armourer : TownWorld.weaponsmith, true);
+        Show(Make.Wire(smith), "button");
+        Make.Set(wins.window[type == 0 ? 3 : 6].GetComponent<win_armorman>(), "type", type, "script_armorman", smith);
     }
 
     // the town: the player at the spawn point of the door he came out of, the people on the paths, the doors
     static void Town()
     {
         Base();
-        Transform[] spawn = Points("spawn", new Vector3(0, 0, 0), new Vector3(0, 0, 5), new Vector3(20, 0, 5), new Vector3(-20, 0, 5));
+        Vector3[] at = new Vector3[doors.GetLength(0) + 1];
+        for (int i = 0; i < door_x.Length; i++) at[i + 1] = new Vector3(door_x[i], 0, 5);
+        Transform[] spawn = Points("spawn", at);
         GameObject paths = GameObject.Find("Paths");
         Transform[] point = Points("path", new Vector3(-30, 0, 20), new Vector3(30, 0, 20), new Vector3(30, 0, -20), new Vector3(-30, 0, -20));
         for (int i = 0; i < point.Length; i++)
@@ -59,18 +156,19 @@ public static class TownScenes
         probe.AddComponent<sc_man_collider>();
         Make.Add<sc_town>(Make.Go("Town"), "spawn_pints", spawn, "_camera", rig, "man_collider", probe.transform, "create_mans", true,
             "create_time", 3f, "distance_min", 10, "distance_max", 80, "script_game", game, "script_path", paths.GetComponent<sc_path>());
-        Door("door_training", new Vector3(0, 0, 10), TownWorld.training, 2, 2, 0);
+        for (int i = 0; i < doors.GetLength(0); i++)
+            Door((string)doors[i, 0], new Vector3(door_x[i], 0, 10), (int)doors[i, 1], (int)doors[i, 2], (int)doors[i, 3], 0, false, (int)doors[i, 4], (int)doors[i, 5]);
     }
 
     // a door: its trigger box, its tinted place and, when the player stands in it, the button that opens win_entrance
-    static sc_door Door(string name, Vector3 position, int level, int entrance, int money, int point, bool interior = false)
+    static sc_door Door(string name, Vector3 position, int level, int entrance, int money, int point, bool interior, int open, int close)
     {
         GameObject go = Make.Go(name);
         Trigger(go, position);
         Make.Go("mission_place", go.transform).AddComponent<MeshRenderer>();
         bool[] week = { true, true, true, true, true, true, true };
         sc_door door = Make.Add<sc_door>(go, "level", level, "point", point, "money", money, "window_num", 2, "entrance_num", entrance,
-            "interior", interior, "limit_hour", new Vector2(0, 24), "limit_week", week);
+            "interior", interior, "limit_hour", new Vector2(open, close), "limit_week", week);
         Make.Wire(door);
         Make.Place(go.transform.Find("button"), 0.4f, 0.55f, 0.2f, 0.075f);
         go.transform.Find("button").GetComponent<gui_button2>().enabled = false;
@@ -118,7 +216,7 @@ public static class TownScenes
         Vector3[] views = { new Vector3(0, 3, -4), new Vector3(0.5f, 2, -1.5f), new Vector3(0, 2.5f, -4), new Vector3(0, 4, -8) };
         Make.Single(Make.Add<sc_camera2>(rig.gameObject, "camera_child", child.transform, "camera_position", views));
 
-        GameObject go = Make.Go("Game");
+        GameObject go = Make.Go("Game", null, false); // awake once its inspector is set: sc_player loads the saved state
         GameObject weather = Make.Go("Weather");
         weather.AddComponent<AudioSource>();
         sc_weather clock = Make.Single(weather.AddComponent<sc_weather>());
@@ -148,7 +246,7 @@ public static class TownScenes
         game.transform.Find("label_saved").GetComponent<gui_label>().enabled = false;
         game.transform.Find("lab_gameover").GetComponent<gui_label>().enabled = false;
         Make.Place(game.transform.Find("label_saved"), 0.45f, 0.02f, 0.2f, 0.06f);
-        Make.Place(game.transform.Find("but_exit"), 2, 2, 0, 0); // off the screen: the town leaves by its doors
+        game.transform.Find("but_exit").GetComponent<gui_button>().enabled = false; // the town is left by its doors
 
         // the player's HUD: the stick bottom left, the buttons bottom right, the bars and money along the top
         GameObject stick = Make.Go("joystick", input_child.transform);
@@ -171,13 +269,25 @@ public static class TownScenes
             ((Behaviour)go.transform.Find(name).GetComponent<MonoBehaviour>()).enabled = false;
         go.transform.Find("lab_money_add").gameObject.AddComponent<AudioSource>();
 
-        // the windows and the HUD's buttons along the bottom: level, inventory, menu, health, map
+        // the windows and the HUD's buttons along the bottom: level, inventory, menu, health, map; the windows that
+        // others name are the scene's singletons, and so are the bodies that the shops and the bed show
+        sc_body_screen screen = Make.Single(Make.Wire(GlobalMapScene.BodyScreen()));
+        Make.Into(screen.gui, screen, "button_back", "button_next");
+        for (int i = 0; i < 2; i++) Make.Place(screen.gui.GetChild(i), 0.55f + i * 0.23f, 0.8f, 0.2f, 0.075f);
+        Make.Single(Body());
         Transform[] w = new Transform[window.Length];
+        Component[] c = new Component[window.Length];
         for (int i = 0; i < window.Length; i++)
         {
             w[i] = Make.Go("window[" + i + "]", wins.transform, false).transform;
             w[i].gameObject.AddComponent<AudioSource>();
-            Make.Wire(w[i].gameObject.AddComponent(window[i]));
+            c[i] = w[i].gameObject.AddComponent(window[i]);
+            if (window[i] == typeof(win_shop_goods) || window[i] == typeof(win_sleep_time) || window[i] == typeof(win_fight_units)) Make.Single(c[i]);
+        }
+        for (int i = 0; i < window.Length; i++)
+        {
+            Make.sizes["win_armorman.button"] = i == 3 ? 4 : 5; // the armourer's categories, the weaponsmith's
+            Make.Wire(c[i]);
         }
         GameObject question = Make.Go("question", wins.transform, false);
         GameObject helpbox = Make.Go("helpbox", wins.transform, false);
@@ -190,13 +300,43 @@ public static class TownScenes
             Transform t = wins.transform.Find("button[" + i + "]");
             t.parent = input_child.transform;
             Make.Place(t, 0.01f + i * 0.1f, 0.9f, 0.09f, 0.075f);
+            t.GetComponent<gui_button2>().text = hud_names[i];
         }
         Windows(w);
+        go.SetActive(true);
     }
 
-    // inspector values of the windows
+    // inspector values of the windows: the prices at home and at the doctor's, the food the servant brings, the bets
     static void Windows(Transform[] w)
     {
+        Make.Set(w[25].GetComponent<win_backpack>(), "price", 500);
+        Make.Set(w[18].GetComponent<win_per>(), "price", 100);
+        Make.Set(w[16].GetComponent<win_bar>(), "objects", new System.Collections.Generic.List<int>(TownWorld.food));
+        Make.Set(w[15].GetComponent<win_bet>(), "money", new[] { 10, 50, 100, 500 });
+    }
+
+    // the scene's own script (the shop, the doctor, the underground): the windows' fields of its type get it
+    static T Link<T>(T c) where T : Component
+    {
+        foreach (Transform w in wins.window)
+            foreach (MonoBehaviour m in new[] { w.GetComponent<MonoBehaviour>() })
+                foreach (System.Reflection.FieldInfo f in m.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+                    if (f.FieldType == typeof(T)) f.SetValue(m, c);
+        return c;
+    }
+
+    // the body that lies in bed while the player sleeps (sc_body)
+    static sc_body Body()
+    {
+        GameObject go = Make.Go("body", null, false);
+        Transform[] point_weapon = new Transform[4];
+        for (int i = 0; i < 4; i++)
+        {
+            point_weapon[i] = Prefab("point_weapon");
+            Make.Go("point", point_weapon[i]);
+        }
+        return Make.Add<sc_body>(go, "create_point", Make.Go("create_point", go.transform).transform, "point_weapon", point_weapon,
+            "point", new Transform[4], "camera_point", new Transform[1]);
     }
 
     static Transform Prefab(string name) { return Engine.Prefab(name).transform; }

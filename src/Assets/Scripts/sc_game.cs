@@ -733,6 +733,7 @@ public class sc_game : MonoBehaviour
 		PlayerPrefs.SetInt("power", player.power);
 		PlayerPrefs.SetInt("accuracy", player.accuracy);
 		PlayerPrefs.SetInt("health_max", player.health);
+		script_player.SaveState();
 	}
 	
 	//Objects

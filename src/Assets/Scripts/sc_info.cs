@@ -264,7 +264,7 @@ public class sc_info : MonoBehaviour
 	}
 	
 	//Called in Awake of every scene once a game was saved
-	void LoadPlayer()
+	public void LoadPlayer()
 	{
 		ClassGlobalUnit player = clan[0].units[0];
 		money = PlayerPrefs.GetInt("money");

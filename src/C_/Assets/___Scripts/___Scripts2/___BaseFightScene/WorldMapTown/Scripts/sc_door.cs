@@ -85,6 +85,7 @@ public class sc_door : MonoBehaviour {
 				script_windows.en_button = false;
 				
 				script_player.AddMoney(-money, true);
+				script_game.Save();
 				
 				PlayerPrefs.SetInt("LoadLevel", level);
 				
