@@ -22,6 +22,7 @@ public static class Scenes
         Add("Menu", -1, MenuScenes.Menu);
         Add("GlobalMap", 0, GlobalMapScene.Build);
         Add("Battle", 3, BattleScene.Build);
+        TownScenes.Register();
     }
 
     public static void Add(string name, int index, Action build) { table.Add(new Entry { name = name, index = index, build = build }); }
