@@ -1,10 +1,10 @@
-// Stand-in for the Unity engine (UnityEngine): Input, fed by the start (Tap, Drag, Key, Type are not Unity's).
+// Stand-in for the Unity engine (UnityEngine): Input, fed by the start (Tap, Drag, Hold, Key, Type are not Unity's).
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum KeyCode { Alpha1, Alpha2, Alpha3, I, K, L, M, P, R, T, U, V, Y, Keypad1, Keypad2, LeftControl, LeftShift, Mouse0, Mouse1 }
-    public enum TouchPhase { Began, Moved, Ended }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -36,6 +36,10 @@ namespace UnityEngine
         public static void Key(KeyCode code) { keys.Add(code); }
         // the text of the text field that a tap gave the keyboard
         public static void Type(string text) { typed = text; }
+        // a finger held at (x, y) (GUI coordinates) for the next frames: Began, then Stationary, Ended in the last
+        public static void Hold(float x, float y, int frames) { held = new Vector2(x, Screen.height - y); held_frames = frames; }
+        static Vector2 held;
+        static int held_frames;
         internal static string typed;
 
         internal static void NextFrame()
@@ -47,7 +51,7 @@ namespace UnityEngine
             keys.Clear();
             List<Touch> touches = new List<Touch>();
             foreach (Touch t in current)
-                if (t.phase != TouchPhase.Ended)
+                if (t.phase != TouchPhase.Ended && !(t.fingerId == 9 && held_frames > 0))
                 {
                     bool moves = path.Count > 0;
                     Vector2 p = moves ? path.Dequeue() : t.position;
@@ -60,9 +64,15 @@ namespace UnityEngine
                 mouse = p;
             }
             taps.Clear();
+            if (held_frames > 0)
+            {
+                bool began = !System.Array.Exists(current, t => t.fingerId == 9 && t.phase != TouchPhase.Ended);
+                held_frames--;
+                touches.Add(new Touch { fingerId = 9, position = held, phase = began ? TouchPhase.Began : held_frames == 0 ? TouchPhase.Ended : TouchPhase.Stationary });
+            }
             current = touches.ToArray();
         }
-        internal static void Reset() { taps.Clear(); path.Clear(); keys.Clear(); down.Clear(); up.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
+        internal static void Reset() { held_frames = 0; taps.Clear(); path.Clear(); keys.Clear(); down.Clear(); up.Clear(); current = new Touch[0]; mouse = Vector3.zero; typed = null; }
         internal static List<Vector2> BeganGui()
         {
             List<Vector2> list = new List<Vector2>();
