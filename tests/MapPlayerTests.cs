@@ -126,7 +126,7 @@ public class MapPlayerTests
     public void Waiting_in_a_town_hides_the_army_there_until_it_marches_off()
     {
         NewGame();
-        MenuTests.Play("tap 640 360", "wait 0.1", "press button_go", "wait 20", "press button_wait", "wait 1");
+        MenuTests.Play("tap 640 360", "wait 0.1", "press button_go", "wait 15", "press button_wait", "wait 0.5");
         sc_global_unit town = windows.global_unit_1;
         Assert.False(Window(8));
         Assert.True(game.script_unit.hide);
@@ -202,7 +202,7 @@ public class MapPlayerTests
     public void Without_the_internet_no_ad_is_offered()
     {
         NewGame();
-        MenuTests.Play("wait 2", "press button_money", "wait 15");
+        MenuTests.Play("wait 2", "press button_money", "wait 11"); // the offer would come after 10 s
         Assert.False(GameObject.Find("AdMobShow").transform.Find("show_window").gameObject.activeSelf);
         Assert.False(GameObject.Find("button_money").GetComponent<gui_button2>().enabled);
         Assert.Equal(5000, info.money);
