@@ -57,6 +57,13 @@ namespace UnityEngine
         }
     }
 
+    public class BoxCollider : Collider
+    {
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+        internal override void Box(out Vector3 c, out Vector3 s) { c = center; s = size; }
+    }
+
     public class CapsuleCollider : Collider
     {
         public Vector3 center;

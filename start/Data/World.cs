@@ -15,9 +15,12 @@ public static class World
     // the clans a new game can start in
     public static readonly int[] start_clans = { 1, 2 };
 
-    // towns and castles: clan, name (unit_name), type (1 castle, 2 town), x, z on the map (the map is 320 x 180)
+    // towns and castles: clan, name (unit_name), type (1 castle, 2 town), x, z on the map (the map is 320 x 180);
+    // the last, Vladimir, is the player's castle (clan 0), its garrison and market of Rus
     public static readonly int[,] towns = {
-        { 1, 1, 1, 50, 50 }, { 1, 2, 2, 50, 130 }, { 2, 14, 1, 270, 50 }, { 2, 13, 2, 270, 130 }, { 1, 5, 2, 160, 90 } };
+        { 1, 1, 1, 50, 50 }, { 1, 2, 2, 50, 130 }, { 2, 14, 1, 270, 50 }, { 2, 13, 2, 270, 130 }, { 1, 5, 2, 160, 90 }, { 0, 3, 1, 160, 145 } };
+    // the sea (tag global_water) along the top of the map: x, z of its middle, its size x, z
+    public static readonly int[] sea = { 160, 172, 320, 16 };
     // lords: clan, name (unit_name), home (a town above), soldiers
     public static readonly int[,] lords = {
         { 1, 60, 0, 20 }, { 1, 61, 1, 15 }, { 2, 73, 2, 20 }, { 2, 74, 3, 15 }, { 15, 134, 3, 12 } };
@@ -26,16 +29,19 @@ public static class World
     static readonly int[] levels = { 1, 2, 2, 2, 3, 3, 3, 4, 4, 4 };
     static readonly int[][] next = { new[] { 1, 2, 3 }, new[] { 4 }, new[] { 5 }, new[] { 6 }, new[] { 7 }, new[] { 8 }, new[] { 9 }, new int[0], new int[0], new int[0] };
 
-    // objects: index, type (0 helmet ... 6 horse, 7 food, 10 ship), price, name (object_name), info[0], info[1]
+    // objects: index, type (0 helmet ... 6 horse, 7 food, 8 siege engine, 10 ship), price, name (object_name), info[0], info[1]
+    // (a ship's info: speed, capacity)
     static readonly int[,] things = {
         { 1, 0, 100, 0, 10, 0 }, { 2, 1, 300, 1, 30, 0 }, { 3, 2, 80, 2, 5, 0 }, { 4, 3, 120, 3, 15, 0 }, { 5, 4, 200, 4, 20, 0 },
-        { 6, 5, 150, 7, 10, 0 }, { 7, 6, 1000, 39, 0, 0 }, { 8, 7, 20, 19, 100, 0 }, { 93, 10, 5000, 0, 10, 50 },
-        { 100, 1, 0, 1, 0, 0 }, { 101, 2, 0, 2, 0, 0 } };
+        { 6, 5, 150, 7, 10, 0 }, { 7, 6, 1000, 39, 0, 0 }, { 8, 7, 20, 19, 100, 0 }, { 9, 8, 2000, 38, 0, 0 }, { 93, 10, 5000, 0, 10, 5 },
+        { 94, 10, 8000, 0, 20, 100 }, { 100, 1, 0, 1, 0, 0 }, { 101, 2, 0, 2, 0, 0 } };
+    // the ships the shipyard sells (gwn_shop_ships)
+    public static readonly List<int> shipyard = new List<int> { 93, 94 };
 
     // what each clan's market sells (gwn_shop_objects index 0 armour, 1 weapons, 2 siege, 3 horses): objects by category
     static readonly int[][][] shops = {
         new[] { new[] { 2 }, new[] { 1 }, new[] { 3 }, new[] { 4 } }, new[] { new[] { 5 }, new int[0], new int[0], new int[0], new[] { 6 }, new int[0] },
-        new[] { new int[0] }, new[] { new[] { 7 }, new int[0] } };
+        new[] { new[] { 9 } }, new[] { new[] { 7 }, new int[0] } };
 
     public static ClassClan[] Clans()
     {
@@ -75,19 +81,19 @@ public static class World
         return u;
     }
 
-    // body: the man that object 100 (the default body) shows; ship: the map icon of object 93
-    public static ClassObject[] Objects(Transform body, Transform ship)
+    // body: the man that the body objects (type 1; 100 is the default body) show; ship: the map icon of the ships;
+    // horse: the horses' body
+    public static ClassObject[] Objects(Transform body, Transform ship, Transform horse)
     {
         ClassObject[] o = new ClassObject[102];
         for (int i = 0; i < o.Length; i++)
-            o[i] = new ClassObject { name = "", objects = new Transform[2], objects_name = new[] { "", "" }, info = new float[2], value = new bool[2] };
+            o[i] = new ClassObject { name = "", objects = new Transform[2], objects_name = new[] { "", "" }, info = new float[3], value = new bool[2] };
         for (int i = 0; i < things.GetLength(0); i++)
         {
             ClassObject t = o[things[i, 0]];
             t.type = things[i, 1]; t.price = things[i, 2]; t.name_index = things[i, 3]; t.info[0] = things[i, 4]; t.info[1] = things[i, 5];
+            t.objects[0] = t.type == 1 ? body : t.type == 6 ? horse : t.type == 10 ? ship : null;
         }
-        o[100].objects[0] = body;
-        o[93].objects[0] = ship;
         return o;
     }
 
@@ -103,7 +109,9 @@ public static class World
 
     public static ClassGlobalMapUnit Town(int i)
     {
-        return MapUnit(towns[i, 0], towns[i, 1], towns[i, 2], 0, 0, 3, towns[i, 2] == 1 ? 30 : 15);
+        ClassGlobalMapUnit u = MapUnit(towns[i, 0], towns[i, 1], towns[i, 2], 0, 0, 3, towns[i, 2] == 1 ? 30 : 15);
+        if (u.clan == 0) { u.old_clan = 1; u.recruit = 2; } // no recruits: soldiers only given and taken by the player
+        return u;
     }
 
     // a map unit (a lord or army: led by its commander, of the type lord) with count soldiers of the type soldier
@@ -125,6 +133,19 @@ public static class World
         for (int i = 0; i < d.Length; i++) d[i] = new ClassDialog { text = answers[i], button = new ClassDialogButton[0] };
         d[0].button = new[] { new ClassDialogButton { name = 0, function = 1 }, new ClassDialogButton { name = 7, function = 2 }, new ClassDialogButton { name = 11, function = 3 } };
         return d;
+    }
+
+    // a castle's gate and towers for sale (gwn_town_control): gates, small towers, big towers: price, type (level)
+    static readonly int[][] fortify = { new[] { 2000, 2, 5000, 3 }, new[] { 3000, 1 }, new[] { 6000, 2 } };
+    public static ClassOSList[] Fortify()
+    {
+        ClassOSList[] list = new ClassOSList[fortify.Length];
+        for (int i = 0; i < list.Length; i++)
+        {
+            list[i] = new ClassOSList { element = new ClassOS[fortify[i].Length / 2] };
+            for (int j = 0; j < list[i].element.Length; j++) list[i].element[j] = new ClassOS { price = fortify[i][2 * j], type = fortify[i][2 * j + 1] };
+        }
+        return list;
     }
 
     // businesses: Coop, Pigsty, Stable, Windmill, Sawmill: price, profit a day

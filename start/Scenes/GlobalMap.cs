@@ -45,13 +45,18 @@ public static class GlobalMapScene
         GameObject ground = Make.Go("Ground");
         ground.layer = ground_layer;
         ground.AddComponent<TerrainCollider>();
+        GameObject sea = Make.Go("sea");
+        sea.layer = ground_layer;
+        sea.tag = "global_water";
+        sea.transform.position = new Vector3(World.sea[0], 0, World.sea[1]);
+        Make.Add<BoxCollider>(sea, "size", new Vector3(World.sea[2], 0.2f, World.sea[3]));
 
         // the singletons
         GameObject fight_info = GameObject.Find("FightInfo");
         if (!fight_info) fight_info = Make.Add<sc_fight_info>(Make.Go("FightInfo")).gameObject;
         Make.Single(fight_info.GetComponent<sc_fight_info>());
         ClassClan[] clan = World.Clans();
-        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship")),
+        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship"), Horse()),
             "global_unit", World.Units(), "unit_prefab", new[] { Unit("lord", true), Unit("castle", false), Unit("town", false) },
             "icon", new[] { Icon("icon_man"), Icon("icon_horse") }, "hand", new[] { Prefab("hand_l"), Prefab("hand_r") },
             "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 }));
@@ -149,7 +154,20 @@ public static class GlobalMapScene
         Make.Set(w[1].GetComponent<gwn_map>(), "_camera", Make.Add<Camera>(camera, "orthographic", true, "orthographicSize", 45f),
             "script_icon_player", Make.Go("icon_player", w[1]).AddComponent<sc_icon_player>(), "icon_target", Make.Go("icon_target", w[1]).transform,
             "size_x_max", new Vector2(320, 0), "size_y_max", new Vector2(180, 0));
-        Make.Set(w[44].GetComponent<gwn_shop_ships>(), "ships", new System.Collections.Generic.List<int> { 93 });
+        Make.Set(w[44].GetComponent<gwn_shop_ships>(), "ships", World.shipyard);
+        Make.Set(w[44].Find("inventory_1").GetComponent<gui_inventory>(), "index", 1); // the ships owned: the second selection
+        // the squad's upgrade: the list of the better soldiers and its Back, shown instead of the body
+        Make.Into(Make.Go("upgrade", w[2], false).transform, w[2].GetComponent<gwn_units>(), "list_upgrade", "button_back_upgrade");
+        Make.Set(w[2].GetComponent<gwn_units>(), "upgrade", w[2].Find("upgrade"));
+        Make.Place(w[2].Find("upgrade/list_upgrade"), 0.52f, 0.3f, 0.44f, 0.35f);
+        Make.Place(w[2].Find("upgrade/button_back_upgrade"), 0.55f, 0.8f, 0.2f, 0.075f);
+        // the lists whose rows are the second selection (list_index_1): the upgrades, the castle's garrison
+        Make.Set(w[2].Find("upgrade/list_upgrade").GetComponent<gui_list>(), "select_index", 1);
+        Make.Set(w[11].Find("list_1").GetComponent<gui_units>(), "select_index", 1);
+        Make.Set(w[33].GetComponent<gwn_town_control>(), "objects", World.Fortify(), "texture", new Texture2D[4]);
+        ClassGIS[] bisnes = new ClassGIS[5];
+        for (int i = 0; i < bisnes.Length; i++) bisnes[i] = new ClassGIS { text_0 = "" };
+        Make.Set(w[46].Find("inv_bisnes").GetComponent<gui_inventory_simple>(), "objects", new System.Collections.Generic.List<ClassGIS>(bisnes));
         // the lord's dialog: its buttons are made from a prefab
         GameObject button = Engine.Prefab("dialog_button");
         button.AddComponent<gui_button2>();
@@ -181,6 +199,15 @@ public static class GlobalMapScene
             go.AddComponent<sc_global_move>();
             go.AddComponent<sc_global_bot>();
         }
+        return go.transform;
+    }
+
+    // a horse of the shops: the bone the rider sits on, the collider the body screen removes
+    static Transform Horse()
+    {
+        GameObject go = Engine.Prefab("horse");
+        Make.Go("collider", go.transform);
+        Make.Add<sc_horse>(go, "bone", Make.Go("bone", go.transform).transform);
         return go.transform;
     }
 
