@@ -15,12 +15,23 @@ public static class World
     // the clans a new game can start in
     public static readonly int[] start_clans = { 1, 2 };
 
-    // towns and castles: clan, name (unit_name), type (1 castle, 2 town), x, z on the map (the map is 320 x 180)
+    // towns and castles: clan, name (unit_name), type (1 castle, 2 town), x, z on the map (the map is 320 x 180);
+    // the Ottoman Empire has six (a big clan: peace with it has a price), the bandits a small castle, Derbent
     public static readonly int[,] towns = {
-        { 1, 1, 1, 50, 50 }, { 1, 2, 2, 50, 130 }, { 2, 14, 1, 270, 50 }, { 2, 13, 2, 270, 130 }, { 1, 5, 2, 160, 90 } };
+        { 1, 1, 1, 50, 50 }, { 1, 2, 2, 50, 130 }, { 2, 14, 1, 270, 50 }, { 2, 13, 2, 270, 130 }, { 1, 5, 2, 160, 90 },
+        { 2, 15, 2, 230, 30 }, { 2, 16, 2, 300, 90 }, { 2, 17, 2, 230, 150 }, { 2, 18, 2, 300, 160 }, { 15, 11, 1, 100, 40 } };
+    // the towns whose garrison is not the usual (castle 30, town 15): town, soldiers (also the fewest it keeps)
+    static readonly Dictionary<int, int> garrison = new Dictionary<int, int> { { 9, 3 } };
+    // the names the inspector gave clans (by index) and towns (by unit_name), shown by the mail and the captured town
+    static readonly Dictionary<int, string> clan_names = new Dictionary<int, string> { { 1, "Rus" }, { 2, "Ottoman Empire" }, { 15, "Bandits" } };
+    static readonly Dictionary<int, string> town_names = new Dictionary<int, string> {
+        { 1, "Moscow" }, { 2, "Kiev" }, { 5, "Smolensk" }, { 11, "Derbent" }, { 13, "Ankara" }, { 14, "Istanbul" },
+        { 15, "Marmaris" }, { 16, "Bitlis" }, { 17, "Fethiye" }, { 18, "Alanya" } };
     // lords: clan, name (unit_name), home (a town above), soldiers
     public static readonly int[,] lords = {
         { 1, 60, 0, 20 }, { 1, 61, 1, 15 }, { 2, 73, 2, 20 }, { 2, 74, 3, 15 }, { 15, 134, 3, 12 } };
+    // the lords above who are their clan's king (the crown): Ivan Grozny in Moscow, Osman in Istanbul
+    static readonly int[] kings = { 0, 2 };
 
     // soldier types: name (unit_type), level, the types it can be upgraded to
     static readonly int[] levels = { 1, 2, 2, 2, 3, 3, 3, 4, 4, 4 };
@@ -44,7 +55,7 @@ public static class World
         {
             Color color;
             clan[c] = new ClassClan {
-                name = "", nation = "", index = c, bandits = c == 15, color = colors.TryGetValue(c, out color) ? color : Color.white,
+                name = Name(clan_names, c), nation = "", index = c, bandits = c == 15, color = colors.TryGetValue(c, out color) ? color : Color.white,
                 respect = new int[clans], ships = new[] { 93 }, icon_man = new[] { 0 }, icon_horse = new[] { 1 },
                 squad_type = new[] { Ints(0, 1, 2, 3) }, booty = new[] { Ints(1, 5, 8) },
                 type = new[] { new ClassClanType { unit = new[] { 0, 1, 2, 3 }, lord = new[] { 7 } } },
@@ -58,12 +69,14 @@ public static class World
             for (int i = 0; i < levels.Length; i++) clan[c].units[i] = Unit(i, levels[i], next[i]);
         }
         for (int i = 0; i < wars.GetLength(0); i++) clan[wars[i, 0]].respect[wars[i, 1]] = clan[wars[i, 1]].respect[wars[i, 0]] = -1;
+        foreach (int k in kings) clan[lords[k, 0]].king = 1 + k;
         clan[0].units[0] = Unit(0, 1, new int[0]); // the player himself
         clan[0].units[0].armor[4] = Ints(5);
         return clan;
     }
 
     static ClassInt Ints(params int[] value) { return new ClassInt { value = value }; }
+    static string Name(Dictionary<int, string> names, int i) { string name; return names.TryGetValue(i, out name) ? name : ""; }
 
     static ClassGlobalUnit Unit(int name, int level, int[] next_solder)
     {
@@ -97,13 +110,21 @@ public static class World
         List<ClassGlobalMapUnit> list = new List<ClassGlobalMapUnit>();
         list.Add(MapUnit(0, 0, 0, 0, 0, 0, 5)); // the player and five recruits
         for (int i = 0; i < lords.GetLength(0); i++)
+        {
             list.Add(MapUnit(lords[i, 0], lords[i, 1], 0, 1 + lords.GetLength(0) + lords[i, 2], 7, 1, lords[i, 3]));
+            if (System.Array.IndexOf(kings, i) >= 0) list[1 + i].king = 1;
+        }
         return list;
     }
 
     public static ClassGlobalMapUnit Town(int i)
     {
-        return MapUnit(towns[i, 0], towns[i, 1], towns[i, 2], 0, 0, 3, towns[i, 2] == 1 ? 30 : 15);
+        int count;
+        bool small = garrison.TryGetValue(i, out count);
+        ClassGlobalMapUnit u = MapUnit(towns[i, 0], towns[i, 1], towns[i, 2], 0, 0, 3, small ? count : towns[i, 2] == 1 ? 30 : 15);
+        if (small) u.min_units = count;
+        u.name = Name(town_names, towns[i, 1]);
+        return u;
     }
 
     // a map unit (a lord or army: led by its commander, of the type lord) with count soldiers of the type soldier

@@ -103,13 +103,15 @@ public class sc_info : MonoBehaviour
 	}
 	
 	//-------------------------World----------------------------------
-	//New game: the player's home is the first town or castle of the chosen clan
+	//New game: the player's home is the first town or castle of the chosen clan; the lords do not know him yet
 	public void CreateGlobalUnits()
 	{
 		for (int i = global_unit.Count - 1; i > 0; i--)
 		{
 			if (global_unit[i].type != 0 && global_unit[i].clan == player_home) { global_unit[0].home = i; }
+			PlayerPrefs.DeleteKey("lord_fame" + i);
 		}
+		ResetThroneSave();
 		CreateUnits();
 		ColculateShips();
 	}
