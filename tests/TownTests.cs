@@ -150,4 +150,31 @@ public class TownTests
         Assert.Equal(0, Player().health_add);
         Assert.Equal(49, Player().satiety);
     }
+
+    [Fact]
+    public void Sleeping_at_home_runs_the_clock_past_midnight_and_wakes_at_the_hour_chosen()
+    {
+        Start(TownWorld.home, "time_x", 23, "time_y", 30);
+        Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button[0]", "wait 0.3", "press button[0]", "wait 0.3", "press button[1]", "wait 0.5");
+        Assert.True(Window(11));
+        Play("wait 6.5");
+        Assert.False(Window(11));
+        sc_weather weather = GameObject.Find("Weather").GetComponent<sc_weather>();
+        Assert.Equal(new Vector2(0, 1), new Vector2(weather.time.x, weather.time.z)); // woke at 0:30, the next day
+        Assert.InRange(weather.time.y, 30, 45);
+        Assert.Equal(weather.time, Game().time);
+    }
+
+    [Fact]
+    public void The_chest_at_home_keeps_what_is_put_in_it_over_a_restart()
+    {
+        Start(TownWorld.home, "inventory0", 610);
+        Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button[0]", "wait 0.3", "press button[1]", "wait 0.3");
+        Assert.True(Window(12));
+        Play("tap 80 180", "wait 0.2", "press button_out", "wait 0.2", "press button_back", "wait 0.2", "quit");
+        PlayerPrefs.Save();
+        Start(TownWorld.home);
+        Assert.Empty(Player().inventory);
+        Assert.Equal(new[] { 610 }, Player().inventory2.ToArray());
+    }
 }

@@ -30,7 +30,8 @@ public static class TownWorld
     // the animals' loot: meat and skin
     public static readonly int[] loot = { 611, 613 };
 
-    public static ClassObject[] Objects(Transform body)
+    // body: the man a costume shows; item: the model of any other thing (sc_body dresses with the models themselves)
+    public static ClassObject[] Objects(Transform body, Transform item)
     {
         ClassObject[] o = new ClassObject[size];
         for (int i = 0; i < o.Length; i++)
@@ -42,6 +43,7 @@ public static class TownWorld
             t.info[0] = things[i, 5]; t.info[1] = things[i, 6];
             if (t.type == 7) t.value[0] = t.type2 == 1;
             if (t.type == 1) t.objects[0] = body; // a costume is the man wearing it
+            else t.objects = new[] { item, item, item };
         }
         return o;
     }

@@ -204,7 +204,7 @@ public static class TownScenes
         ground.layer = ground_layer;
         ground.AddComponent<TerrainCollider>();
 
-        info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", TownWorld.Clans(), "objects", TownWorld.Objects(Soldier()),
+        info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", TownWorld.Clans(), "objects", TownWorld.Objects(Soldier(), Prefab("item")),
             "hand", new[] { Prefab("hand_l"), Prefab("hand_r") }, "head", new[] { Prefab("head"), Prefab("head") }, "hair", new[] { Prefab("hair"), HairPrefab() },
             "weapon_anim", TownWorld.WeaponAnim(), "weapon_horse_anim", new int[4]));
 
@@ -274,7 +274,7 @@ public static class TownScenes
         sc_body_screen screen = Make.Single(Make.Wire(GlobalMapScene.BodyScreen()));
         Make.Into(screen.gui, screen, "button_back", "button_next");
         for (int i = 0; i < 2; i++) Make.Place(screen.gui.GetChild(i), 0.55f + i * 0.23f, 0.8f, 0.2f, 0.075f);
-        Make.Single(Body());
+        Make.Single(Make.Wire(Body()));
         Transform[] w = new Transform[window.Length];
         Component[] c = new Component[window.Length];
         for (int i = 0; i < window.Length; i++)

@@ -96,7 +96,7 @@ public class win_sleep_time : MonoBehaviour {
 		script_weather.time_speed = 10;//싨줾 훻
 		script_man = script_player.player.GetComponent<sc_man_new>();
 		end_time = script_weather.time + new Vector3(time_size, 0, 0);//뜮
-		if(end_time.x > 24) {
+		if(end_time.x >= 24) {
 			end_time = new Vector3(end_time.x - 24, end_time.y, end_time.z + 1);
 		}
 		if(end_time.z > 6) {
