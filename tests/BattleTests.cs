@@ -114,4 +114,59 @@ public class BattleTests
         Assert.Equal(4, Team(1).Length);  // 6 of 14: 2 and 4
         Assert.Equal(8, FightInfo().FU_1[0].unit.Sum(u => u.count));
     }
+
+    sc_man_new Player() { return game.player.GetComponent<sc_man_new>(); }
+
+    [Fact]
+    public void The_players_swings_hurt_the_enemy_that_comes_to_him_and_give_experience()
+    {
+        Start("fight_scale", 2, "aim", 1);  // the player against one enemy, auto-aim on
+        MenuTests.Play("wait 2");
+        sc_man_new enemy = Team(1)[0];
+        for (int i = 0; i < 40 && Vector3.Distance(enemy.transform.position, game.player.position) > 2.5f; i++) MenuTests.Play("wait 1");
+        sc_info info = GameObject.Find("Info").GetComponent<sc_info>();
+        for (int i = 0; i < 10 && enemy.health == enemy.health_max; i++) MenuTests.Play("key Mouse0", "wait 1");
+        Assert.True(enemy.health < enemy.health_max);
+        Assert.True(info.experience > 0);
+    }
+
+    [Fact]
+    public void L_opens_the_level_window_and_K_hurts_the_player_until_he_dies_and_the_camera_shows_the_others()
+    {
+        Start("fight_scale", 6);
+        MenuTests.Play("wait 2");
+        int level = Player().level;
+        MenuTests.Play("key L", "wait 0.1");
+        Assert.True(Window(0));
+        Assert.Equal(level + 1, Player().level);
+        MenuTests.Play("press button_ok", "wait 0.1");
+        Assert.False(Window(0));
+        for (int i = 0; i < 5 && !Player().death; i++) MenuTests.Play("key K");
+        Assert.True(Player().death);
+        sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
+        Assert.Equal(0, camera.index);
+        MenuTests.Play("wait 6");
+        Assert.False(camera.target.GetComponent<sc_man_new>().death);
+    }
+
+    sc_bot_new[] Bots() { return Team(0).Where(m => !m.player).Select(m => m.GetComponent<sc_bot_new>()).ToArray(); }
+
+    [Fact]
+    public void The_squad_menu_puts_the_soldiers_in_formation_to_follow_and_the_keys_change_it()
+    {
+        Start("fight_scale", 10);
+        MenuTests.Play("wait 3", "press but_squad", "wait 0.1");
+        Assert.True(GameObject.Find("squad_menu").activeSelf);
+        MenuTests.Play("press but_squad[0]", "wait 0.1", "press but_command[2]", "wait 0.1", "press but_close", "wait 0.1");
+        Assert.Null(GameObject.Find("squad_menu"));
+        sc_squad squad = GameObject.Find("squad[0]").GetComponent<sc_squad>();
+        Assert.Equal(game.player, squad.target);
+        Assert.All(Bots(), b => Assert.True(b.squad_target.parent == squad.transform));
+        Transform[] line = Bots().Select(b => b.squad_target).ToArray();
+        MenuTests.Play("key Keypad2", "key Alpha1", "wait 0.1");
+        Assert.Equal(1, squad.squad);
+        Assert.Equal(0, squad.command);
+        Assert.Equal(squad.transform, squad.target);
+        Assert.All(Bots(), b => Assert.True(System.Array.IndexOf(line, b.squad_target) < 0)); // the column's places
+    }
 }

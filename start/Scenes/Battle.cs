@@ -10,7 +10,8 @@ public static class BattleScene
     // windows.window[N]: 0 the level, 26 the losses, 27 the armies before another wave
     static readonly int[] window_index = { 0, 26, 27 };
     static readonly Type[] window_type = { typeof(win_level), typeof(win_fight_loss), typeof(win_fight_solders) };
-    static readonly string[] sizes = { "windows.button", "5", "win_level.button_plus", "3", "win_level.label_plus", "4", "win_level.bar_plus", "4" };
+    static readonly string[] sizes = { "windows.button", "5", "sc_squard_menu.but_solder", "3", "sc_squard_menu.but_squad", "3",
+        "sc_squard_menu.but_command", "4", "sc_squard_menu.but_cat_com", "2", "sc_squard_menu.but_cat_tar", "4", "win_level.button_plus", "3", "win_level.label_plus", "4", "win_level.bar_plus", "4" };
     // spawn points (x, z; the pairs that face each other) and the near battle's points
     static readonly Vector3[] spawn = { new Vector3(0, 0, -40), new Vector3(0, 0, 40), new Vector3(-40, 0, 0), new Vector3(40, 0, 0) };
     static readonly int[][] combination = { new[] { 0, 1 }, new[] { 2, 3 } };
@@ -98,6 +99,20 @@ public static class BattleScene
         Make.Set(player, "_camera", rig.transform, "camera_child", eye.transform, "joystick", joystick, "button_spec", button_spec.transform,
             "squad_menu", squad_menu.transform, "cameras", new[] { 2, 3 }, "textures", new Texture2D[3], "layer_mask_cross", (LayerMask)(~(1 << Soldier.player_layer | 1 << Soldier.shield_layer | 1 << 2)));
 
+        // the squad menu: the soldiers (all, melee, archers), the formation (line, column, loose), the command (stand,
+        // attack, follow, hold), the catapults (on their own, held) and their targets (any, men, siege engines, the gate)
+        sc_squad[] squads = new sc_squad[3];
+        for (int i = 0; i < squads.Length; i++)
+        {
+            GameObject marker = Make.Go("squad[" + i + "]");
+            squads[i] = Make.Add<sc_squad>(marker, "type", new[] { Formation(marker.transform, 10), Formation(marker.transform, 2) });
+        }
+        sc_squard_menu menu = Make.Wire(Make.Add<sc_squard_menu>(squad_menu, "input", input.transform, "squad_ob", squads,
+            "squad_menu", new[] { new ClassSquadMenu(), new ClassSquadMenu(), new ClassSquadMenu() }));
+        UnityEngine.Object.Destroy(menu.transform.Find("but_squad_player").gameObject);
+        Make.Set(menu, "but_squad_player", input_child.transform.Find("but_squad").GetComponent<gui_button2>());
+        Make.Set(player, "squad", squads[0]);
+
         // the ad offer after the player's death, and the fight music
         AdMobShow ad = Make.Wire(Make.Add<AdMobShow>(Make.Go("AdMobShow"), "activate", false, "script_game", game));
         Make.Into(Make.Go("show_window", ad.transform, false).transform, ad, "ok");
@@ -106,6 +121,18 @@ public static class BattleScene
         Make.Set(player, "adMobShow", ad);
         Make.Add<musicScript>(Make.Go("Music"), "fight", true, "musicClips", new AudioClip[1], "musicClipsFight", new AudioClip[1]).gameObject.AddComponent<AudioSource>();
         Make.Wire(fight);
+    }
+
+    // a formation's places behind the squad's marker, rows of `width` 2 m apart (the first place is never taken)
+    static ClassTransform Formation(Transform marker, int width)
+    {
+        Transform[] place = new Transform[101];
+        for (int i = 0; i < place.Length; i++)
+        {
+            place[i] = Make.Go("place", marker).transform;
+            place[i].localPosition = new Vector3((i % width - (width - 1) / 2f) * 2, 0, -(i / width) * 2);
+        }
+        return new ClassTransform { _transform = place };
     }
 
     // a control that the battle does not use
