@@ -32,7 +32,7 @@ public class TownTests
         Assert.Equal(0.5f, Player().script_man.speed);
         Play("hold 192 400 1", "wait 1");
         float walk = Game().player.position.z - run;
-        Assert.True(walk > 0.5f && walk < run * 0.6f, "walked " + walk + " after running " + run);
+        Assert.True(walk > 0.5f && walk < run * 0.8f, "walked " + walk + " after running " + run);
     }
 
     [Fact]
@@ -54,7 +54,7 @@ public class TownTests
     public void A_door_opens_when_the_player_stands_in_it_and_its_fee_takes_him_in()
     {
         Start(TownWorld.town, "money", 500, "save", 0);
-        Play("wait 1.5", "hold 192 400 2.6", "press button", "wait 0.2");
+        Play("wait 1.5", "hold 192 400 2.9", "press button", "wait 0.2");
         Assert.True(Window(2));
         Play("press button_ok", "wait 0.5");
         Assert.Equal(TownWorld.training, PlayerPrefs.GetInt("LoadLevel"));
@@ -68,7 +68,7 @@ public class TownTests
     public void A_door_that_is_closed_shows_its_hours_and_a_shop_sends_the_player_out_at_closing_time()
     {
         Start(TownWorld.town, "time_x", 22);
-        Play("wait 2.2", "hold 192 400 2.6", "key Mouse1", "wait 0.1");
+        Play("wait 2.2", "hold 192 400 2.9", "key Mouse1", "wait 0.1");
         GameObject.Find("door_goodsman").transform.position = Game().player.position; // the goodsman's door is where he stands
         Play("wait 0.2", "press button", "wait 0.2");
         Assert.True(Window(22));

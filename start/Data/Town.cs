@@ -41,11 +41,25 @@ public static class TownWorld
             ClassObject t = o[things[i, 0]];
             t.type = things[i, 1]; t.type2 = things[i, 2]; t.price = things[i, 3]; t.name_index = things[i, 4];
             t.info[0] = things[i, 5]; t.info[1] = things[i, 6];
-            if (t.type == 7) t.value[0] = t.type2 == 1;
             if (t.type == 1) t.objects[0] = body; // a costume is the man wearing it
             else t.objects = new[] { item, item, item };
         }
         return o;
+    }
+
+    // the town's goods after Soldier.Dress (which reads type 6 as a horse, as the map does): food (6), medicine (7;
+    // type2 1: it heals at once), loot (8) as in the table
+    public static void Goods(ClassObject[] o)
+    {
+        for (int i = 0; i < things.GetLength(0); i++)
+        {
+            if (things[i, 1] < 6) continue;
+            ClassObject t = o[things[i, 0]];
+            t.type2 = things[i, 2];
+            t.info = new float[] { things[i, 5], 0, 0 };
+            t.objects = new Transform[3];
+            t.value[0] = t.type == 7 && t.type2 == 1;
+        }
     }
 
     // the world's clans; the player as a new game makes him; the training's opponents by level 1, 3, 5, 10
@@ -59,14 +73,6 @@ public static class TownWorld
             clan[3].units[i].armor[4].value = new[] { 46 };
         }
         return clan;
-    }
-
-    // the animations of the weapons by type2 (sc_man_new.AddWeapon): the swings of each kind
-    public static ClassInt[] WeaponAnim()
-    {
-        ClassInt[] a = new ClassInt[4];
-        for (int i = 0; i < a.Length; i++) a[i] = new ClassInt { value = i == 1 ? new[] { 10 } : new[] { 1, 2 } };
-        return a;
     }
 
     // the town's people on the paths: clan 4's types with their shares

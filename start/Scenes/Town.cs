@@ -204,9 +204,13 @@ public static class TownScenes
         ground.layer = ground_layer;
         ground.AddComponent<TerrainCollider>();
 
-        info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", TownWorld.Clans(), "objects", TownWorld.Objects(Soldier(), Prefab("item")),
-            "hand", new[] { Prefab("hand_l"), Prefab("hand_r") }, "head", new[] { Prefab("head"), Prefab("head") }, "hair", new[] { Prefab("hair"), HairPrefab() },
-            "weapon_anim", TownWorld.WeaponAnim(), "weapon_horse_anim", new int[4]));
+        // the soldier (Soldier: the body, its animations, its gear); the town's food and medicine (types 6 and 7)
+        RuntimeAnimatorController controller = Soldier.Controller();
+        GameObject info_go = Make.Go("Info", null, false); // awake once its clans are set: it loads the saved player
+        info = Make.Single(Make.Add<sc_info>(info_go, "clan", TownWorld.Clans(), "objects", TownWorld.Objects(Soldier.Man(controller), Prefab("item"))));
+        Soldier.Dress(info, controller);
+        TownWorld.Goods(info.objects);
+        info_go.SetActive(true);
 
         // the camera rig: it follows the player; its child carries the main camera
         rig = Make.Go("Camera").transform;
@@ -226,21 +230,14 @@ public static class TownScenes
         Make.Set(clock, "script_game", game);
         Make.Add<sc_path>(Make.Go("Paths"), "man", TownWorld.People());
 
-        // the game: its teams (0 and 1, 2 in training and the underground), the sounds the soldiers play, the HUD
-        ClassTransformList[] teams = { new ClassTransformList(), new ClassTransformList(), new ClassTransformList() };
-        ClassTransformList[] sieges = { new ClassTransformList(), new ClassTransformList(), new ClassTransformList() };
-        AudioClip[] clip = { new AudioClip() };
-        ClassAudioClip[] clips = new ClassAudioClip[4];
-        for (int i = 0; i < clips.Length; i++) { clips[i] = new ClassAudioClip(); clips[i].sound.Add(clip[0]); }
+        // the game: the soldier's sounds and arrows; its teams 0 and 1, and 2 in training and the underground; the HUD
         GameObject input = Make.Go("input", wins.transform);
         GameObject input_child = Make.Go("input_child", input.transform);
+        Soldier.Game(game);
+        ClassTransformList[] teams = { new ClassTransformList(), new ClassTransformList(), new ClassTransformList() };
+        ClassTransformList[] sieges = { new ClassTransformList(), new ClassTransformList(), new ClassTransformList() };
         Make.Set(game, "team_units", teams, "team_siege", sieges, "_camera", rig, "input", input.transform, "input_child", input_child.transform,
-            "layer_mask_kick", (LayerMask)~(1 << ground_layer), "color_hair", new Color[8], "textures", new Texture2D[3]);
-        foreach (string f in new[] { "sound_step_default", "sound_man_attack", "sound_woman_attack", "sound_man_death", "sound_woman_death",
-            "sound_man_damage", "sound_woman_damage", "sound_hit_shield", "sound_destroy_shield", "sound_weapon_select", "sound_release_bow",
-            "sound_shot_bow", "sound_arrow_hit_target" })
-            Inspector.Set(game, f, clip);
-        Make.Set(game, "sound_shield_damage", clips, "sound_damage", clips, "sound_weapon_hit", clips);
+            "textures", new Texture2D[3]);
         Make.Wire(game);
         Make.Add<gui_label>(Make.Go("death_effect", go.transform)).enabled = false;
         game.transform.Find("label_saved").GetComponent<gui_label>().enabled = false;
@@ -340,46 +337,4 @@ public static class TownScenes
     }
 
     static Transform Prefab(string name) { return Engine.Prefab(name).transform; }
-
-    // hair: two strands that take the hair colour
-    static Transform HairPrefab()
-    {
-        GameObject go = Engine.Prefab("hair_color");
-        for (int i = 0; i < 2; i++) Make.Go("strand", go.transform).AddComponent<MeshRenderer>();
-        return go.transform;
-    }
-
-    // the man that a soldier is made of: his bones, his collider (a man's height), his Animator whose root motion
-    // walks him (direction_fwd forward, direction_bwd sideways) and whose events swing and shoot
-    static readonly string[] bones = {
-        "abdomen/spine/thorax/head", "abdomen/spine/point_0", "abdomen/thigh.L/calf.L", "abdomen/thigh.R/calf.R",
-        "abdomen/spine/thorax/shoulder.L/upperarm.L/forearm.L/hand.L/item.L", "abdomen/spine/thorax/shoulder.R/upperarm.R/forearm.R/hand.R/item.R" };
-    static Transform Soldier()
-    {
-        GameObject go = Engine.Prefab("man");
-        foreach (string path in bones)
-        {
-            Transform t = go.transform;
-            foreach (string bone in path.Split('/')) t = t.Find(bone) ?? Make.Go(bone, t).transform;
-        }
-        Make.Add<CapsuleCollider>(go, "radius", 0.3f, "height", 1.8f, "center", new Vector3(0, 0.9f, 0));
-        RuntimeAnimatorController controller = new RuntimeAnimatorController();
-        controller.motions.Add(new AnimatorMotion { parameter = "direction_fwd", velocity = new Vector3(0, 0, 5) });
-        controller.motions.Add(new AnimatorMotion { parameter = "direction_bwd", velocity = new Vector3(4, 0, 0) });
-        for (int kick = 1; kick <= 2; kick++)
-        {
-            AnimatorState swing = new AnimatorState { parameter = "kick", value = kick, name = "kick_" + kick, length = 1 };
-            swing.events.Add(new AnimatorEvent { time = 0.4f, function = "HitEnemy", argument = kick });
-            swing.events.Add(new AnimatorEvent { time = 0.8f, function = "KickFalse" });
-            controller.states.Add(swing);
-        }
-        AnimatorState shot = new AnimatorState { parameter = "kick", value = 10, name = "shoot", length = 1.2f };
-        shot.events.Add(new AnimatorEvent { time = 0.3f, function = "ActivateArrow" });
-        shot.events.Add(new AnimatorEvent { time = 0.7f, function = "BowReleaseSound" });
-        shot.events.Add(new AnimatorEvent { time = 0.8f, function = "Shoot" });
-        shot.events.Add(new AnimatorEvent { time = 1.1f, function = "KickFalse" });
-        controller.states.Add(shot);
-        Make.Add<Animator>(go, "runtimeAnimatorController", controller);
-        return go.transform;
-    }
 }
