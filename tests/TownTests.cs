@@ -177,4 +177,124 @@ public class TownTests
         Assert.Empty(Player().inventory);
         Assert.Equal(new[] { 610 }, Player().inventory2.ToArray());
     }
+
+    static windows Windows() { return GameObject.Find("Windows").GetComponent<windows>(); }
+
+    [Fact]
+    public void Training_swaps_in_the_chosen_weapon_against_the_chosen_level_and_gives_the_weapons_back()
+    {
+        Start(TownWorld.training);
+        Counter();
+        Play("press button_weapon[1]", "press button_level[1]", "press button_ok", "wait 1.5");
+        sc_training training = GameObject.Find("Training").GetComponent<sc_training>();
+        sc_man_new man = Player().script_man;
+        Assert.Equal(1, man.team);
+        Assert.Equal(47, man.weapon_current.index);
+        Assert.Equal(3, training.unit2.Count);
+        Assert.Equal(3, training.unit2[0].GetComponent<sc_man_new>().level);
+        Assert.Contains(man.transform, Game().team_units[1]._transform); // the enemies (team 2) find him
+        foreach (Transform t in training.unit2.ToArray()) t.GetComponent<sc_man_new>().Damage(10000, Vector3.zero, 0, null);
+        Play("wait 6");
+        Assert.Equal(0, man.team);
+        Assert.Equal(new[] { 69, 46, 70 }, man.weapon.ConvertAll(w => w.index).ToArray());
+    }
+
+    [Fact]
+    public void A_bet_in_the_underground_pays_twice_when_its_side_wins_and_the_next_round_follows()
+    {
+        Start(TownWorld.underground, "time_x", 19, "money", 1000);
+        Counter();
+        Play("press button[1]", "wait 0.3", "press button_ok", "wait 0.3", "press button[1]", "press button_ok", "wait 0.5");
+        Assert.Equal(950, Player().money);
+        sc_underground ground = GameObject.Find("Underground").GetComponent<sc_underground>();
+        Assert.Equal(1, ground.unit1[0].GetComponent<sc_man_new>().team);
+        Assert.Equal(2, ground.unit2[0].GetComponent<sc_man_new>().team);
+        ground.unit2[0].GetComponent<sc_man_new>().Damage(10000, Vector3.zero, 0, null);
+        Play("wait 0.5");
+        Assert.Equal(1050, Player().money);
+        Play("wait 6");
+        Assert.Single(ground.unit2);
+    }
+
+    [Fact]
+    public void The_lumberjack_is_paid_for_five_trees()
+    {
+        Start(TownWorld.forest, "time_x", 10, "money", 0);
+        Play("wait 1.5");
+        for (int i = 0; i < 5; i++)
+        {
+            Game().player.position = Vector3.zero; // a swing steps forward: back to the tree
+            Play("key Mouse0", "wait 1");
+        }
+        Assert.Equal(300, Player().money);
+        Assert.Equal(56, Player().script_man.weapon_current.index);
+    }
+
+    [Fact]
+    public void Game_killed_in_the_hunt_leaves_its_meat_and_skin_in_the_inventory()
+    {
+        Start(TownWorld.forest2);
+        for (int i = 0; i < 12 && Game().animals.Count == 0; i++) Play("wait 5");
+        Transform animal = Game().animals[0];
+        animal.position = Game().player.position + Game().player.forward * 2;
+        for (int i = 0; i < 3; i++) Play("key Mouse0", "wait 1");
+        Assert.Equal(new[] { 611, 613 }, Player().inventory.ToArray());
+        Assert.Empty(Game().animals);
+    }
+
+    [Fact]
+    public void The_inventory_eats_the_food_chosen()
+    {
+        Start(TownWorld.town, "inventory0", 610, "satiety", 10);
+        Play("wait 1.5", "press button[1]", "wait 0.3", "tap 80 240", "wait 0.2", "press button_take", "wait 0.2", "press button_ok", "wait 0.2");
+        Assert.Empty(Player().inventory);
+        Assert.Equal(Player().satiety_max, Player().satiety); // bread's 50 calories, seven points each
+    }
+
+    [Fact]
+    public void The_backpack_bought_at_home_makes_room_for_eighteen_and_stays()
+    {
+        Start(TownWorld.home, "money", 1000);
+        Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button[0]", "wait 0.3", "press button[2]", "wait 0.3", "press button_ok", "wait 0.3");
+        Assert.Equal(500, Player().money);
+        Assert.Equal(18, Player().max_inventory);
+        PlayerPrefs.Save();
+        Start(TownWorld.town);
+        Assert.Equal(18, Player().max_inventory);
+    }
+
+    [Fact]
+    public void Levelling_up_gives_points_to_spend_on_health()
+    {
+        Start(TownWorld.town);
+        Play("wait 1.5", "key L", "wait 0.3");
+        Assert.True(Window(0));
+        int health = GameObject.Find("Info").GetComponent<sc_info>().clan[0].units[0].health;
+        Play("press button_plus[0]", "wait 0.1", "press button_ok", "wait 0.3");
+        Assert.Equal(2, PlayerPrefs.GetInt("level"));
+        Assert.True(PlayerPrefs.GetInt("health") > health);
+    }
+
+    [Fact]
+    public void The_map_window_zooms_and_closes()
+    {
+        Start(TownWorld.town);
+        Play("wait 1.5", "press button[4]", "wait 0.2");
+        Assert.True(Window(24));
+        Camera map = GameObject.Find("map_camera").GetComponent<Camera>();
+        float size = map.orthographicSize;
+        Play("press button_zoom_plus", "wait 0.1");
+        Assert.True(map.orthographicSize < size);
+        Play("press button_ok", "wait 0.2");
+        Assert.False(Window(24));
+    }
+
+    [Fact]
+    public void The_music_plays_at_the_volume_chosen_and_not_at_all_at_zero()
+    {
+        Start(TownWorld.town, "music_volume", 70);
+        Assert.Equal(0.7f, GameObject.Find("Music").GetComponent<AudioSource>().volume, 3);
+        Start(TownWorld.town, "music_volume", 0);
+        Assert.Null(GameObject.Find("Music"));
+    }
 }

@@ -171,11 +171,9 @@ public class sc_training : MonoBehaviour {
 		if(_player == true)
 		{
 			inventory.enabled = false;
-			player_weapon1 = script_man.weapon[1].index;
-			player_weapon2 = script_man.weapon[2].index;
-            script_man.WeaponDelete(0);
-            script_man.WeaponDelete(0);
-            script_man.WeaponDelete(0);
+			player_weapon1 = script_man.weapon[script_man.weapon.Count - 2].index;
+			player_weapon2 = script_man.weapon[script_man.weapon.Count - 1].index;
+            while(script_man.weapon.Count > 0) script_man.WeaponDelete(0);
 
             script_game.player.position = spawn_pints[2].position;
             script_game.player.eulerAngles = spawn_pints[2].eulerAngles;

@@ -99,6 +99,7 @@ public class sc_underground : MonoBehaviour
 
 		if(unit1.Count == 0 || unit2.Count == 0)
 		{
+			timer_fight = timer_fight + Time.deltaTime;
 			if(bet > 0)
 			{
 				if(team_bet == 0 && unit2.Count == 0)

@@ -21,7 +21,7 @@ public static class TownScenes
         "win_inventory.button_inventory", "6", "win_inventory.label", "4", "win_shop.label", "4", "win_sale.label", "8",
         "win_home.button", "3", "win_sleep.button", "6", "win_sleep_time.bar", "3", "win_sleep_time.bar_label", "3",
         "win_sleep_time.bar_restore", "3", "win_training.label_fight", "3", "win_training.button_weapon", "4",
-        "win_training.button_level", "4", "win_fight.button", "3", "win_fight_units.label", "4", "win_fight_units.bar", "4",
+        "win_training.button_level", "4", "win_fight.button", "2", "win_fight_units.label", "4", "win_fight_units.bar", "4",
         "win_bet.button", "4", "win_doctor.button", "2", "win_goodsman.button", "2", "win_map.label_icon", "0",
         "sc_home.button", "2" };
     const int ground_layer = 8;
@@ -44,6 +44,94 @@ public static class TownScenes
         Scenes.Add("Doctor", TownWorld.doctor, Doctor);
         Scenes.Add("Armourer", TownWorld.armourer, () => Smith(0));
         Scenes.Add("Weaponsmith", TownWorld.weaponsmith, () => Smith(1));
+        Scenes.Add("Training", TownWorld.training, Training);
+        Scenes.Add("Underground", TownWorld.underground, Underground);
+        Scenes.Add("Forest", TownWorld.forest, Forest);
+        Scenes.Add("Forest2", TownWorld.forest2, Forest2);
+    }
+
+    // training: the button "Fight" at the master (z 5); the yard beyond it (z 25 and 35) where two teams of three fight,
+    // and the player with them after win_training; the archery targets to the right (x 20, z 10 to 30)
+    static void Training()
+    {
+        Base();
+        Exit(TownWorld.training, false);
+        Transform[] targets = new Transform[6];
+        Vector3[] stand = new Vector3[6];
+        for (int i = 0; i < 6; i++)
+        {
+            stand[i] = new Vector3(14, 0, 4 * i);
+            targets[i] = Make.Go("target[" + i + "]").transform;
+            targets[i].localPosition = new Vector3(24, 1.5f, 4 * i);
+            targets[i].localScale = new Vector3(1, 1.5f, 0.2f);
+            targets[i].gameObject.tag = "target";
+            targets[i].gameObject.AddComponent<Collider>();
+            Make.Go("point", targets[i]);
+        }
+        sc_training training = Make.Add<sc_training>(Make.Go("Training"), "spawn_pints", Points("spawn_fight", new Vector3(-3, 0, 25), new Vector3(0, 0, 25),
+            new Vector3(3, 0, 25), new Vector3(-3, 0, 35), new Vector3(0, 0, 35), new Vector3(3, 0, 35)),
+            "spawn_player", Points("spawn_player", Vector3.zero, new Vector3(0, 0, 3), new Vector3(5, 0, 0)), "spawn_target_pints", Points("spawn_archer", stand),
+            "targets", targets, "target_distance", new[] { 0, 2, 4 }, "weapons1", new[] { 46, 47, 48, 49 }, "hit_area", Counter("master", new Vector3(0, 0, 5)));
+        Make.Wire(training);
+        Show(training, "button");
+        Make.Place(training.transform.Find("inventory"), 0.55f, 0.9f, 0.09f, 0.075f);
+        Transform[] fight_spawn = (Transform[])typeof(sc_training).GetField("spawn_pints", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(training);
+        for (int i = 3; i < 6; i++) fight_spawn[i].eulerAngles = new Vector3(0, 180, 0);
+    }
+
+    // the underground: the host's counter (z 5) opens the fights (win_fight); the ring beyond (z 25 and 35), the
+    // stands where the player waits (x 8)
+    static void Underground()
+    {
+        Base();
+        sc_door exit = Exit(TownWorld.underground, true);
+        Transform[] ring = Points("spawn_fight", new Vector3(-3, 0, 25), new Vector3(0, 0, 25), new Vector3(3, 0, 25), new Vector3(0, 0, 35), new Vector3(3, 0, 35), new Vector3(-3, 0, 35));
+        for (int i = 3; i < 6; i++) ring[i].eulerAngles = new Vector3(0, 180, 0);
+        sc_underground ground = Make.Add<sc_underground>(Make.Go("Underground"), "spawn_pints", ring, "spawn_man", Points("spawn_man", new Vector3(10, 0, 30)),
+            "spawn_player", Points("spawn_player", Vector3.zero, new Vector3(0, 0, 27), new Vector3(8, 0, 5)), "spawn_work", Points("spawn_work", new Vector3(0, 0, 7))[0],
+            "hit_area", Counter("host", new Vector3(0, 0, 5)), "door", exit, "clan", 1, "money", 50);
+        Make.Wire(Link(ground));
+        Show(ground, "button");
+        Make.Place(ground.transform.Find("button_inventory"), 0.55f, 0.9f, 0.09f, 0.075f);
+        Make.Place(ground.transform.Find("button_next_weapon"), 0.65f, 0.9f, 0.09f, 0.075f);
+    }
+
+    // the lumberjack's work: trees within a swing ahead (z 1.5, x -3 to 3) to chop with the axe; each felled tree counts one
+    static void Forest()
+    {
+        Base();
+        Exit(TownWorld.forest, true);
+        sc_object_score score = Make.Go("score").AddComponent<sc_object_score>();
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject tree = Make.Go("tree[" + i + "]");
+            tree.transform.localPosition = new Vector3(-3 + 3 * i, 2, 1.5f);
+            tree.transform.localScale = new Vector3(0.6f, 4, 0.6f);
+            tree.tag = "tree";
+            tree.AddComponent<Collider>();
+            Make.Add<sc_object>(tree, "script_score", score, "health", 10f);
+        }
+        sc_forest forest = Make.Add<sc_forest>(Make.Go("Forest"), "spawn_player", Points("spawn_player", Vector3.zero)[0], "spawn_point", new Transform[0],
+            "hit_area", Counter("foreman", new Vector3(8, 0, 0)), "script_score", score);
+        Make.Wire(forest);
+        forest.transform.Find("button").GetComponent<gui_button2>().enabled = false; // its script shows it nowhere
+    }
+
+    // hunting: the game (sc_animal) comes 30 m from the player; killed, it leaves meat and skin in the inventory
+    static void Forest2()
+    {
+        Base();
+        Exit(TownWorld.forest2, false);
+        GameObject animal = Engine.Prefab("deer");
+        Transform body = Make.Go("body", animal.transform).transform;
+        body.localPosition = new Vector3(0, 0.8f, 0);
+        body.localScale = new Vector3(0.6f, 1.6f, 1.4f);
+        body.gameObject.AddComponent<Collider>();
+        Make.Add<sc_animal>(animal, "target_bone", body, "objects", TownWorld.loot, "health", 30f);
+        sc_forest2 forest = Make.Add<sc_forest2>(Make.Go("Forest2"), "spawn_player", Points("spawn_player", Vector3.zero)[0], "camera_transform", rig,
+            "spawn_point", new Transform[0], "animals_ob", new[] { animal.transform }, "hit_area", Counter("hunter", new Vector3(8, 0, 0)), "create_distance", 40);
+        Make.Wire(forest);
+        forest.transform.Find("button").GetComponent<gui_button2>().enabled = false; // its script shows it nowhere
     }
 
     // the town's doors: name, level, entrance (language.entrance), fee, opening hours (from, to; the weekdays open);
@@ -279,7 +367,7 @@ public static class TownScenes
             w[i] = Make.Go("window[" + i + "]", wins.transform, false).transform;
             w[i].gameObject.AddComponent<AudioSource>();
             c[i] = w[i].gameObject.AddComponent(window[i]);
-            if (window[i] == typeof(win_shop_goods) || window[i] == typeof(win_sleep_time) || window[i] == typeof(win_fight_units)) Make.Single(c[i]);
+            if (window[i] == typeof(win_shop_goods) || window[i] == typeof(win_sleep_time) || window[i] == typeof(win_fight_units) || window[i] == typeof(win_bet)) Make.Single(c[i]);
         }
         for (int i = 0; i < window.Length; i++)
         {
@@ -289,8 +377,9 @@ public static class TownScenes
         GameObject question = Make.Go("question", wins.transform, false);
         GameObject helpbox = Make.Go("helpbox", wins.transform, false);
         GameObject addinv = Make.Go("addinv", wins.transform, false);
+        foreach (GameObject o in new[] { question, helpbox, addinv }) o.AddComponent<AudioSource>(); // the sound each plays
         Make.Set(wins, "window", w, "question", Make.Wire(question.AddComponent<win_question>()), "helpbox", Make.Wire(helpbox.AddComponent<win_helpbox>()),
-            "script_addinv", Make.Wire(addinv.AddComponent<win_addtoinventory>()), "input", input.transform);
+            "script_addinv", Make.Single(Make.Wire(addinv.AddComponent<win_addtoinventory>())), "input", input.transform);
         Make.Wire(wins);
         for (int i = 0; i < 5; i++)
         {
@@ -301,6 +390,11 @@ public static class TownScenes
         }
         Windows(w);
         go.SetActive(true);
+
+        // the music: its volume is the option music_volume (0: no music)
+        GameObject music = Make.Go("Music");
+        music.AddComponent<AudioSource>();
+        Make.Add<musicScript>(music, "musicClips", new AudioClip[1], "musicClipsFight", new AudioClip[1]);
     }
 
     // inspector values of the windows: the prices at home and at the doctor's, the food the servant brings, the bets
@@ -310,6 +404,9 @@ public static class TownScenes
         Make.Set(w[18].GetComponent<win_per>(), "price", 100);
         Make.Set(w[16].GetComponent<win_bar>(), "objects", new System.Collections.Generic.List<int>(TownWorld.food));
         Make.Set(w[15].GetComponent<win_bet>(), "money", new[] { 10, 50, 100, 500 });
+        GameObject map = Make.Go("map_camera", w[24]);
+        map.transform.eulerAngles = new Vector3(90, 0, 0);
+        Make.Set(w[24].GetComponent<win_map>(), "Camera", Make.Add<Camera>(map, "orthographic", true, "orthographicSize", 50f));
     }
 
     // the scene's own script (the shop, the doctor, the underground): the windows' fields of its type get it

@@ -54,7 +54,7 @@ public class sc_forest : MonoBehaviour
 
 	void AfterStart()
 	{
-		script_man.WeaponSelect(1);
+		script_man.WeaponSelect(0);
 	}
 
 	void Update()
