@@ -179,6 +179,8 @@ public class MapTownTests
     public void The_market_sells_armour_weapons_siege_engines_and_horses()
     {
         NewGame();
+        List<int> inventory = new List<int>(info.inventory);
+        inventory.AddRange(new[] { 2, 5, 9, 7 });
         Market();
         // market button, the shop's category button, the shop window: a costume, a sword, a catapult, a horse
         int[,] shop = { { 0, 17, 18 }, { 1, 19, 18 }, { 3, 21, 35 }, { 4, 22, 18 } };
@@ -190,7 +192,7 @@ public class MapTownTests
             Assert.True(Window(shop[i, 2]));
             MenuTests.Play("press button_back", "wait 0.1", "press button_back", "wait 0.1");
         }
-        Assert.Equal(new List<int> { 2, 5, 9, 7 }, info.inventory);
+        Assert.Equal(inventory, info.inventory);
         Assert.Equal(5000 - 300 - 200 - 2000 - 1000, info.money);
         Assert.Empty(Engine.errors);
     }
@@ -199,7 +201,7 @@ public class MapTownTests
     public void Sale_sells_one_then_each_tapped_then_all_but_the_locked_slots()
     {
         NewGame();
-        info.inventory.AddRange(new[] { 5, 5, 6, 8, 1 }); // two swords, a bow, bread, a helmet
+        info.inventory = new List<int> { 5, 5, 6, 8, 1 }; // two swords, a bow, bread, a helmet
         int price = 4 * (1 + info.difficulty), money = info.money;
         Market();
         MenuTests.Play("press button[2]", "wait 0.1", "tap 230 324", "press button_sale", "wait 0.1"); // the second sword

@@ -38,6 +38,9 @@ public static class World
     // the ships the shipyard sells (gwn_shop_ships)
     public static readonly List<int> shipyard = new List<int> { 93, 94 };
 
+    // what a new game's player carries: a helmet, a horse, bread
+    public static readonly int[] inventory = { 1, 7, 8 };
+
     // what each clan's market sells (gwn_shop_objects index 0 armour, 1 weapons, 2 siege, 3 horses): objects by category
     static readonly int[][][] shops = {
         new[] { new[] { 2 }, new[] { 1 }, new[] { 3 }, new[] { 4 } }, new[] { new[] { 5 }, new int[0], new int[0], new int[0], new[] { 6 }, new int[0] },
@@ -77,22 +80,24 @@ public static class World
             health = 100 + 50 * level, power = 5 + 5 * level, accuracy = 5 + 5 * level,
             body = new[] { Ints(0), Ints(0) }, armor = new ClassInt[7], next_solder = next_solder };
         for (int i = 0; i < 7; i++) u.armor[i] = Ints(0);
-        if (level > 1) u.armor[4] = Ints(5);
+        // every soldier has a sword, the archers (3, 6) a bow instead; from level 3 a shield
+        if (name == 3 || name == 6) u.armor[5] = Ints(6);
+        else u.armor[4] = Ints(5);
+        if (level > 2) u.armor[3] = Ints(4);
         return u;
     }
 
-    // body: the man that the body objects (type 1; 100 is the default body) show; ship: the map icon of the ships;
-    // horse: the horses' body
-    public static ClassObject[] Objects(Transform body, Transform ship, Transform horse)
+    // body: the man that the body objects (type 1; 100 is the default body) show; ship: the map icon of the ships
+    public static ClassObject[] Objects(Transform body, Transform ship)
     {
         ClassObject[] o = new ClassObject[102];
         for (int i = 0; i < o.Length; i++)
-            o[i] = new ClassObject { name = "", objects = new Transform[2], objects_name = new[] { "", "" }, info = new float[3], value = new bool[2] };
+            o[i] = new ClassObject { name = "", objects = new Transform[2], objects_name = new[] { "", "" }, info = new float[3], value = new bool[2] }; // a horse: info[2]
         for (int i = 0; i < things.GetLength(0); i++)
         {
             ClassObject t = o[things[i, 0]];
             t.type = things[i, 1]; t.price = things[i, 2]; t.name_index = things[i, 3]; t.info[0] = things[i, 4]; t.info[1] = things[i, 5];
-            t.objects[0] = t.type == 1 ? body : t.type == 6 ? horse : t.type == 10 ? ship : null;
+            t.objects[0] = t.type == 1 ? body : t.type == 10 ? ship : null;
         }
         return o;
     }

@@ -56,10 +56,12 @@ public static class GlobalMapScene
         if (!fight_info) fight_info = Make.Add<sc_fight_info>(Make.Go("FightInfo")).gameObject;
         Make.Single(fight_info.GetComponent<sc_fight_info>());
         ClassClan[] clan = World.Clans();
-        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship"), Horse()),
+        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship")),
             "global_unit", World.Units(), "unit_prefab", new[] { Unit("lord", true), Unit("castle", false), Unit("town", false) },
             "icon", new[] { Icon("icon_man"), Icon("icon_horse") }, "hand", new[] { Prefab("hand_l"), Prefab("hand_r") },
-            "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 }));
+            "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 },
+            "inventory", new System.Collections.Generic.List<int>(World.inventory)));
+        info.objects[7].objects[0] = Horse(); // the horse (object 7) that the body screen seats the man on
         GameObject fight = Engine.Prefab("fight");
         fight.AddComponent<sc_global_fight>();
         sc_global_game game = Make.Single(Make.Add<sc_global_game>(Make.Go("GlobalGame"), "_camera", camera.transform,
@@ -89,7 +91,7 @@ public static class GlobalMapScene
             w[i] = Make.Go("window[" + i + "]", windows.transform, false).transform;
             w[i].gameObject.AddComponent<AudioSource>(); // the sound some play when they open
             bool body_window = Array.IndexOf(body_windows, i) >= 0;
-            sit[i] = new ClassGWSit { time = body_window ? 1 : 0, _camera = !body_window && i != 1 };
+            sit[i] = new ClassGWSit { time = body_window || i == 1 ? 1 : 0, _camera = !body_window && i != 1 }; // the map's zoom runs on time
             if (window[i] == null) continue;
             if (window[i] == typeof(gwn_open_window)) Make.sizes["gwn_open_window.button"] = open_window[i == 16 ? 0 : 1].Length;
             if (window[i] == typeof(gwn_shop_objects)) Make.sizes["gwn_shop_objects.button"] = shop_buttons[Array.IndexOf(shop_window, i)];
@@ -118,6 +120,9 @@ public static class GlobalMapScene
         Make.Into(Make.Go("show_window", ad.transform, false).transform, ad, "ok");
         Make.Set(ad, "show_window", ad.transform.Find("show_window"));
         Make.Place(ad.transform.Find("button_money"), 0.01f, 0.02f, 0.15f, 0.06f);
+        Make.Place(ad.transform.Find("show_window/ok"), 0.4f, 0.45f, 0.2f, 0.075f); // in the middle, clear of the money button
+        Make.Set(ad.transform.Find("button_money").GetComponent<gui_button2>(), "text", "+500");
+        Make.Set(ad.transform.Find("show_window/ok").GetComponent<gui_button2>(), "text", "OK");
         Make.Set(w[5].GetComponent<gwn_fight>(), "adMobShow", ad);
 
         // the towns and castles (each adds itself to the map units) and the area where lords wander
@@ -202,15 +207,6 @@ public static class GlobalMapScene
         return go.transform;
     }
 
-    // a horse of the shops: the bone the rider sits on, the collider the body screen removes
-    static Transform Horse()
-    {
-        GameObject go = Engine.Prefab("horse");
-        Make.Go("collider", go.transform);
-        Make.Add<sc_horse>(go, "bone", Make.Go("bone", go.transform).transform);
-        return go.transform;
-    }
-
     static Transform Icon(string name)
     {
         GameObject go = Engine.Prefab(name);
@@ -234,8 +230,17 @@ public static class GlobalMapScene
         return go.transform;
     }
 
+    // a horse: the bone the rider sits on, the collider the body screen removes
+    static Transform Horse()
+    {
+        GameObject go = Engine.Prefab("horse");
+        Make.Go("collider", go.transform);
+        Make.Add<sc_horse>(go, "bone", Make.Go("bone", go.transform).transform);
+        return go.transform;
+    }
+
     // the body of a soldier or of an item, shown by the squad, inventory, shop and dialog windows
-    static sc_body_screen BodyScreen()
+    public static sc_body_screen BodyScreen()
     {
         GameObject go = Make.Go("body_screen", null, false);
         Transform[] point_weapon = new Transform[4];
