@@ -42,7 +42,7 @@ public static class BattleScene
         RuntimeAnimatorController controller = Soldier.Controller();
         ClassClan[] clan = World.Clans();
         foreach (ClassClan c in clan) foreach (ClassGlobalUnit u in c.units) u.name = unit_names[u.name_index];
-        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Soldier.Man(controller), null)));
+        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Soldier.Man(controller), null, null)));
         Soldier.Dress(info, controller);
         GameObject fight_info = GameObject.Find("FightInfo");
         if (fight_info) Make.Single(fight_info.GetComponent<sc_fight_info>());

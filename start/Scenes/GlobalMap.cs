@@ -61,7 +61,6 @@ public static class GlobalMapScene
             "icon", new[] { Icon("icon_man"), Icon("icon_horse") }, "hand", new[] { Prefab("hand_l"), Prefab("hand_r") },
             "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 },
             "inventory", new System.Collections.Generic.List<int>(World.inventory)));
-        info.objects[7].objects[0] = Horse(); // the horse (object 7) that the body screen seats the man on
         GameObject fight = Engine.Prefab("fight");
         fight.AddComponent<sc_global_fight>();
         sc_global_game game = Make.Single(Make.Add<sc_global_game>(Make.Go("GlobalGame"), "_camera", camera.transform,
@@ -240,14 +239,6 @@ public static class GlobalMapScene
     }
 
     // a horse: the bone the rider sits on, the collider the body screen removes
-    static Transform Horse()
-    {
-        GameObject go = Engine.Prefab("horse");
-        Make.Go("collider", go.transform);
-        Make.Add<sc_horse>(go, "bone", Make.Go("bone", go.transform).transform);
-        return go.transform;
-    }
-
     // the body of a soldier or of an item, shown by the squad, inventory, shop and dialog windows
     public static sc_body_screen BodyScreen()
     {
