@@ -56,12 +56,11 @@ public static class GlobalMapScene
         if (!fight_info) fight_info = Make.Add<sc_fight_info>(Make.Go("FightInfo")).gameObject;
         Make.Single(fight_info.GetComponent<sc_fight_info>());
         ClassClan[] clan = World.Clans();
-        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship")),
+        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship"), Horse()),
             "global_unit", World.Units(), "unit_prefab", new[] { Unit("lord", true), Unit("castle", false), Unit("town", false) },
             "icon", new[] { Icon("icon_man"), Icon("icon_horse") }, "hand", new[] { Prefab("hand_l"), Prefab("hand_r") },
             "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 },
             "inventory", new System.Collections.Generic.List<int>(World.inventory)));
-        info.objects[7].objects[0] = Horse(); // the horse (object 7) that the body screen seats the man on
         GameObject fight = Engine.Prefab("fight");
         fight.AddComponent<sc_global_fight>();
         sc_global_game game = Make.Single(Make.Add<sc_global_game>(Make.Go("GlobalGame"), "_camera", camera.transform,
@@ -207,6 +206,15 @@ public static class GlobalMapScene
         return go.transform;
     }
 
+    // a horse of the shops: the bone the rider sits on, the collider the body screen removes
+    static Transform Horse()
+    {
+        GameObject go = Engine.Prefab("horse");
+        Make.Go("collider", go.transform);
+        Make.Add<sc_horse>(go, "bone", Make.Go("bone", go.transform).transform);
+        return go.transform;
+    }
+
     static Transform Icon(string name)
     {
         GameObject go = Engine.Prefab(name);
@@ -231,14 +239,6 @@ public static class GlobalMapScene
     }
 
     // a horse: the bone the rider sits on, the collider the body screen removes
-    static Transform Horse()
-    {
-        GameObject go = Engine.Prefab("horse");
-        Make.Go("collider", go.transform);
-        Make.Add<sc_horse>(go, "bone", Make.Go("bone", go.transform).transform);
-        return go.transform;
-    }
-
     // the body of a soldier or of an item, shown by the squad, inventory, shop and dialog windows
     public static sc_body_screen BodyScreen()
     {
