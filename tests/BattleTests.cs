@@ -45,7 +45,7 @@ public class BattleTests
 
     // a new game on the map (in Rus), the player meets the bandits (their lord, 12 swordsmen) and opens his
     // battle: the fight window's Fight, the settings (battle size as saved), Fight
-    void FromTheMap(int fight_scale = 30)
+    void FromTheMap(int fight_scale = 30, int mobile = 0)
     {
         string prefs = Path.GetTempFileName();
         MenuTests.Start(0, prefs);
@@ -54,6 +54,7 @@ public class BattleTests
         sc_global_unit lord = map.unit.Select(t => t.GetComponent<sc_global_unit>()).First(u => u.global_unit.name_index == 134);
         map.HitUnit(map.script_unit, lord);
         PlayerPrefs.SetInt("fight_scale", fight_scale);
+        PlayerPrefs.SetInt("mobile", mobile);
         MenuTests.Play("wait 0.1", "press button_fight", "wait 0.1", "press button_fight", "wait 2.5");
         Find();
     }
@@ -168,5 +169,21 @@ public class BattleTests
         Assert.Equal(0, squad.command);
         Assert.Equal(squad.transform, squad.target);
         Assert.All(Bots(), b => Assert.True(System.Array.IndexOf(line, b.squad_target) < 0)); // the column's places
+    }
+
+    [Fact]
+    public void The_player_walks_with_the_stick_changes_to_his_bow_shoots_and_changes_the_camera()
+    {
+        FromTheMap(30, 1);  // the touch controls: a tap on a button does not swing too
+        Vector3 start = game.player.position;
+        MenuTests.Play("hold 192 450 2");  // the upper part of the stick (192 540): forward
+        Assert.True(Vector3.Distance(game.player.position, start) > 2);
+        MenuTests.Play("press but_nextweapon", "wait 0.5");
+        Assert.Equal(1, Player().weapon_current.type);  // the bow
+        MenuTests.Play("press but_fire2", "wait 1.3");
+        Assert.NotNull(GameObject.Find("arrow(Clone)"));
+        sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
+        MenuTests.Play("key V");
+        Assert.Equal(3, camera.index);
     }
 }

@@ -63,6 +63,7 @@ public static class World
         for (int i = 0; i < wars.GetLength(0); i++) clan[wars[i, 0]].respect[wars[i, 1]] = clan[wars[i, 1]].respect[wars[i, 0]] = -1;
         clan[0].units[0] = Unit(0, 1, new int[0]); // the player himself
         clan[0].units[0].armor[4] = Ints(5);
+        clan[0].units[0].armor[5] = Ints(6); // and a bow
         return clan;
     }
 
