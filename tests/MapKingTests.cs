@@ -133,11 +133,11 @@ public class MapKingTests
         Assert.True(Window(14));
         Assert.Equal(money + booty, info.money);
         Assert.Equal("+" + booty, Text("lab_money", 14));
-        int item = game.script_fight.booty.objects[0];
+        int item = game.script_fight.booty.objects[0], carried = info.inventory.Count;
         MenuTests.Play("press but_take", "wait 0.1");
-        Assert.Equal(new[] { item }, info.inventory);
+        Assert.Equal(new[] { carried + 1, item }, new[] { info.inventory.Count, info.inventory[carried] });
         MenuTests.Play("press but_take_all", "wait 0.1");
-        Assert.Equal(count, info.inventory.Count);
+        Assert.Equal(carried + count, info.inventory.Count);
         Assert.Empty(game.script_fight.booty.objects);
         int fame = info.fame;
         MenuTests.Play("press but_back", "wait 0.2");
@@ -152,7 +152,7 @@ public class MapKingTests
         NewGame();
         Attack();
         AutoFight();
-        for (int i = 0; i < info.max_inventory; i++) info.inventory.Add(1);
+        while (info.inventory.Count < info.max_inventory) info.inventory.Add(1);
         MenuTests.Play("press button_back", "wait 0.1", "press but_take", "wait 0.1");
         Assert.True(windows.transform.Find("help_simple").gameObject.activeSelf);
         Assert.Equal("There is no place in the inventory.", Text("info"));

@@ -81,6 +81,7 @@ public static class World
         foreach (int k in kings) clan[lords[k, 0]].king = 1 + k;
         clan[0].units[0] = Unit(0, 1, new int[0]); // the player himself
         clan[0].units[0].armor[4] = Ints(5);
+        clan[0].units[0].armor[5] = Ints(6); // and a bow
         return clan;
     }
 
