@@ -246,7 +246,7 @@ public class TownTests
     public void The_inventory_eats_the_food_chosen()
     {
         Start(TownWorld.town, "inventory0", 610, "satiety", 10);
-        Play("wait 1.5", "press button[1]", "wait 0.3", "tap 80 240", "wait 0.2", "press button_take", "wait 0.2", "press button_ok", "wait 0.2");
+        Play("wait 1.5", "press button[1]", "wait 0.3", "tap 100 324", "wait 0.2", "press button_take", "wait 0.2", "press button_ok", "wait 0.2");
         Assert.Empty(Player().inventory);
         Assert.Equal(Player().satiety_max, Player().satiety); // bread's 50 calories, seven points each
     }
@@ -296,5 +296,62 @@ public class TownTests
         Assert.Equal(0.7f, GameObject.Find("Music").GetComponent<AudioSource>().volume, 3);
         Start(TownWorld.town, "music_volume", 0);
         Assert.Null(GameObject.Find("Music"));
+    }
+
+    [Fact]
+    public void Selling_at_the_goodsman_pays_half_the_price()
+    {
+        Start(TownWorld.goodsman, "time_x", 10, "money", 1000, "inventory0", 2, "inventory1", 610);
+        Counter();
+        Play("press button[1]", "wait 0.3", "tap 80 240", "wait 0.2", "press button_buy", "wait 0.2");
+        Assert.Equal(1150, Player().money);
+        Assert.Equal(new[] { 610 }, Player().inventory.ToArray());
+    }
+
+    [Fact]
+    public void The_servant_brings_the_food_ordered_for_its_price()
+    {
+        Start(TownWorld.home, "money", 1000, "satiety", 0);
+        Play("wait 1.5", "hold 300 540 2.5", "wait 1"); // to the right, where the servant stands
+        Assert.True(GameObject.Find("Home").transform.Find("button[1]").GetComponent<gui_button2>().enabled);
+        Play("press button[1]", "wait 0.3", "press button_buy", "wait 0.3");
+        Assert.Equal(980, Player().money);
+        Assert.Equal(Player().satiety_max, Player().satiety);
+    }
+
+    [Fact]
+    public void An_underground_fight_won_pays_the_prize()
+    {
+        Start(TownWorld.underground, "time_x", 19, "money", 0);
+        Counter();
+        Play("press button[0]", "wait 0.3", "press button_ok", "wait 0.5");
+        sc_underground ground = GameObject.Find("Underground").GetComponent<sc_underground>();
+        sc_man_new opponent = ground.unit2[0].GetComponent<sc_man_new>();
+        Assert.True(Player().script_man.damage);
+        Assert.Equal(2, opponent.team);
+        opponent.Damage(10000, Vector3.zero, 0, null);
+        Play("wait 6");
+        Assert.Equal(opponent.level * ground.money + Game().CalculateArmor(opponent.unit, true), Player().money);
+        Assert.False(Player().script_man.damage); // back in the stands
+    }
+
+    [Fact]
+    public void A_door_whose_fee_is_more_than_the_money_keeps_the_player_out()
+    {
+        Start(TownWorld.town, "money", 5);
+        Play("wait 1.5", "hold 192 400 2.9", "press button", "wait 0.2", "press button_ok", "wait 0.5");
+        Assert.Equal("Town", Application.loadedLevelName);
+        Assert.Equal(5, Player().money);
+    }
+
+    [Fact]
+    public void The_inventory_puts_on_a_costume_and_throws_away_the_bread()
+    {
+        Start(TownWorld.town, "inventory0", 2, "inventory1", 610);
+        Play("wait 1.5", "press button[1]", "wait 0.3", "tap 100 324", "wait 0.2", "press button_take", "wait 0.2");
+        Assert.Equal(2, GameObject.Find("Info").GetComponent<sc_info>().clan[0].units[0].armor[1].value[0]);
+        Play("tap 100 324", "wait 0.2", "press button_out1", "wait 0.2", "press button_ok", "wait 0.2", "press button_back", "wait 1.5");
+        Assert.Empty(Player().inventory);
+        Assert.Equal(2, PlayerPrefs.GetInt("armor1"));
     }
 }

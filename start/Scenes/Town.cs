@@ -381,6 +381,10 @@ public static class TownScenes
         Make.Set(wins, "window", w, "question", Make.Wire(question.AddComponent<win_question>()), "helpbox", Make.Wire(helpbox.AddComponent<win_helpbox>()),
             "script_addinv", Make.Single(Make.Wire(addinv.AddComponent<win_addtoinventory>())), "input", input.transform);
         Make.Wire(wins);
+        // the question over the inventory: to the right, clear of its grid and its buttons
+        string[] ask = { "button_back", "button_ok", "info", "button_backround" };
+        float[,] at = { { 0.55f, 0.7f, 0.13f }, { 0.7f, 0.7f, 0.13f }, { 0.55f, 0.6f, 0.4f }, { 0.85f, 0.7f, 0.1f } };
+        for (int i = 0; i < ask.Length; i++) Make.Place(question.transform.Find(ask[i]), at[i, 0], at[i, 1], at[i, 2], 0.075f);
         for (int i = 0; i < 5; i++)
         {
             Transform t = wins.transform.Find("button[" + i + "]");
