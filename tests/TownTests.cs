@@ -354,4 +354,17 @@ public class TownTests
         Assert.Empty(Player().inventory);
         Assert.Equal(2, PlayerPrefs.GetInt("armor1"));
     }
+
+    [Fact]
+    public void An_arrow_near_the_middle_of_an_archery_target_gives_experience()
+    {
+        Start(TownWorld.training, "mobile", 1); // the touch controls: a tap on a button does not swing
+        Play("wait 1.5", "hold 84 540 3", "wait 1", "press but_nextweapon", "wait 0.5");
+        Assert.Equal(1, Player().script_man.weapon_current.type);
+        Assert.True(Game().player.position.x < -5, "walked left to " + Game().player.position);
+        Game().player.position = new Vector3(-10, 0, 0); // at the first target's line
+        Play("press but_fire2", "wait 2");
+        Assert.True(GameObject.Find("Info").GetComponent<sc_info>().experience > 0);
+        Assert.NotEmpty(Game().help_text);
+    }
 }

@@ -51,7 +51,7 @@ public static class TownScenes
     }
 
     // training: the button "Fight" at the master (z 5); the yard beyond it (z 25 and 35) where two teams of three fight,
-    // and the player with them after win_training; the archery targets to the right (x 20, z 10 to 30)
+    // and the player with them after win_training; the archery targets to the left, 10 m ahead of x -10, -13, ...
     static void Training()
     {
         Base();
@@ -60,13 +60,13 @@ public static class TownScenes
         Vector3[] stand = new Vector3[6];
         for (int i = 0; i < 6; i++)
         {
-            stand[i] = new Vector3(14, 0, 4 * i);
+            stand[i] = new Vector3(-10 - 3 * i, 0, 0);
             targets[i] = Make.Go("target[" + i + "]").transform;
-            targets[i].localPosition = new Vector3(24, 1.5f, 4 * i);
+            targets[i].localPosition = new Vector3(-10 - 3 * i, 1.5f, 10);
             targets[i].localScale = new Vector3(1, 1.5f, 0.2f);
             targets[i].gameObject.tag = "target";
             targets[i].gameObject.AddComponent<Collider>();
-            Make.Go("point", targets[i]);
+            Make.Go("point", targets[i]).transform.localPosition = Vector3.zero; // the middle
         }
         sc_training training = Make.Add<sc_training>(Make.Go("Training"), "spawn_pints", Points("spawn_fight", new Vector3(-3, 0, 25), new Vector3(0, 0, 25),
             new Vector3(3, 0, 25), new Vector3(-3, 0, 35), new Vector3(0, 0, 35), new Vector3(3, 0, 35)),
