@@ -79,12 +79,20 @@ public class TownTests
         Assert.Equal("Town", Application.loadedLevelName);
     }
 
+    // at a shop's counter in its opening hours with this money: its first window button, the goods chosen, buy
+    void Buy(int level, int money, params string[] choose)
+    {
+        Start(level, "time_x", 10, "money", money);
+        Counter();
+        Play("press button[0]", "wait 0.3");
+        Play(choose);
+        Play("press button_buy", "wait 0.2");
+    }
+
     [Fact]
     public void The_armourer_sells_with_the_preview_and_the_purchase_is_there_after_a_restart()
     {
-        Start(TownWorld.armourer, "time_x", 10, "money", 1000);
-        Counter();
-        Play("press button[0]", "wait 0.3", "tap 300 400", "wait 0.2", "press button_buy", "wait 0.2");
+        Buy(TownWorld.armourer, 1000, "tap 300 400", "wait 0.2");
         Assert.Equal(700, Player().money);
         Assert.Contains(2, Player().inventory);
         Play("press button_back", "wait 0.2", "quit");
@@ -97,20 +105,16 @@ public class TownTests
     [Fact]
     public void With_too_little_money_the_shop_says_so_and_sells_nothing()
     {
-        Start(TownWorld.armourer, "time_x", 10, "money", 100);
-        Counter();
-        Play("press button[0]", "wait 0.3", "tap 300 400", "wait 0.2", "press button_buy", "wait 0.2");
+        Buy(TownWorld.armourer, 100, "tap 300 400", "wait 0.2");
         Assert.Equal(100, Player().money);
         Assert.Empty(Player().inventory);
-        Assert.True(GameObject.Find("Windows").GetComponent<windows>().helpbox.gameObject.activeSelf);
+        Assert.True(Windows().helpbox.gameObject.activeSelf);
     }
 
     [Fact]
-    public void The_goodsman_sells_food_and_eating_it_feeds_the_player()
+    public void The_goodsman_sells_food()
     {
-        Start(TownWorld.goodsman, "time_x", 10, "money", 1000, "satiety", 10);
-        Counter();
-        Play("press button[0]", "wait 0.3", "press button_buy", "wait 0.2");
+        Buy(TownWorld.goodsman, 1000);
         Assert.Equal(980, Player().money);
         Assert.Equal(new[] { 610 }, Player().inventory.ToArray());
     }
@@ -137,6 +141,30 @@ public class TownTests
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(321, PlayerPrefs.GetInt("money"));
         Assert.True(PlayerPrefs.HasKey("inventory0"));
+        Play("press button[2]", "wait 0.2", "press button[2]", "wait 0.5");
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void The_health_window_shows_health_satiety_and_stamina()
+    {
+        Start(TownWorld.town, "satiety", 40, "stamina", 70);
+        Play("wait 1.5", "press button[3]", "wait 0.2");
+        Assert.True(Window(21));
+        Transform w = Windows().window[21];
+        Assert.Equal("4/10", w.Find("bar[1]").GetComponent<gui_bar>().text);
+        Assert.Equal("7/10", w.Find("bar[2]").GetComponent<gui_bar>().text);
+    }
+
+    [Fact]
+    public void A_full_inventory_takes_nothing_more()
+    {
+        Start(TownWorld.goodsman, "time_x", 10, "money", 1000, "max_inventory", 1, "inventory0", 611);
+        Counter();
+        Play("press button[0]", "wait 0.3", "press button_buy", "wait 0.2");
+        Assert.Equal(1000, Player().money);
+        Assert.Equal(new[] { 611 }, Player().inventory.ToArray());
+        Assert.True(Windows().helpbox.gameObject.activeSelf);
     }
 
     [Fact]
