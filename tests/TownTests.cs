@@ -68,9 +68,7 @@ public class TownTests
     public void A_door_that_is_closed_shows_its_hours_and_a_shop_sends_the_player_out_at_closing_time()
     {
         Start(TownWorld.town, "time_x", 22);
-        Play("wait 2.2", "hold 192 400 2.9", "key Mouse1", "wait 0.1");
-        GameObject.Find("door_goodsman").transform.position = Game().player.position; // the goodsman's door is where he stands
-        Play("wait 0.2", "press button", "wait 0.2");
+        Play("wait 1.5", "hold 300 540 2.8", "wait 1", "hold 192 400 2.9", "wait 0.2", "press button", "wait 0.2");
         Assert.True(Window(22));
         Start(TownWorld.goodsman, "time_x", 19, "time_y", 58);
         Play("wait 3");

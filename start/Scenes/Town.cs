@@ -137,8 +137,8 @@ public static class TownScenes
     // the town's doors: name, level, entrance (language.entrance), fee, opening hours (from, to; the weekdays open);
     // each stands at x = 6 * its place, z = 10; the player comes out of it at its spawn point (place + 1) at z = 5
     static readonly object[,] doors = {
-        { "door_training", TownWorld.training, 2, 10, 0, 24 }, { "door_home", TownWorld.home, 8, 0, 0, 24 },
-        { "door_goodsman", TownWorld.goodsman, 7, 0, 8, 20 }, { "door_doctor", TownWorld.doctor, 6, 0, 8, 20 },
+        { "door_training", TownWorld.training, 2, 10, 0, 24 }, { "door_goodsman", TownWorld.goodsman, 7, 0, 8, 20 },
+        { "door_home", TownWorld.home, 8, 0, 0, 24 }, { "door_doctor", TownWorld.doctor, 6, 0, 8, 20 },
         { "door_armourer", TownWorld.armourer, 4, 0, 8, 20 }, { "door_weaponsmith", TownWorld.weaponsmith, 5, 0, 8, 20 },
         { "door_underground", TownWorld.underground, 3, 20, 18, 24 }, { "door_forest", TownWorld.forest, 9, 0, 6, 22 },
         { "door_forest2", TownWorld.forest2, 10, 0, 0, 24 } };
