@@ -80,11 +80,13 @@ public class MapKingTests
         NewGame();
         AdmobAd.Instance().interstitial_shown = false;
         Attack();
-        MenuTests.Play("press button_auto_fight", "wait 0.1", "press button_fight", "wait 0.1");
+        MenuTests.Play("press button_auto_fight", "wait 0.1");
         Assert.True(AdmobAd.Instance().interstitial_shown);
-        Assert.StartsWith("your loss (", Text("lab_loss_0"));
-        int[] dead = { 6 - Player().global_unit.unit_count, 3 - Derbent().global_unit.unit_count };
-        Assert.Equal(1, dead[0] + dead[1]); // one death a round for 9 soldiers
+        int[] count = { Player().global_unit.unit_count, Derbent().global_unit.unit_count };
+        MenuTests.Play("press button_fight", "wait 0.1");
+        int[] dead = { count[0] - Player().global_unit.unit_count, count[1] - Derbent().global_unit.unit_count };
+        Assert.Equal(1 + (count[0] + count[1]) / 10, dead[0] + dead[1]); // a death a round, and one more for each 10 soldiers
+        Assert.Equal(new[] { "your loss (" + dead[0] + ")", "enemy loss (" + dead[1] + ")" }, new[] { Text("lab_loss_0"), Text("lab_loss_1") });
         for (int i = 0; i < 50 && Window(6); i++) MenuTests.Play("press button_fight");
         Assert.True(Window(12));
         Assert.Equal(4, windows.help_index); // you won
