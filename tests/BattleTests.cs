@@ -45,13 +45,14 @@ public class BattleTests
 
     // a new game on the map (in Rus), the player meets the bandits (their lord, 12 swordsmen) and opens his
     // battle: the fight window's Fight, the settings (battle size as saved), Fight
-    void FromTheMap(int fight_scale = 30, int mobile = 0)
+    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null)
     {
         string prefs = Path.GetTempFileName();
         MenuTests.Start(0, prefs);
         MenuTests.Play("tap 300 180", "press button_ok", "wait 0.2", "press button_ok", "wait 0.2");
         sc_global_game map = GameObject.Find("GlobalGame").GetComponent<sc_global_game>();
-        sc_global_unit lord = map.unit.Select(t => t.GetComponent<sc_global_unit>()).First(u => u.global_unit.name_index == 134);
+        sc_global_unit lord = map.unit.Select(t => t.GetComponent<sc_global_unit>()).First(u => u.global_unit.name_index == enemy);
+        if (before != null) before(map, lord);
         map.HitUnit(map.script_unit, lord);
         PlayerPrefs.SetInt("fight_scale", fight_scale);
         PlayerPrefs.SetInt("mobile", mobile);
@@ -185,5 +186,30 @@ public class BattleTests
         sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
         MenuTests.Play("key V");
         Assert.Equal(3, camera.index);
+    }
+
+    [Fact]
+    public void A_castle_is_besieged_its_towers_and_the_catapults_shoot_and_the_wall_crusher_breaks_the_gate()
+    {
+        // the bandits' castle Derbent, with a small and a big tower; the player's army has bought two siege engines
+        FromTheMap(30, 0, 11, (map, castle) => { castle.global_unit.tower[0] = 1; castle.global_unit.tower[1] = 2; map.script_unit.global_unit.siege.AddRange(new[] { 9, 9 }); });
+        Assert.True(fight.castle);
+        Assert.Equal(100, fight.points_sworder.Count);  // the defence points are loaded
+        Assert.Equal(2, game.team_siege[1]._transform.Count(t => t.GetComponent<sc_tower>()));
+        Assert.Equal(2, game.team_siege[0]._transform.Count(t => t.GetComponent<sc_catapult>()));
+        MenuTests.Play("wait 1", "press but_squad", "wait 0.1", "press but_cat_tar[3]", "press but_close", "wait 0.1");
+        Assert.All(game.team_siege[0]._transform, t => Assert.Equal(3, t.GetComponent<sc_catapult>().target_type));  // at the gate
+        bool stone = false, arrow = false;
+        for (int i = 0; i < 80 && !fight.can_attack; i++)
+        {
+            MenuTests.Play("wait 1");
+            stone |= GameObject.Find("stone(Clone)");
+            arrow |= GameObject.Find("arrow(Clone)");
+        }
+        Assert.True(stone && arrow);
+        Assert.True(fight.can_attack);  // the gate is broken: the attackers go in
+        Assert.Null(GameObject.Find("gate"));
+        Assert.All(Team(1), m => Assert.True(m.transform.position.x > Siege.wall_x));
+        Assert.Empty(Engine.errors);
     }
 }

@@ -71,6 +71,11 @@ public static class BattleScene
         sc_fight fight = Make.Single(Make.Add<sc_fight>(fight_go, "spawn_unit", spawn_unit, "spawn_near_fight", spawn_near_fight,
             "spawn_combination", spawn_combination, "fight_sit", new[] { new ClassFS(), new ClassFS() }, "input_ob", input.transform, "horses", true));
 
+        // the siege engines; a castle or a town: its wall, gate, towers, wall crusher and defence points
+        Siege.Arm(info);
+        sc_fight_info fi = fight_info ? fight_info.GetComponent<sc_fight_info>() : null;
+        if (fi && fi.landscape != 0) Siege.Castle(fight, game, spawn_unit);
+
         // the windows
         Transform[] w = new Transform[28];
         for (int i = 0; i < window_index.Length; i++)
@@ -105,7 +110,7 @@ public static class BattleScene
         for (int i = 0; i < squads.Length; i++)
         {
             GameObject marker = Make.Go("squad[" + i + "]");
-            squads[i] = Make.Add<sc_squad>(marker, "type", new[] { Formation(marker.transform, 10), Formation(marker.transform, 2) });
+            squads[i] = Make.Add<sc_squad>(marker, "type", new[] { Formation(marker.transform, 10), Formation(marker.transform, 2) }, "castle", fight.castle);
         }
         sc_squard_menu menu = Make.Wire(Make.Add<sc_squard_menu>(squad_menu, "input", input.transform, "squad_ob", squads,
             "squad_menu", new[] { new ClassSquadMenu(), new ClassSquadMenu(), new ClassSquadMenu() }));

@@ -132,6 +132,7 @@ public class sc_fight : MonoBehaviour
 			}
 
 		}
+		if (castle) LoadCastleOpt();
 	}
 
 	void Start()
