@@ -127,7 +127,11 @@ public class BattleTests
         sc_man_new enemy = Team(1)[0];
         for (int i = 0; i < 40 && Vector3.Distance(enemy.transform.position, game.player.position) > 2.5f; i++) MenuTests.Play("wait 1");
         sc_info info = GameObject.Find("Info").GetComponent<sc_info>();
-        for (int i = 0; i < 10 && enemy.health == enemy.health_max; i++) MenuTests.Play("key Mouse0", "wait 1");
+        for (int i = 0; i < 10 && enemy.health == enemy.health_max; i++)
+        {
+            if (Vector3.Distance(enemy.transform.position, game.player.position) > 2) MenuTests.Play("hold 192 450 0.3");  // a step closer: his spear reaches further
+            MenuTests.Play("key Mouse0", "wait 1");
+        }
         Assert.True(enemy.health < enemy.health_max);
         Assert.True(info.experience > 0);
     }
@@ -211,5 +215,29 @@ public class BattleTests
         Assert.Null(GameObject.Find("gate"));
         Assert.All(Team(1), m => Assert.True(m.transform.position.x > Siege.wall_x));
         Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void The_player_rides_his_horse_and_his_lowered_lance_strikes_the_enemy_he_rides_at()
+    {
+        // the horse put on in the map's inventory (its second cell); a spear and a shield taken; horses on in the options
+        FromTheMap(30, 0, 134, (map, lord) =>
+        {
+            PlayerPrefs.SetInt("horses", 1);
+            MenuTests.Play("press button[6]", "wait 0.1", "tap 230 324", "press button_take", "wait 0.1", "press button_back", "wait 0.1");
+            ClassGlobalUnit me = GameObject.Find("Info").GetComponent<sc_info>().clan[0].units[0];
+            me.armor[3].value[0] = 4;
+            me.armor[4].value[0] = 10;
+        });
+        Assert.True(Player().horse);
+        Assert.Equal(2, Player().weapon_current.horse_anim);  // the lance
+        MenuTests.Play("key Mouse1");
+        Assert.Equal(1, Player().shield_index);  // lowered
+        Vector3 start = game.player.position;
+        sc_info info = GameObject.Find("Info").GetComponent<sc_info>();
+        for (int i = 0; i < 10 && info.experience == 0; i++) MenuTests.Play("hold 192 450 1");
+        Assert.True(Vector3.Distance(start, game.player.position) > 10);
+        Assert.True(info.experience > 0);  // a hit of the player's
+        Assert.Contains(Team(1).Concat(game.death_units.Select(t => t.GetComponent<sc_man_new>())), m => m.team == 1 && m.health < m.health_max);
     }
 }

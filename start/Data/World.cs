@@ -44,7 +44,7 @@ public static class World
     // (a ship's info: speed, capacity)
     static readonly int[,] things = {
         { 1, 0, 100, 0, 10, 0 }, { 2, 1, 300, 1, 30, 0 }, { 3, 2, 80, 2, 5, 0 }, { 4, 3, 120, 3, 15, 0 }, { 5, 4, 200, 4, 20, 0 },
-        { 6, 5, 150, 7, 10, 0 }, { 7, 6, 1000, 39, 0, 0 }, { 8, 7, 20, 19, 100, 0 }, { 9, 8, 2000, 38, 0, 0 }, { 93, 10, 5000, 0, 10, 5 },
+        { 6, 5, 150, 7, 10, 0 }, { 7, 6, 1000, 39, 0, 0 }, { 8, 7, 20, 19, 100, 0 }, { 9, 8, 2000, 38, 0, 0 }, { 10, 4, 250, 6, 25, 0 }, { 93, 10, 5000, 0, 10, 5 },
         { 94, 10, 8000, 0, 20, 100 }, { 100, 1, 0, 1, 0, 0 }, { 101, 2, 0, 2, 0, 0 } };
     // the ships the shipyard sells (gwn_shop_ships)
     public static readonly List<int> shipyard = new List<int> { 93, 94 };
@@ -94,9 +94,9 @@ public static class World
             health = 100 + 50 * level, power = 5 + 5 * level, accuracy = 5 + 5 * level,
             body = new[] { Ints(0), Ints(0) }, armor = new ClassInt[7], next_solder = next_solder };
         for (int i = 0; i < 7; i++) u.armor[i] = Ints(0);
-        // every soldier has a sword, the archers (3, 6) a bow instead; from level 3 a shield
+        // every soldier has a sword, the archers (3, 6) a bow instead, the spearmen (2, 5, 8) a spear; from level 3 a shield
         if (name == 3 || name == 6) u.armor[5] = Ints(6);
-        else u.armor[4] = Ints(5);
+        else u.armor[4] = Ints(name == 2 || name == 5 || name == 8 ? 10 : 5);
         if (level > 2) u.armor[3] = Ints(4);
         return u;
     }

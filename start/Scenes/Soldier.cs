@@ -163,6 +163,8 @@ public static class Soldier
     static readonly Dictionary<int, float[]> gear = new Dictionary<int, float[]> {
         { 3, new float[] { 0, 200, 0, 2 } }, { 4, new float[] { 0, -1, 1f, 1 } }, { 5, new float[] { 3, -1, 40, 4 } } };
     static readonly float[] horse_info = { 300, 100, 10 };
+    // the weapon kind (type2) by the weapon's name (object_name): sword, axe, spear, bow; a spear reaches 1 m further
+    static readonly Dictionary<int, int> kinds = new Dictionary<int, int> { { 4, 0 }, { 5, 4 }, { 6, 1 }, { 7, 3 } };
 
     // sc_info's parts of the soldier, and the prefabs of the gear among its objects
     public static void Dress(sc_info info, RuntimeAnimatorController controller)
@@ -171,7 +173,7 @@ public static class Soldier
         ClassInt[] weapon_anim = new ClassInt[anims.Length];
         for (int i = 0; i < anims.Length; i++) weapon_anim[i] = new ClassInt { value = anims[i] };
         Make.Set(info, "weapon_anim", weapon_anim, "weapon_horse_anim", horse_anims);
-        Transform shield = Shield(), sword = Part("sword"), bow = Part("bow"), quiver = Part("quiver"), arrow = Part("bow_arrow"), horse = Horse(controller);
+        Transform shield = Shield(), sword = Part("sword"), spear = Part("spear"), bow = Part("bow"), quiver = Part("quiver"), arrow = Part("bow_arrow"), horse = Horse(controller);
         foreach (ClassObject o in info.objects)
         {
             float[] g;
@@ -182,8 +184,11 @@ public static class Soldier
                 o.info[1] = g[2];
                 o.physic_material = (int)g[3];
             }
+            int kind;
+            if ((o.type == 4 || o.type == 5) && kinds.TryGetValue(o.name_index, out kind)) o.type2 = kind;
+            if (o.type2 == 1) o.info[1] += 1;
             if (o.type == 3) o.objects[0] = shield;
-            if (o.type == 4) o.objects[0] = sword;
+            if (o.type == 4) o.objects[0] = o.type2 == 1 ? spear : sword;
             if (o.type == 5) { o.objects = new[] { bow, quiver, arrow }; o.objects_name = new[] { "", "", "" }; }
             if (o.type == 6) { o.objects[0] = horse; o.info = (float[])horse_info.Clone(); }
         }
