@@ -240,4 +240,34 @@ public class BattleTests
         Assert.True(info.experience > 0);  // a hit of the player's
         Assert.Contains(Team(1).Concat(game.death_units.Select(t => t.GetComponent<sc_man_new>())), m => m.team == 1 && m.health < m.health_max);
     }
+
+    [Fact]
+    public void The_armys_archers_shoot_at_the_enemies_they_find()
+    {
+        // three archers recruited into the player's army
+        FromTheMap(30, 0, 134, (map, lord) => { map.script_unit.global_unit.unit.Add(new ClassGlobalTypeUnit { clan = 1, type = 3, count = 3 }); });
+        Assert.Equal(3, Team(0).Count(m => m.weapon_current.type == 1 && !m.player));
+        bool shot = false;
+        for (int i = 0; i < 40 && !shot; i++)
+        {
+            MenuTests.Play("wait 0.5");
+            GameObject arrow = GameObject.Find("arrow(Clone)");
+            shot = arrow && arrow.GetComponent<sc_arrow>() && arrow.GetComponent<sc_arrow>().root && !arrow.GetComponent<sc_arrow>().root.player;
+        }
+        Assert.True(shot);
+    }
+
+    [Fact]
+    public void Restart_resets_the_save_and_begins_the_battle_again()
+    {
+        Start("fight_scale", 6, "level", 7, "money", 50);
+        MenuTests.Play("wait 3", "press but_restart", "wait 0.5");
+        Assert.Equal("Battle", Application.loadedLevelName);
+        Assert.Equal(1000, PlayerPrefs.GetInt("money"));
+        Assert.Equal(1, PlayerPrefs.GetInt("level"));
+        Find();
+        Assert.Empty(game.units);  // the new battle's armies come after a second
+        MenuTests.Play("wait 3");
+        Assert.Equal(6, game.units.Count);
+    }
 }

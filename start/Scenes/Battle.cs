@@ -96,8 +96,12 @@ public static class BattleScene
         Make.Into(button_spec.transform, player, "but_spec_next", "but_spec_back");
         Make.Into(input_child.transform, player, "but_fire1", "but_fire2", "but_defence1", "but_defence2", "but_zoom", "but_nextweapon",
             "but_squad", "but_cam", "but_run", "but_aim", "health", "health_horse", "bar_level", "lab_money", "lab_solders");
-        Make.Into(input.transform, player, "but_restart", "lab_money_add", "lab_cross_hit", "health_restore", "bar_wanted");
-        foreach (string sound in new[] { "lab_money_add" }) input.transform.Find(sound).gameObject.AddComponent<AudioSource>();
+        // what stays after the player's death along the bottom, the spectator's buttons above it
+        string[] bottom = { "but_restart", "lab_money_add", "lab_cross_hit", "health_restore", "bar_wanted" };
+        Make.Into(input.transform, player, bottom);
+        for (int i = 0; i < bottom.Length; i++) Make.Place(input.transform.Find(bottom[i]), 0.03f + i * 0.19f, 0.9f, 0.17f, 0.075f);
+        for (int i = 0; i < 2; i++) Make.Place(button_spec.transform.GetChild(i), 0.6f + i * 0.19f, 0.8f, 0.17f, 0.075f);
+        input.transform.Find("lab_money_add").gameObject.AddComponent<AudioSource>();
         in_joystick joystick = Make.Go("joystick", input_child.transform).AddComponent<in_joystick>();
         Make.Place(joystick.transform, 0.15f, 0.75f, 0.3f, 0.3f);
         GameObject squad_menu = Make.Go("squad_menu", null, false);
