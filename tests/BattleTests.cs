@@ -45,13 +45,14 @@ public class BattleTests
 
     // a new game on the map (in Rus), the player meets the bandits (their lord, 12 swordsmen) and opens his
     // battle: the fight window's Fight, the settings (battle size as saved), Fight
-    void FromTheMap(int fight_scale = 30, int mobile = 0)
+    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null)
     {
         string prefs = Path.GetTempFileName();
         MenuTests.Start(0, prefs);
         MenuTests.Play("tap 300 180", "press button_ok", "wait 0.2", "press button_ok", "wait 0.2");
         sc_global_game map = GameObject.Find("GlobalGame").GetComponent<sc_global_game>();
-        sc_global_unit lord = map.unit.Select(t => t.GetComponent<sc_global_unit>()).First(u => u.global_unit.name_index == 134);
+        sc_global_unit lord = map.unit.Select(t => t.GetComponent<sc_global_unit>()).First(u => u.global_unit.name_index == enemy);
+        if (before != null) before(map, lord);
         map.HitUnit(map.script_unit, lord);
         PlayerPrefs.SetInt("fight_scale", fight_scale);
         PlayerPrefs.SetInt("mobile", mobile);
@@ -126,7 +127,11 @@ public class BattleTests
         sc_man_new enemy = Team(1)[0];
         for (int i = 0; i < 40 && Vector3.Distance(enemy.transform.position, game.player.position) > 2.5f; i++) MenuTests.Play("wait 1");
         sc_info info = GameObject.Find("Info").GetComponent<sc_info>();
-        for (int i = 0; i < 10 && enemy.health == enemy.health_max; i++) MenuTests.Play("key Mouse0", "wait 1");
+        for (int i = 0; i < 10 && enemy.health == enemy.health_max; i++)
+        {
+            if (Vector3.Distance(enemy.transform.position, game.player.position) > 2) MenuTests.Play("hold 192 450 0.3");  // a step closer: his spear reaches further
+            MenuTests.Play("key Mouse0", "wait 1");
+        }
         Assert.True(enemy.health < enemy.health_max);
         Assert.True(info.experience > 0);
     }
@@ -185,5 +190,84 @@ public class BattleTests
         sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
         MenuTests.Play("key V");
         Assert.Equal(3, camera.index);
+    }
+
+    [Fact]
+    public void A_castle_is_besieged_its_towers_and_the_catapults_shoot_and_the_wall_crusher_breaks_the_gate()
+    {
+        // the bandits' castle Derbent, with a small and a big tower; the player's army has bought two siege engines
+        FromTheMap(30, 0, 11, (map, castle) => { castle.global_unit.tower[0] = 1; castle.global_unit.tower[1] = 2; map.script_unit.global_unit.siege.AddRange(new[] { 9, 9 }); });
+        Assert.True(fight.castle);
+        Assert.Equal(100, fight.points_sworder.Count);  // the defence points are loaded
+        Assert.Equal(2, game.team_siege[1]._transform.Count(t => t.GetComponent<sc_tower>()));
+        Assert.Equal(2, game.team_siege[0]._transform.Count(t => t.GetComponent<sc_catapult>()));
+        MenuTests.Play("wait 1", "press but_squad", "wait 0.1", "press but_cat_tar[3]", "press but_close", "wait 0.1");
+        Assert.All(game.team_siege[0]._transform, t => Assert.Equal(3, t.GetComponent<sc_catapult>().target_type));  // at the gate
+        bool stone = false, arrow = false;
+        for (int i = 0; i < 80 && !fight.can_attack; i++)
+        {
+            MenuTests.Play("wait 1");
+            stone |= GameObject.Find("stone(Clone)");
+            arrow |= GameObject.Find("arrow(Clone)");
+        }
+        Assert.True(stone && arrow);
+        Assert.True(fight.can_attack);  // the gate is broken: the attackers go in
+        Assert.Null(GameObject.Find("gate"));
+        Assert.All(Team(1), m => Assert.True(m.transform.position.x > Siege.wall_x));
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void The_player_rides_his_horse_and_his_lowered_lance_strikes_the_enemy_he_rides_at()
+    {
+        // the horse put on in the map's inventory (its second cell); a spear and a shield taken; horses on in the options
+        FromTheMap(30, 0, 134, (map, lord) =>
+        {
+            PlayerPrefs.SetInt("horses", 1);
+            MenuTests.Play("press button[6]", "wait 0.1", "tap 230 324", "press button_take", "wait 0.1", "press button_back", "wait 0.1");
+            ClassGlobalUnit me = GameObject.Find("Info").GetComponent<sc_info>().clan[0].units[0];
+            me.armor[3].value[0] = 4;
+            me.armor[4].value[0] = 10;
+        });
+        Assert.True(Player().horse);
+        Assert.Equal(2, Player().weapon_current.horse_anim);  // the lance
+        MenuTests.Play("key Mouse1");
+        Assert.Equal(1, Player().shield_index);  // lowered
+        Vector3 start = game.player.position;
+        sc_info info = GameObject.Find("Info").GetComponent<sc_info>();
+        for (int i = 0; i < 10 && info.experience == 0; i++) MenuTests.Play("hold 192 450 1");
+        Assert.True(Vector3.Distance(start, game.player.position) > 10);
+        Assert.True(info.experience > 0);  // a hit of the player's
+        Assert.Contains(Team(1).Concat(game.death_units.Select(t => t.GetComponent<sc_man_new>())), m => m.team == 1 && m.health < m.health_max);
+    }
+
+    [Fact]
+    public void The_armys_archers_shoot_at_the_enemies_they_find()
+    {
+        // three archers recruited into the player's army
+        FromTheMap(30, 0, 134, (map, lord) => { map.script_unit.global_unit.unit.Add(new ClassGlobalTypeUnit { clan = 1, type = 3, count = 3 }); });
+        Assert.Equal(3, Team(0).Count(m => m.weapon_current.type == 1 && !m.player));
+        bool shot = false;
+        for (int i = 0; i < 40 && !shot; i++)
+        {
+            MenuTests.Play("wait 0.5");
+            GameObject arrow = GameObject.Find("arrow(Clone)");
+            shot = arrow && arrow.GetComponent<sc_arrow>() && arrow.GetComponent<sc_arrow>().root && !arrow.GetComponent<sc_arrow>().root.player;
+        }
+        Assert.True(shot);
+    }
+
+    [Fact]
+    public void Restart_resets_the_save_and_begins_the_battle_again()
+    {
+        Start("fight_scale", 6, "level", 7, "money", 50);
+        MenuTests.Play("wait 3", "press but_restart", "wait 0.5");
+        Assert.Equal("Battle", Application.loadedLevelName);
+        Assert.Equal(1000, PlayerPrefs.GetInt("money"));
+        Assert.Equal(1, PlayerPrefs.GetInt("level"));
+        Find();
+        Assert.Empty(game.units);  // the new battle's armies come after a second
+        MenuTests.Play("wait 3");
+        Assert.Equal(6, game.units.Count);
     }
 }
