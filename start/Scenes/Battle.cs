@@ -71,6 +71,11 @@ public static class BattleScene
         sc_fight fight = Make.Single(Make.Add<sc_fight>(fight_go, "spawn_unit", spawn_unit, "spawn_near_fight", spawn_near_fight,
             "spawn_combination", spawn_combination, "fight_sit", new[] { new ClassFS(), new ClassFS() }, "input_ob", input.transform, "horses", true));
 
+        // the siege engines; a castle or a town: its wall, gate, towers, wall crusher and defence points
+        Siege.Arm(info);
+        sc_fight_info fi = fight_info ? fight_info.GetComponent<sc_fight_info>() : null;
+        if (fi && fi.landscape != 0) Siege.Castle(fight, game, spawn_unit);
+
         // the windows
         Transform[] w = new Transform[28];
         for (int i = 0; i < window_index.Length; i++)
@@ -91,8 +96,12 @@ public static class BattleScene
         Make.Into(button_spec.transform, player, "but_spec_next", "but_spec_back");
         Make.Into(input_child.transform, player, "but_fire1", "but_fire2", "but_defence1", "but_defence2", "but_zoom", "but_nextweapon",
             "but_squad", "but_cam", "but_run", "but_aim", "health", "health_horse", "bar_level", "lab_money", "lab_solders");
-        Make.Into(input.transform, player, "but_restart", "lab_money_add", "lab_cross_hit", "health_restore", "bar_wanted");
-        foreach (string sound in new[] { "lab_money_add" }) input.transform.Find(sound).gameObject.AddComponent<AudioSource>();
+        // what stays after the player's death along the bottom, the spectator's buttons above it
+        string[] bottom = { "but_restart", "lab_money_add", "lab_cross_hit", "health_restore", "bar_wanted" };
+        Make.Into(input.transform, player, bottom);
+        for (int i = 0; i < bottom.Length; i++) Make.Place(input.transform.Find(bottom[i]), 0.03f + i * 0.19f, 0.9f, 0.17f, 0.075f);
+        for (int i = 0; i < 2; i++) Make.Place(button_spec.transform.GetChild(i), 0.6f + i * 0.19f, 0.8f, 0.17f, 0.075f);
+        input.transform.Find("lab_money_add").gameObject.AddComponent<AudioSource>();
         in_joystick joystick = Make.Go("joystick", input_child.transform).AddComponent<in_joystick>();
         Make.Place(joystick.transform, 0.15f, 0.75f, 0.3f, 0.3f);
         GameObject squad_menu = Make.Go("squad_menu", null, false);
@@ -105,7 +114,7 @@ public static class BattleScene
         for (int i = 0; i < squads.Length; i++)
         {
             GameObject marker = Make.Go("squad[" + i + "]");
-            squads[i] = Make.Add<sc_squad>(marker, "type", new[] { Formation(marker.transform, 10), Formation(marker.transform, 2) });
+            squads[i] = Make.Add<sc_squad>(marker, "type", new[] { Formation(marker.transform, 10), Formation(marker.transform, 2) }, "castle", fight.castle);
         }
         sc_squard_menu menu = Make.Wire(Make.Add<sc_squard_menu>(squad_menu, "input", input.transform, "squad_ob", squads,
             "squad_menu", new[] { new ClassSquadMenu(), new ClassSquadMenu(), new ClassSquadMenu() }));
