@@ -180,8 +180,10 @@ public class TownTests
     [Fact]
     public void Sleeping_at_home_runs_the_clock_past_midnight_and_wakes_at_the_hour_chosen()
     {
-        Start(TownWorld.home, "time_x", 23, "time_y", 30);
-        Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button[0]", "wait 0.3", "press button[0]", "wait 0.3", "press button[1]", "wait 0.5");
+        Start(TownWorld.home, "time_x", 23, "time_y", 30, "satiety", 50);
+        Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button[0]", "wait 0.3");
+        Player().script_man.health = 10;
+        Play("press button[0]", "wait 0.3", "press button[1]", "wait 0.5");
         Assert.True(Window(11));
         Play("wait 6.5");
         Assert.False(Window(11));
@@ -189,6 +191,18 @@ public class TownTests
         Assert.Equal(new Vector2(0, 1), new Vector2(weather.time.x, weather.time.z)); // woke at 0:30, the next day
         Assert.InRange(weather.time.y, 30, 45);
         Assert.Equal(weather.time, Game().time);
+        Assert.True(Player().script_man.health > 10); // healed in his sleep
+    }
+
+    [Fact]
+    public void Leaving_an_interior_by_its_door_puts_the_player_before_that_door_in_the_town()
+    {
+        Start(TownWorld.home);
+        Play("wait 1.5", "hold 192 640 2.5", "wait 0.5");
+        Play("press button", "wait 0.5");
+        Assert.Equal("Town", Application.loadedLevelName);
+        Play("wait 1.2");
+        Assert.True(Vector3.Distance(new Vector3(12, 0, 5), Game().player.position) < 0.5f, "at " + Game().player.position);
     }
 
     [Fact]
