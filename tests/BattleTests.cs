@@ -137,7 +137,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void L_opens_the_level_window_and_K_hurts_the_player_until_he_dies_and_the_camera_shows_the_others()
+    public void L_opens_the_level_window_M_breaks_the_shield_and_K_hurts_the_player_until_he_dies_and_the_camera_shows_the_others()
     {
         Start("fight_scale", 6);
         MenuTests.Play("wait 2");
@@ -147,12 +147,16 @@ public class BattleTests
         Assert.Equal(level + 1, Player().level);
         MenuTests.Play("press button_ok", "wait 0.1");
         Assert.False(Window(0));
+        Assert.True(Player().have_shield);
+        MenuTests.Play("key M");  // breaks the shield
+        Assert.False(Player().have_shield);
         for (int i = 0; i < 5 && !Player().death; i++) MenuTests.Play("key K");
         Assert.True(Player().death);
         sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
         Assert.Equal(0, camera.index);
         MenuTests.Play("wait 6");
         Assert.False(camera.target.GetComponent<sc_man_new>().death);
+        Assert.Empty(Engine.errors);
     }
 
     sc_bot_new[] Bots() { return Team(0).Where(m => !m.player).Select(m => m.GetComponent<sc_bot_new>()).ToArray(); }
@@ -269,5 +273,16 @@ public class BattleTests
         Assert.Empty(game.units);  // the new battle's armies come after a second
         MenuTests.Play("wait 3");
         Assert.Equal(6, game.units.Count);
+    }
+
+    [Fact]
+    public void The_battle_plays_the_fight_music_at_the_chosen_volume_and_none_at_zero()
+    {
+        Start("music_volume", 40);
+        AudioSource music = GameObject.Find("Music").GetComponent<AudioSource>();
+        Assert.Equal("fight", music.clip.name);
+        Assert.Equal(0.4f, music.volume, 3);
+        Start("music_volume", 0);
+        Assert.Null(GameObject.Find("Music"));
     }
 }

@@ -128,7 +128,8 @@ public static class BattleScene
         Make.Set(ad, "show_window", ad.transform.Find("show_window"), "button_money", null);
         UnityEngine.Object.Destroy(ad.transform.Find("button_money").gameObject);
         Make.Set(player, "adMobShow", ad);
-        Make.Add<musicScript>(Make.Go("Music"), "fight", true, "musicClips", new AudioClip[1], "musicClipsFight", new AudioClip[1]).gameObject.AddComponent<AudioSource>();
+        Make.Add<musicScript>(Make.Go("Music"), "fight", true, "musicClips", new[] { new AudioClip { name = "peace" } },
+            "musicClipsFight", new[] { new AudioClip { name = "fight" } }).gameObject.AddComponent<AudioSource>();
         Make.Wire(fight);
     }
 
