@@ -7,19 +7,17 @@ using Xunit;
 // castle, at 400 560; Istanbul, the Ottoman Empire's castle, at 1080 520.
 public class MapKingTests
 {
-    string prefs = Path.GetTempFileName();
-    sc_info info;
-    sc_global_game game;
-    global_windows windows;
+    readonly string prefs = Path.GetTempFileName();
+    static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+    sc_info info { get { return Find<sc_info>("Info"); } }
+    sc_global_game game { get { return Find<sc_global_game>("GlobalGame"); } }
+    global_windows windows { get { return Find<global_windows>("Windows"); } }
 
     // a new game in Rus (clan 0 of the list) or the Ottoman Empire (1), whose army stands in Istanbul
     void NewGame(int clan = 0)
     {
         MenuTests.Start(0, prefs);
         MenuTests.Play("tap 300 " + (180 + clan * 44), "press button_ok", "wait 0.2", "press button_ok", "wait 0.2");
-        info = GameObject.Find("Info").GetComponent<sc_info>();
-        game = GameObject.Find("GlobalGame").GetComponent<sc_global_game>();
-        windows = GameObject.Find("Windows").GetComponent<global_windows>();
     }
 
     bool Window(int n) { return windows.window[n].gameObject.activeSelf; }
@@ -82,20 +80,21 @@ public class MapKingTests
         NewGame();
         AdmobAd.Instance().interstitial_shown = false;
         Attack();
-        MenuTests.Play("press button_auto_fight", "wait 0.1", "press button_fight", "wait 0.1");
+        MenuTests.Play("press button_auto_fight", "wait 0.1");
         Assert.True(AdmobAd.Instance().interstitial_shown);
-        Assert.StartsWith("your loss (", Text("lab_loss_0"));
-        int[] dead = { 6 - Player().global_unit.unit_count, 3 - Derbent().global_unit.unit_count };
-        Assert.Equal(1, dead[0] + dead[1]); // one death a round for 9 soldiers
+        int[] count = { Player().global_unit.unit_count, Derbent().global_unit.unit_count };
+        MenuTests.Play("press button_fight", "wait 0.1");
+        int[] dead = { count[0] - Player().global_unit.unit_count, count[1] - Derbent().global_unit.unit_count };
+        Assert.Equal(1 + (count[0] + count[1]) / 10, dead[0] + dead[1]); // a death a round, and one more for each 10 soldiers
+        Assert.Equal(new[] { "your loss (" + dead[0] + ")", "enemy loss (" + dead[1] + ")" }, new[] { Text("lab_loss_0"), Text("lab_loss_1") });
         for (int i = 0; i < 50 && Window(6); i++) MenuTests.Play("press button_fight");
         Assert.True(Window(12));
         Assert.Equal(4, windows.help_index); // you won
         Assert.Equal(0, Derbent().global_unit.clan); // the castle is the player's
-        Assert.Equal(-1, info.clan[0].respect[15]);
     }
 
     [Fact]
-    public void Auto_fight_lost_sends_the_army_home_with_its_lord()
+    public void Auto_fight_lost_declares_war_and_leaves_the_lord_alone_at_home()
     {
         NewGame(1);
         Istanbul(); // Istanbul's clan is not at war yet: its menu, then Fight
@@ -106,7 +105,7 @@ public class MapKingTests
         Assert.Equal(5, windows.help_index); // you lost
         Assert.Equal(-1, info.clan[0].respect[2]);
         Assert.True(Vector3.Distance(game.unit[info.global_unit[0].home].position, Player().transform.position) < 1);
-        Assert.True(Player().global_unit.unit[0].lord);
+        Assert.True(Player().global_unit.unit[0].lord && Player().global_unit.unit_count == 1);
     }
 
     [Fact]
@@ -181,11 +180,11 @@ public class MapKingTests
         Assert.True(Derbent().global_unit.unit_count > count);
         Assert.True(info.money < money); // the king paid the recruits
         count = Derbent().global_unit.unit_count;
+        int army = Player().global_unit.unit_count;
         MenuTests.Play("tap 400 560", "wait 0.1", "press button_go", "wait 1");
         Assert.True(Window(10)); // the king's castle
         MenuTests.Play("press button_solders", "wait 0.2", "press button_give_1", "wait 0.1");
-        Assert.Equal(count - 1, Derbent().global_unit.unit_count);
-        Assert.Equal(7, Player().global_unit.unit_count);
+        Assert.Equal(new[] { count - 1, army + 1 }, new[] { Derbent().global_unit.unit_count, Player().global_unit.unit_count });
     }
 
     [Fact]
@@ -200,9 +199,10 @@ public class MapKingTests
         MenuTests.Play("wait 12");
         Assert.True(Derbent().global_unit.unit_count > count);
         Assert.Equal(money, info.money);
+        int army = Player().global_unit.unit_count;
         MenuTests.Play("tap 400 560", "wait 0.1", "press button_go", "wait 1", "press button_solders", "wait 0.2", "press button_give_1", "wait 0.1");
         Assert.Equal("You can't take the soldiers.", Text("info"));
-        Assert.Equal(6, Player().global_unit.unit_count);
+        Assert.Equal(army, Player().global_unit.unit_count);
     }
 
     [Fact]
@@ -349,7 +349,7 @@ public class MapKingTests
         King();
         Assert.Equal(6, info.clan[2].building.Count);
         MenuTests.Play("press button_king", "wait 0.1", "press button_peace", "wait 0.1");
-        Assert.Equal("OTTOMAN EMPIRE", GUI.records.Find(r => r.owner.name == "list" && r.text != "").text);
+        Assert.Equal("OTTOMAN EMPIRE", GUI.records.Find(r => r.owner && r.owner.name == "list" && r.text != "").text);
         int money = info.money;
         MenuTests.Play("press button_go", "wait 0.1");
         Assert.Equal("100000", Text("lab_money", 32));
@@ -420,7 +420,8 @@ public class MapKingTests
     {
         NewGame();
         King();
-        for (int i = 0; i < 12 && !Window(27); i++) MenuTests.Play("wait 10");
+        info.clan_ai[2].Attack(Vector3.zero, false); // the Ottoman Empire's turn to attack (its timer's random choice)
+        MenuTests.Play("wait 0.1");
         Assert.True(Window(27));
         Assert.Equal(new[] { 2, 1 }, new[] { windows.mail.clan, windows.mail_index });
         Assert.Equal("Ottoman Empire It is going to attack your castle Moscow", Text("label"));

@@ -79,12 +79,20 @@ public class TownTests
         Assert.Equal("Town", Application.loadedLevelName);
     }
 
+    // at a shop's counter in its opening hours with this money: its first window button, the goods chosen, buy
+    void Buy(int level, int money, params string[] choose)
+    {
+        Start(level, "time_x", 10, "money", money);
+        Counter();
+        Play("press button[0]", "wait 0.3");
+        Play(choose);
+        Play("press button_buy", "wait 0.2");
+    }
+
     [Fact]
     public void The_armourer_sells_with_the_preview_and_the_purchase_is_there_after_a_restart()
     {
-        Start(TownWorld.armourer, "time_x", 10, "money", 1000);
-        Counter();
-        Play("press button[0]", "wait 0.3", "tap 300 400", "wait 0.2", "press button_buy", "wait 0.2");
+        Buy(TownWorld.armourer, 1000, "tap 300 400", "wait 0.2");
         Assert.Equal(700, Player().money);
         Assert.Contains(2, Player().inventory);
         Play("press button_back", "wait 0.2", "quit");
@@ -97,20 +105,16 @@ public class TownTests
     [Fact]
     public void With_too_little_money_the_shop_says_so_and_sells_nothing()
     {
-        Start(TownWorld.armourer, "time_x", 10, "money", 100);
-        Counter();
-        Play("press button[0]", "wait 0.3", "tap 300 400", "wait 0.2", "press button_buy", "wait 0.2");
+        Buy(TownWorld.armourer, 100, "tap 300 400", "wait 0.2");
         Assert.Equal(100, Player().money);
         Assert.Empty(Player().inventory);
-        Assert.True(GameObject.Find("Windows").GetComponent<windows>().helpbox.gameObject.activeSelf);
+        Assert.True(Windows().helpbox.gameObject.activeSelf);
     }
 
     [Fact]
-    public void The_goodsman_sells_food_and_eating_it_feeds_the_player()
+    public void The_goodsman_sells_food()
     {
-        Start(TownWorld.goodsman, "time_x", 10, "money", 1000, "satiety", 10);
-        Counter();
-        Play("press button[0]", "wait 0.3", "press button_buy", "wait 0.2");
+        Buy(TownWorld.goodsman, 1000);
         Assert.Equal(980, Player().money);
         Assert.Equal(new[] { 610 }, Player().inventory.ToArray());
     }
@@ -137,6 +141,30 @@ public class TownTests
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(321, PlayerPrefs.GetInt("money"));
         Assert.True(PlayerPrefs.HasKey("inventory0"));
+        Play("press button[2]", "wait 0.2", "press button[2]", "wait 0.5");
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void The_health_window_shows_health_satiety_and_stamina()
+    {
+        Start(TownWorld.town, "satiety", 40, "stamina", 70);
+        Play("wait 1.5", "press button[3]", "wait 0.2");
+        Assert.True(Window(21));
+        Transform w = Windows().window[21];
+        Assert.Equal("4/10", w.Find("bar[1]").GetComponent<gui_bar>().text);
+        Assert.Equal("7/10", w.Find("bar[2]").GetComponent<gui_bar>().text);
+    }
+
+    [Fact]
+    public void A_full_inventory_takes_nothing_more()
+    {
+        Start(TownWorld.goodsman, "time_x", 10, "money", 1000, "max_inventory", 1, "inventory0", 611);
+        Counter();
+        Play("press button[0]", "wait 0.3", "press button_buy", "wait 0.2");
+        Assert.Equal(1000, Player().money);
+        Assert.Equal(new[] { 611 }, Player().inventory.ToArray());
+        Assert.True(Windows().helpbox.gameObject.activeSelf);
     }
 
     [Fact]
@@ -176,5 +204,195 @@ public class TownTests
         Start(TownWorld.home);
         Assert.Empty(Player().inventory);
         Assert.Equal(new[] { 610 }, Player().inventory2.ToArray());
+    }
+
+    static windows Windows() { return GameObject.Find("Windows").GetComponent<windows>(); }
+
+    [Fact]
+    public void Training_swaps_in_the_chosen_weapon_against_the_chosen_level_and_gives_the_weapons_back()
+    {
+        Start(TownWorld.training);
+        Counter();
+        Play("press button_weapon[1]", "press button_level[1]", "press button_ok", "wait 1.5");
+        sc_training training = GameObject.Find("Training").GetComponent<sc_training>();
+        sc_man_new man = Player().script_man;
+        Assert.Equal(1, man.team);
+        Assert.Equal(47, man.weapon_current.index);
+        Assert.Equal(3, training.unit2.Count);
+        Assert.Equal(3, training.unit2[0].GetComponent<sc_man_new>().level);
+        Assert.Contains(man.transform, Game().team_units[1]._transform); // the enemies (team 2) find him
+        foreach (Transform t in training.unit2.ToArray()) t.GetComponent<sc_man_new>().Damage(10000, Vector3.zero, 0, null);
+        Play("wait 6");
+        Assert.Equal(0, man.team);
+        Assert.Equal(new[] { 69, 46, 70 }, man.weapon.ConvertAll(w => w.index).ToArray());
+    }
+
+    [Fact]
+    public void A_bet_in_the_underground_pays_twice_when_its_side_wins_and_the_next_round_follows()
+    {
+        Start(TownWorld.underground, "time_x", 19, "money", 1000);
+        Counter();
+        Play("press button[1]", "wait 0.3", "press button_ok", "wait 0.3", "press button[1]", "press button_ok", "wait 0.5");
+        Assert.Equal(950, Player().money);
+        sc_underground ground = GameObject.Find("Underground").GetComponent<sc_underground>();
+        Assert.Equal(1, ground.unit1[0].GetComponent<sc_man_new>().team);
+        Assert.Equal(2, ground.unit2[0].GetComponent<sc_man_new>().team);
+        ground.unit2[0].GetComponent<sc_man_new>().Damage(10000, Vector3.zero, 0, null);
+        Play("wait 0.5");
+        Assert.Equal(1050, Player().money);
+        Play("wait 6");
+        Assert.Single(ground.unit2);
+    }
+
+    [Fact]
+    public void The_lumberjack_is_paid_for_five_trees()
+    {
+        Start(TownWorld.forest, "time_x", 10, "money", 0);
+        Play("wait 1.5");
+        for (int i = 0; i < 5; i++)
+        {
+            Game().player.position = Vector3.zero; // a swing steps forward: back to the tree
+            Play("key Mouse0", "wait 1");
+        }
+        Assert.Equal(300, Player().money);
+        Assert.Equal(56, Player().script_man.weapon_current.index);
+    }
+
+    [Fact]
+    public void Game_killed_in_the_hunt_leaves_its_meat_and_skin_in_the_inventory()
+    {
+        Start(TownWorld.forest2);
+        for (int i = 0; i < 12 && Game().animals.Count == 0; i++) Play("wait 5");
+        Transform animal = Game().animals[0];
+        animal.position = Game().player.position + Game().player.forward * 2;
+        for (int i = 0; i < 3; i++) Play("key Mouse0", "wait 1");
+        Assert.Equal(new[] { 611, 613 }, Player().inventory.ToArray());
+        Assert.Empty(Game().animals);
+    }
+
+    [Fact]
+    public void The_inventory_eats_the_food_chosen()
+    {
+        Start(TownWorld.town, "inventory0", 610, "satiety", 10);
+        Play("wait 1.5", "press button[1]", "wait 0.3", "tap 100 324", "wait 0.2", "press button_take", "wait 0.2", "press button_ok", "wait 0.2");
+        Assert.Empty(Player().inventory);
+        Assert.Equal(Player().satiety_max, Player().satiety); // bread's 50 calories, seven points each
+    }
+
+    [Fact]
+    public void The_backpack_bought_at_home_makes_room_for_eighteen_and_stays()
+    {
+        Start(TownWorld.home, "money", 1000);
+        Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button[0]", "wait 0.3", "press button[2]", "wait 0.3", "press button_ok", "wait 0.3");
+        Assert.Equal(500, Player().money);
+        Assert.Equal(18, Player().max_inventory);
+        PlayerPrefs.Save();
+        Start(TownWorld.town);
+        Assert.Equal(18, Player().max_inventory);
+    }
+
+    [Fact]
+    public void Levelling_up_gives_points_to_spend_on_health()
+    {
+        Start(TownWorld.town);
+        Play("wait 1.5", "key L", "wait 0.3");
+        Assert.True(Window(0));
+        int health = GameObject.Find("Info").GetComponent<sc_info>().clan[0].units[0].health;
+        Play("press button_plus[0]", "wait 0.1", "press button_ok", "wait 0.3");
+        Assert.Equal(2, PlayerPrefs.GetInt("level"));
+        Assert.True(PlayerPrefs.GetInt("health") > health);
+    }
+
+    [Fact]
+    public void The_map_window_zooms_and_closes()
+    {
+        Start(TownWorld.town);
+        Play("wait 1.5", "press button[4]", "wait 0.2");
+        Assert.True(Window(24));
+        Camera map = GameObject.Find("map_camera").GetComponent<Camera>();
+        float size = map.orthographicSize;
+        Play("press button_zoom_plus", "wait 0.1");
+        Assert.True(map.orthographicSize < size);
+        Play("press button_ok", "wait 0.2");
+        Assert.False(Window(24));
+    }
+
+    [Fact]
+    public void The_music_plays_at_the_volume_chosen_and_not_at_all_at_zero()
+    {
+        Start(TownWorld.town, "music_volume", 70);
+        Assert.Equal(0.7f, GameObject.Find("Music").GetComponent<AudioSource>().volume, 3);
+        Start(TownWorld.town, "music_volume", 0);
+        Assert.Null(GameObject.Find("Music"));
+    }
+
+    [Fact]
+    public void Selling_at_the_goodsman_pays_half_the_price()
+    {
+        Start(TownWorld.goodsman, "time_x", 10, "money", 1000, "inventory0", 2, "inventory1", 610);
+        Counter();
+        Play("press button[1]", "wait 0.3", "tap 80 240", "wait 0.2", "press button_buy", "wait 0.2");
+        Assert.Equal(1150, Player().money);
+        Assert.Equal(new[] { 610 }, Player().inventory.ToArray());
+    }
+
+    [Fact]
+    public void The_servant_brings_the_food_ordered_for_its_price()
+    {
+        Start(TownWorld.home, "money", 1000, "satiety", 0);
+        Play("wait 1.5", "hold 300 540 2.5", "wait 1"); // to the right, where the servant stands
+        Assert.True(GameObject.Find("Home").transform.Find("button[1]").GetComponent<gui_button2>().enabled);
+        Play("press button[1]", "wait 0.3", "press button_buy", "wait 0.3");
+        Assert.Equal(980, Player().money);
+        Assert.Equal(Player().satiety_max, Player().satiety);
+    }
+
+    [Fact]
+    public void An_underground_fight_won_pays_the_prize()
+    {
+        Start(TownWorld.underground, "time_x", 19, "money", 0);
+        Counter();
+        Play("press button[0]", "wait 0.3", "press button_ok", "wait 0.5");
+        sc_underground ground = GameObject.Find("Underground").GetComponent<sc_underground>();
+        sc_man_new opponent = ground.unit2[0].GetComponent<sc_man_new>();
+        Assert.True(Player().script_man.damage);
+        Assert.Equal(2, opponent.team);
+        opponent.Damage(10000, Vector3.zero, 0, null);
+        Play("wait 6");
+        Assert.Equal(opponent.level * ground.money + Game().CalculateArmor(opponent.unit, true), Player().money);
+        Assert.False(Player().script_man.damage); // back in the stands
+    }
+
+    [Fact]
+    public void A_door_whose_fee_is_more_than_the_money_keeps_the_player_out()
+    {
+        Start(TownWorld.town, "money", 5);
+        Play("wait 1.5", "hold 192 400 2.9", "press button", "wait 0.2", "press button_ok", "wait 0.5");
+        Assert.Equal("Town", Application.loadedLevelName);
+        Assert.Equal(5, Player().money);
+    }
+
+    [Fact]
+    public void The_inventory_puts_on_a_costume_and_throws_away_the_bread()
+    {
+        Start(TownWorld.town, "inventory0", 2, "inventory1", 610);
+        Play("wait 1.5", "press button[1]", "wait 0.3", "tap 100 324", "wait 0.2", "press button_take", "wait 0.2");
+        Assert.Equal(2, GameObject.Find("Info").GetComponent<sc_info>().clan[0].units[0].armor[1].value[0]);
+        Play("tap 100 324", "wait 0.2", "press button_out1", "wait 0.2", "press button_ok", "wait 0.2", "press button_back", "wait 1.5");
+        Assert.Empty(Player().inventory);
+        Assert.Equal(2, PlayerPrefs.GetInt("armor1"));
+    }
+
+    [Fact]
+    public void An_arrow_near_the_middle_of_an_archery_target_gives_experience()
+    {
+        Start(TownWorld.training, "mobile", 1); // the touch controls: a tap on a button does not swing
+        Play("wait 1.5", "hold 84 540 3", "wait 1", "press but_nextweapon", "wait 0.5");
+        Assert.Equal(1, Player().script_man.weapon_current.type);
+        Assert.True(Game().player.position.x < -5, "walked left to " + Game().player.position);
+        Game().player.position = new Vector3(-10, 0, 0); // at the first target's line
+        Play("press but_fire2", "wait 2");
+        Assert.True(GameObject.Find("Info").GetComponent<sc_info>().experience > 0);
+        Assert.NotEmpty(Game().help_text);
     }
 }
