@@ -45,7 +45,7 @@ public class BattleTests
 
     // a new game on the map (in Rus), the player meets the bandits (their lord, 12 swordsmen) and opens his
     // battle: the fight window's Fight, the settings (battle size as saved), Fight
-    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null)
+    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null, bool near = false)
     {
         string prefs = Path.GetTempFileName();
         MenuTests.Start(0, prefs);
@@ -56,7 +56,9 @@ public class BattleTests
         map.HitUnit(map.script_unit, lord);
         PlayerPrefs.SetInt("fight_scale", fight_scale);
         PlayerPrefs.SetInt("mobile", mobile);
-        MenuTests.Play("wait 0.1", "press button_fight", "wait 0.1", "press button_fight", "wait 2.5");
+        MenuTests.Play("wait 0.1", "press button_fight", "wait 0.1");
+        if (near) MenuTests.Play("press tumb_nearfight");
+        MenuTests.Play("press button_fight", "wait 2.5");
         Find();
     }
 
@@ -194,6 +196,9 @@ public class BattleTests
         sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
         MenuTests.Play("key V");
         Assert.Equal(3, camera.index);
+        MenuTests.Play("press but_aim");  // auto-aim on: the aiming buttons give way to it
+        Assert.Equal(1, PlayerPrefs.GetInt("aim"));
+        Assert.False(GameObject.Find("but_fire1").GetComponent<gui_button2>().enabled);
     }
 
     [Fact]
@@ -284,5 +289,13 @@ public class BattleTests
         Assert.Equal(0.4f, music.volume, 3);
         Start("music_volume", 0);
         Assert.Null(GameObject.Find("Music"));
+    }
+
+    [Fact]
+    public void The_near_battle_of_the_settings_puts_the_armies_close()
+    {
+        FromTheMap(30, 0, 134, null, true);
+        Assert.Equal(1, PlayerPrefs.GetInt("near_fight"));
+        Assert.InRange(Mathf.Abs(game.player.position.z - Team(1)[0].transform.position.z), 5, 30);  // not 80: the far battle
     }
 }
