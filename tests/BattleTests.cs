@@ -298,4 +298,24 @@ public class BattleTests
         Assert.Equal(1, PlayerPrefs.GetInt("near_fight"));
         Assert.InRange(Mathf.Abs(game.player.position.z - Team(1)[0].transform.position.z), 5, 30);  // not 80: the far battle
     }
+
+    [Fact]
+    public void The_raised_shield_takes_the_enemys_blows()
+    {
+        Start("fight_scale", 2);
+        MenuTests.Play("wait 2");
+        sc_man_new enemy = Team(1)[0];
+        for (int i = 0; i < 40 && Vector3.Distance(enemy.transform.position, game.player.position) > 3.5f; i++) MenuTests.Play("wait 1");
+        MenuTests.Play("key Mouse1", "wait 0.5");
+        Assert.Equal(1, Player().shield_index);
+        int health = Player().health;
+        bool swung = false;
+        for (int i = 0; i < 50; i++)
+        {
+            MenuTests.Play("wait 0.1");
+            swung |= enemy.kick != 0;
+        }
+        Assert.True(swung);
+        Assert.Equal(health, Player().health);
+    }
 }
