@@ -45,7 +45,7 @@ public class BattleTests
 
     // a new game on the map (in Rus), the player meets the bandits (their lord, 12 swordsmen) and opens his
     // battle: the fight window's Fight, the settings (battle size as saved), Fight
-    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null)
+    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null, bool near = false)
     {
         string prefs = Path.GetTempFileName();
         MenuTests.Start(0, prefs);
@@ -56,7 +56,9 @@ public class BattleTests
         map.HitUnit(map.script_unit, lord);
         PlayerPrefs.SetInt("fight_scale", fight_scale);
         PlayerPrefs.SetInt("mobile", mobile);
-        MenuTests.Play("wait 0.1", "press button_fight", "wait 0.1", "press button_fight", "wait 2.5");
+        MenuTests.Play("wait 0.1", "press button_fight", "wait 0.1");
+        if (near) MenuTests.Play("press tumb_nearfight");
+        MenuTests.Play("press button_fight", "wait 2.5");
         Find();
     }
 
@@ -137,7 +139,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void L_opens_the_level_window_and_K_hurts_the_player_until_he_dies_and_the_camera_shows_the_others()
+    public void L_opens_the_level_window_M_breaks_the_shield_and_K_hurts_the_player_until_he_dies_and_the_camera_shows_the_others()
     {
         Start("fight_scale", 6);
         MenuTests.Play("wait 2");
@@ -147,12 +149,16 @@ public class BattleTests
         Assert.Equal(level + 1, Player().level);
         MenuTests.Play("press button_ok", "wait 0.1");
         Assert.False(Window(0));
+        Assert.True(Player().have_shield);
+        MenuTests.Play("key M");  // breaks the shield
+        Assert.False(Player().have_shield);
         for (int i = 0; i < 5 && !Player().death; i++) MenuTests.Play("key K");
         Assert.True(Player().death);
         sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
         Assert.Equal(0, camera.index);
         MenuTests.Play("wait 6");
         Assert.False(camera.target.GetComponent<sc_man_new>().death);
+        Assert.Empty(Engine.errors);
     }
 
     sc_bot_new[] Bots() { return Team(0).Where(m => !m.player).Select(m => m.GetComponent<sc_bot_new>()).ToArray(); }
@@ -190,6 +196,9 @@ public class BattleTests
         sc_camera2 camera = GameObject.Find("Camera").GetComponent<sc_camera2>();
         MenuTests.Play("key V");
         Assert.Equal(3, camera.index);
+        MenuTests.Play("press but_aim");  // auto-aim on: the aiming buttons give way to it
+        Assert.Equal(1, PlayerPrefs.GetInt("aim"));
+        Assert.False(GameObject.Find("but_fire1").GetComponent<gui_button2>().enabled);
     }
 
     [Fact]
@@ -269,5 +278,44 @@ public class BattleTests
         Assert.Empty(game.units);  // the new battle's armies come after a second
         MenuTests.Play("wait 3");
         Assert.Equal(6, game.units.Count);
+    }
+
+    [Fact]
+    public void The_battle_plays_the_fight_music_at_the_chosen_volume_and_none_at_zero()
+    {
+        Start("music_volume", 40);
+        AudioSource music = GameObject.Find("Music").GetComponent<AudioSource>();
+        Assert.Equal("fight", music.clip.name);
+        Assert.Equal(0.4f, music.volume, 3);
+        Start("music_volume", 0);
+        Assert.Null(GameObject.Find("Music"));
+    }
+
+    [Fact]
+    public void The_near_battle_of_the_settings_puts_the_armies_close()
+    {
+        FromTheMap(30, 0, 134, null, true);
+        Assert.Equal(1, PlayerPrefs.GetInt("near_fight"));
+        Assert.InRange(Mathf.Abs(game.player.position.z - Team(1)[0].transform.position.z), 5, 30);  // not 80: the far battle
+    }
+
+    [Fact]
+    public void The_raised_shield_takes_the_enemys_blows()
+    {
+        Start("fight_scale", 2);
+        MenuTests.Play("wait 2");
+        sc_man_new enemy = Team(1)[0];
+        for (int i = 0; i < 40 && Vector3.Distance(enemy.transform.position, game.player.position) > 3.5f; i++) MenuTests.Play("wait 1");
+        MenuTests.Play("key Mouse1", "wait 0.5");
+        Assert.Equal(1, Player().shield_index);
+        int health = Player().health;
+        bool swung = false;
+        for (int i = 0; i < 50; i++)
+        {
+            MenuTests.Play("wait 0.1");
+            swung |= enemy.kick != 0;
+        }
+        Assert.True(swung);
+        Assert.Equal(health, Player().health);
     }
 }
