@@ -38,7 +38,7 @@ public class TownTests
     [Fact]
     public void The_towns_people_come_on_the_paths_and_walk_them()
     {
-        Start(TownWorld.town, "mans_town", 3);
+        Start(TownWorld.town); // as many as the scene has (man_max) while no option sets "mans_town"
         Play("wait 5");
         Transform man = Game().units.Find(t => t.GetComponent<sc_bot_new>());
         Assert.NotNull(man);

@@ -38,7 +38,7 @@ public class sc_town : MonoBehaviour {
 			Invoke("CreateMan", create_time);
 		}
 
-		man_max = PlayerPrefs.GetInt("mans_town");
+		man_max = PlayerPrefs.GetInt("mans_town", man_max);
 	}
 
     void  Update ()
