@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 // The town (build index 1) and its interiors (the levels of the doors, TownWorld): each has the same base, "Info",
@@ -68,15 +69,20 @@ public static class TownScenes
             targets[i].gameObject.AddComponent<Collider>();
             Make.Go("point", targets[i]).transform.localPosition = Vector3.zero; // the middle
         }
-        sc_training training = Make.Add<sc_training>(Make.Go("Training"), "spawn_pints", Points("spawn_fight", new Vector3(-3, 0, 25), new Vector3(0, 0, 25),
-            new Vector3(3, 0, 25), new Vector3(-3, 0, 35), new Vector3(0, 0, 35), new Vector3(3, 0, 35)),
+        sc_training training = Make.Add<sc_training>(Make.Go("Training"), "spawn_pints", Ring(),
             "spawn_player", Points("spawn_player", Vector3.zero, new Vector3(0, 0, 3), new Vector3(5, 0, 0)), "spawn_target_pints", Points("spawn_archer", stand),
             "targets", targets, "target_distance", new[] { 0, 2, 4 }, "weapons1", new[] { 46, 47, 48, 49 }, "hit_area", Counter("master", new Vector3(0, 0, 5)));
         Make.Wire(training);
         Show(training, "button");
         Make.Place(training.transform.Find("inventory"), 0.55f, 0.9f, 0.09f, 0.075f);
-        Transform[] fight_spawn = (Transform[])typeof(sc_training).GetField("spawn_pints", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(training);
-        for (int i = 3; i < 6; i++) fight_spawn[i].eulerAngles = new Vector3(0, 180, 0);
+    }
+
+    // where two sides of three face each other: the first side at z 25, the other at z 35
+    static Transform[] Ring()
+    {
+        Transform[] ring = Points("spawn_fight", new Vector3(-3, 0, 25), new Vector3(0, 0, 25), new Vector3(3, 0, 25), new Vector3(-3, 0, 35), new Vector3(0, 0, 35), new Vector3(3, 0, 35));
+        for (int i = 3; i < 6; i++) ring[i].eulerAngles = new Vector3(0, 180, 0);
+        return ring;
     }
 
     // the underground: the host's counter (z 5) opens the fights (win_fight); the ring beyond (z 25 and 35), the
@@ -85,9 +91,7 @@ public static class TownScenes
     {
         Base();
         sc_door exit = Exit(TownWorld.underground, true);
-        Transform[] ring = Points("spawn_fight", new Vector3(-3, 0, 25), new Vector3(0, 0, 25), new Vector3(3, 0, 25), new Vector3(0, 0, 35), new Vector3(3, 0, 35), new Vector3(-3, 0, 35));
-        for (int i = 3; i < 6; i++) ring[i].eulerAngles = new Vector3(0, 180, 0);
-        sc_underground ground = Make.Add<sc_underground>(Make.Go("Underground"), "spawn_pints", ring, "spawn_man", Points("spawn_man", new Vector3(10, 0, 30)),
+        sc_underground ground = Make.Add<sc_underground>(Make.Go("Underground"), "spawn_pints", Ring(), "spawn_man", Points("spawn_man", new Vector3(10, 0, 30)),
             "spawn_player", Points("spawn_player", Vector3.zero, new Vector3(0, 0, 27), new Vector3(8, 0, 5)), "spawn_work", Points("spawn_work", new Vector3(0, 0, 7))[0],
             "hit_area", Counter("host", new Vector3(0, 0, 5)), "door", exit, "clan", 1, "money", 50);
         Make.Wire(Link(ground));
@@ -134,7 +138,7 @@ public static class TownScenes
         forest.transform.Find("button").GetComponent<gui_button2>().enabled = false; // its script shows it nowhere
     }
 
-    // the town's doors: name, level, entrance (language.entrance), fee, opening hours (from, to; the weekdays open);
+    // the town's doors: name, level, entrance (language.entrance), fee, opening hours (from, to; every day);
     // each stands at x = 6 * its place, z = 10; the player comes out of it at its spawn point (place + 1) at z = 5
     static readonly object[,] doors = {
         { "door_training", TownWorld.training, 2, 10, 0, 24 }, { "door_goodsman", TownWorld.goodsman, 7, 0, 8, 20 },
@@ -192,7 +196,7 @@ public static class TownScenes
     {
         Base();
         sc_goodsman shop = Make.Add<sc_goodsman>(Make.Go("Goodsman"), "spawn_pints", Points("spawn_man", new Vector3(0, 0, 7)),
-            "spawn_player", Points("spawn_player", Vector3.zero), "objects", new System.Collections.Generic.List<int>(TownWorld.food),
+            "spawn_player", Points("spawn_player", Vector3.zero), "objects", new List<int>(TownWorld.food),
             "hit_area", Counter("counter", new Vector3(0, 0, 5)));
         Exit(TownWorld.goodsman, true);
         Show(Make.Wire(Link(shop)), "button");
@@ -203,7 +207,7 @@ public static class TownScenes
         Base();
         Transform body = Make.Go("body", null, false).transform;
         sc_doctor doctor = Make.Add<sc_doctor>(Make.Go("Doctor"), "spawn_pints", Points("spawn_man", new Vector3(0, 0, 7)),
-            "spawn_player", Points("spawn_player", Vector3.zero), "objects", new System.Collections.Generic.List<int>(TownWorld.medicine),
+            "spawn_player", Points("spawn_player", Vector3.zero), "objects", new List<int>(TownWorld.medicine),
             "hit_area", Counter("counter", new Vector3(0, 0, 5)), "body", body, "door", Exit(TownWorld.doctor, true));
         Show(Make.Wire(Link(doctor)), "button");
     }
@@ -213,8 +217,8 @@ public static class TownScenes
     {
         Base();
         int[][] goods = type == 0 ? TownWorld.armour : TownWorld.weapons;
-        System.Collections.Generic.List<ClassListInt> objects = new System.Collections.Generic.List<ClassListInt>();
-        foreach (int[] g in goods) objects.Add(new ClassListInt { value = new System.Collections.Generic.List<int>(g) });
+        List<ClassListInt> objects = new List<ClassListInt>();
+        foreach (int[] g in goods) objects.Add(new ClassListInt { value = new List<int>(g) });
         sc_armor_man smith = Make.Add<sc_armor_man>(Make.Go("Smith"), "window", type == 0 ? 3 : 6, "spawn_player", Points("spawn_player", Vector3.zero)[0],
             "spawn_point", Points("spawn_man", new Vector3(0, 0, 7)), "hit_area", Counter("counter", new Vector3(0, 0, 5)), "objects", objects);
         Exit(type == 0 ? TownWorld.armourer : TownWorld.weaponsmith, true);
@@ -406,7 +410,7 @@ public static class TownScenes
     {
         Make.Set(w[25].GetComponent<win_backpack>(), "price", 500);
         Make.Set(w[18].GetComponent<win_per>(), "price", 100);
-        Make.Set(w[16].GetComponent<win_bar>(), "objects", new System.Collections.Generic.List<int>(TownWorld.food));
+        Make.Set(w[16].GetComponent<win_bar>(), "objects", new List<int>(TownWorld.food));
         Make.Set(w[15].GetComponent<win_bet>(), "money", new[] { 10, 50, 100, 500 });
         GameObject map = Make.Go("map_camera", w[24]);
         map.transform.eulerAngles = new Vector3(90, 0, 0);
