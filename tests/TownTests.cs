@@ -141,6 +141,9 @@ public class TownTests
         Assert.True(PlayerPrefs.HasKey("inventory0"));
         Play("press button[2]", "wait 0.2", "press button[2]", "wait 0.5");
         Assert.Equal("Menu", Application.loadedLevelName);
+        Start(TownWorld.town);
+        Play("press button[2]", "wait 0.2", "press button[3]");
+        Assert.True(Application.quit_requested);
     }
 
     [Fact]
