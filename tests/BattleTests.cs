@@ -267,10 +267,12 @@ public class BattleTests
     }
 
     [Fact]
-    public void Restart_resets_the_save_and_begins_the_battle_again()
+    public void Restart_after_the_players_death_resets_the_save_and_begins_the_battle_again()
     {
         Start("fight_scale", 6, "level", 7, "money", 50);
-        MenuTests.Play("wait 3", "press but_restart", "wait 0.5");
+        MenuTests.Play("wait 3");
+        for (int i = 0; i < 5 && !Player().death; i++) MenuTests.Play("key K");  // after the player's death
+        MenuTests.Play("press but_restart", "wait 0.5");
         Assert.Equal("Battle", Application.loadedLevelName);
         Assert.Equal(1000, PlayerPrefs.GetInt("money"));
         Assert.Equal(1, PlayerPrefs.GetInt("level"));

@@ -187,7 +187,7 @@ public class sc_player : MonoBehaviour
         {
             but_squad.gameObject.active = false;
         }
-        if (script_man && script_man.enabled)
+        if (script_man && (script_man.enabled || but_restart.down_pressed))
         {
             timer_health += Time.deltaTime;
             Tick();
