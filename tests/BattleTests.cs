@@ -320,4 +320,37 @@ public class BattleTests
         Assert.True(swung);
         Assert.Equal(health, Player().health);
     }
+
+    [Fact]
+    public void After_the_players_death_the_ad_is_offered_when_the_internet_answers()
+    {
+        // the internet: a server on this machine that answers with 200, where WWW_HOST points
+        System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        System.Net.HttpListener web = new System.Net.HttpListener();
+        web.Prefixes.Add("http://localhost:" + port + "/");
+        web.Start();
+        System.Threading.Tasks.Task.Run(() => { while (web.IsListening) try { web.GetContext().Response.Close(); } catch { } });
+        System.Environment.SetEnvironmentVariable("WWW_HOST", "localhost:" + port);
+        try
+        {
+            AdmobAd.Instance().interstitial_shown = false;
+            Start("fight_scale", 6);
+            MenuTests.Play("wait 3");
+            for (int i = 0; i < 5 && !Player().death; i++) MenuTests.Play("key K");
+            MenuTests.Play("wait 3.5");
+            Assert.True(GameObject.Find("AdMobShow").transform.Find("show_window").gameObject.activeSelf);
+            Assert.Equal(0, Time.timeScale);
+            MenuTests.Play("press ok", "wait 0.1");
+            Assert.True(AdmobAd.Instance().interstitial_shown);
+            Assert.Equal(1, Time.timeScale);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("WWW_HOST", null);
+            web.Stop();
+        }
+    }
 }
