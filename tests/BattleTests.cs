@@ -251,6 +251,26 @@ public class BattleTests
     }
 
     [Fact]
+    public void The_spear_and_the_shield_bought_in_the_market_make_the_riders_lance()
+    {
+        // Moscow's market: weapons, spears; armour, shields; then the inventory: the horse, the spear, the shield put on
+        FromTheMap(30, 0, 134, (map, lord) =>
+        {
+            PlayerPrefs.SetInt("horses", 1);
+            MenuTests.Play("tap 200 520", "wait 0.1", "tap 300 158", "press button_go", "wait 1", "press button_market", "wait 0.1",
+                "press button[1]", "wait 0.1", "press button[2]", "wait 0.1", "tap 100 190", "press button_buy", "wait 0.1",
+                "press button_back", "wait 0.1", "press button_back", "wait 0.1", "press button[0]", "wait 0.1", "press button[3]", "wait 0.1",
+                "tap 100 190", "press button_buy", "wait 0.1", "press button_back", "wait 0.1", "press button_back", "wait 0.1",
+                "press button_back", "wait 0.1", "press button_back", "wait 0.1", "press button[6]", "wait 0.1",
+                "tap 230 324", "press button_take", "wait 0.1", "tap 358 324", "press button_take", "wait 0.1", "tap 486 324", "press button_take", "wait 0.1");
+        });
+        Assert.True(Player().horse);
+        Assert.Equal(2, Player().weapon_current.horse_anim);  // the lance
+        MenuTests.Play("key Mouse1");
+        Assert.Equal(1, Player().shield_index);  // lowered
+    }
+
+    [Fact]
     public void The_armys_archers_shoot_at_the_enemies_they_find()
     {
         // three archers recruited into the player's army

@@ -54,7 +54,7 @@ public static class World
 
     // what each clan's market sells (gwn_shop_objects index 0 armour, 1 weapons, 2 siege, 3 horses): objects by category
     static readonly int[][][] shops = {
-        new[] { new[] { 2 }, new[] { 1 }, new[] { 3 }, new[] { 4 } }, new[] { new[] { 5 }, new int[0], new int[0], new int[0], new[] { 6 }, new int[0] },
+        new[] { new[] { 2 }, new[] { 1 }, new[] { 3 }, new[] { 4 } }, new[] { new[] { 5 }, new int[0], new[] { 10 }, new int[0], new[] { 6 }, new int[0] },
         new[] { new[] { 9 } }, new[] { new[] { 7 }, new int[0] } };
 
     public static ClassClan[] Clans()
