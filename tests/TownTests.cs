@@ -283,6 +283,8 @@ public class TownTests
         for (int i = 0; i < 3; i++) Play("key Mouse0", "wait 1");
         Assert.Equal(new[] { 611, 613 }, Player().inventory.ToArray());
         Assert.Empty(Game().animals);
+        Play("press button[1]", "wait 0.3", "tap 230 324", "wait 0.2");
+        Assert.Contains("label[0] | Label | Skin |", Commands.Execute("screen"));
     }
 
     [Fact]
@@ -376,6 +378,18 @@ public class TownTests
         Play("wait 6");
         Assert.Equal(opponent.level * ground.money + Game().CalculateArmor(opponent.unit, true), Player().money);
         Assert.False(Player().script_man.damage); // back in the stands
+    }
+
+    [Fact]
+    public void A_fighter_killed_in_the_underground_comes_back_with_his_controls()
+    {
+        Start(TownWorld.underground, "time_x", 19);
+        Counter();
+        Play("press button[0]", "wait 0.3", "press button_ok", "wait 0.5");
+        Player().script_man.Damage(10000, Vector3.zero, 0, null);
+        Play("wait 7", "press button[1]", "wait 0.3");
+        Assert.False(Game().player.GetComponent<sc_man_new>().death);
+        Assert.True(Window(5)); // the HUD's inventory button works again
     }
 
     [Fact]

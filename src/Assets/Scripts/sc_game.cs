@@ -388,6 +388,7 @@ public class sc_game : MonoBehaviour
 		script.wanted_timer = script_temp.wanted_timer;
 		
 		DeleteUnit(temp_player);
+		input_child.gameObject.SetActive(true);
 	}
 
 	private void TargetAdd(Transform _man)
