@@ -45,7 +45,7 @@ public class BattleTests
 
     // a new game on the map (in Rus), the player meets the bandits (their lord, 12 swordsmen) and opens his
     // battle: the fight window's Fight, the settings (battle size as saved), Fight
-    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null, bool near = false)
+    void FromTheMap(int fight_scale = 30, int mobile = 0, int enemy = 134, System.Action<sc_global_game, sc_global_unit> before = null, bool near = false, string settings = null)
     {
         string prefs = Path.GetTempFileName();
         MenuTests.Start(0, prefs);
@@ -58,6 +58,7 @@ public class BattleTests
         PlayerPrefs.SetInt("mobile", mobile);
         MenuTests.Play("wait 0.1", "press button_fight", "wait 0.1");
         if (near) MenuTests.Play("press tumb_nearfight");
+        if (settings != null) MenuTests.Play(settings);
         MenuTests.Play("press button_fight", "wait 2.5");
         Find();
     }
@@ -319,6 +320,14 @@ public class BattleTests
         FromTheMap(30, 0, 134, null, true);
         Assert.Equal(1, PlayerPrefs.GetInt("near_fight"));
         Assert.InRange(Mathf.Abs(game.player.position.z - Team(1)[0].transform.position.z), 5, 30);  // not 80: the far battle
+    }
+
+    [Fact]
+    public void The_smallest_battle_size_of_the_settings_still_brings_both_armies()
+    {
+        FromTheMap(settings: "tap 965 56");  // the slider's left end
+        Assert.Equal(10, PlayerPrefs.GetInt("fight_scale"));
+        Assert.Equal(10, Team(0).Length + Team(1).Length);
     }
 
     [Fact]

@@ -141,6 +141,7 @@ public static class GlobalMapScene
     {
         Make.Set(w[3].GetComponent<gwn_player_menu>(), "clan", World.start_clans);
         Make.Set(w[3].Find("slider_difficulty").GetComponent<gui_slider>(), "max", 4);
+        Make.Set(w[13].Find("sla_fight_scale").GetComponent<gui_slider>(), "min", 10); // the battle size, as in the options
         gwn_help message = w[12].GetComponent<gwn_help>();
         UnityEngine.Object.Destroy(message.transform.Find("button_ok").gameObject);
         Make.Set(message, "button_ok", null);
