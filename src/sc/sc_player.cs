@@ -740,8 +740,8 @@ public class sc_player : MonoBehaviour
         health_add = PlayerPrefs.GetInt("health_add", health_add);
         medicament = PlayerPrefs.GetInt("medicament", medicament);
         max_inventory = PlayerPrefs.GetInt("max_inventory", max_inventory);
-        if (PlayerPrefs.HasKey("inventory0")) inventory = LoadList("inventory");
-        if (PlayerPrefs.HasKey("2inventory0")) inventory2 = LoadList("2inventory");
+        if (PlayerPrefs.HasKey("inventory0")) inventory = sc_info.LoadList("inventory");
+        if (PlayerPrefs.HasKey("2inventory0")) inventory2 = sc_info.LoadList("2inventory");
     }
     public void SaveState()
     {
@@ -750,22 +750,10 @@ public class sc_player : MonoBehaviour
         PlayerPrefs.SetInt("stamina", stamina);
         PlayerPrefs.SetInt("health_add", health_add);
         PlayerPrefs.SetInt("medicament", medicament);
-        SaveList("inventory", inventory);
-        SaveList("2inventory", inventory2);
+        sc_info.SaveList("inventory", inventory);
+        sc_info.SaveList("2inventory", inventory2);
         ClassGlobalUnit unit = script_info.clan[0].units[0];
         for (int i = 0; i < unit.armor.Length; i++) PlayerPrefs.SetInt("armor" + i, unit.armor[i].value[0]);
-    }
-    // a list of object indices: key0, key1, ... and a 0 after the last (as sc_info keeps the inventory)
-    static void SaveList(string _key, List<int> _list)
-    {
-        for (int i = 0; i < _list.Count; i++) PlayerPrefs.SetInt(_key + i, _list[i]);
-        PlayerPrefs.SetInt(_key + _list.Count, 0);
-    }
-    static List<int> LoadList(string _key)
-    {
-        List<int> list = new List<int>();
-        for (int i = 0; PlayerPrefs.GetInt(_key + i) > 0; i++) list.Add(PlayerPrefs.GetInt(_key + i));
-        return list;
     }
     // over time: the food's health (health_add) and the medicine's (medicament) come in 1% of the maximum a second;
     // hunger spends satiety and a fed man gets his stamina back, a point every 10 seconds

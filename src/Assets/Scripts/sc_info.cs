@@ -285,13 +285,13 @@ public class sc_info : MonoBehaviour
 	}
 	
 	//A list of object indices: key0, key1, ... and a 0 after the last
-	void SaveList(string _key, List<int> _list)
+	public static void SaveList(string _key, List<int> _list)
 	{
 		for (int i = 0; i < _list.Count; i++) { PlayerPrefs.SetInt(_key + i, _list[i]); }
 		PlayerPrefs.SetInt(_key + _list.Count, 0);
 	}
 	
-	List<int> LoadList(string _key)
+	public static List<int> LoadList(string _key)
 	{
 		List<int> list = new List<int>();
 		for (int i = 0; PlayerPrefs.GetInt(_key + i) > 0; i++) { list.Add(PlayerPrefs.GetInt(_key + i)); }
