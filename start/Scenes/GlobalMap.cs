@@ -56,7 +56,7 @@ public static class GlobalMapScene
         if (!fight_info) fight_info = Make.Add<sc_fight_info>(Make.Go("FightInfo")).gameObject;
         Make.Single(fight_info.GetComponent<sc_fight_info>());
         ClassClan[] clan = World.Clans();
-        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Man(), Prefab("ship"), Horse()),
+        sc_info info = Make.Single(Make.Add<sc_info>(Make.Go("Info"), "clan", clan, "objects", World.Objects(Soldier.Man(Soldier.Controller()), Prefab("ship"), Horse()),
             "global_unit", World.Units(), "unit_prefab", new[] { Unit("lord", true), Unit("castle", false), Unit("town", false) },
             "icon", new[] { Icon("icon_man"), Icon("icon_horse") }, "hand", new[] { Prefab("hand_l"), Prefab("hand_r") },
             "head", new[] { Prefab("head") }, "hair", new[] { Prefab("hair") }, "all_clans", new[] { 1, 2, 15 }, "ships", new System.Collections.Generic.List<int> { 93 },
@@ -223,23 +223,6 @@ public static class GlobalMapScene
         return go.transform;
     }
 
-    // the man that the body screen dresses: the bones it looks for
-    static readonly string[] bones = {
-        "abdomen/spine/thorax/head", "abdomen/thigh.L/calf.L", "abdomen/thigh.R/calf.R",
-        "abdomen/spine/thorax/shoulder.L/upperarm.L/forearm.L/hand.L/item.L", "abdomen/spine/thorax/shoulder.R/upperarm.R/forearm.R/hand.R/item.R" };
-    static Transform Man()
-    {
-        GameObject go = Engine.Prefab("man");
-        go.AddComponent<Animator>();
-        foreach (string path in bones)
-        {
-            Transform t = go.transform;
-            foreach (string bone in path.Split('/')) t = t.Find(bone) ?? Make.Go(bone, t).transform;
-        }
-        return go.transform;
-    }
-
-    // a horse: the bone the rider sits on, the collider the body screen removes
     // the body of a soldier or of an item, shown by the squad, inventory, shop and dialog windows
     public static sc_body_screen BodyScreen()
     {
