@@ -110,6 +110,7 @@ public class BattleTests
     {
         FromTheMap(6);
         Assert.Equal(5, Team(1).Length);  // 6 of 19 soldiers: 1 of the player's, 5 bandits
+        for (int i = 0; i < 5 && !Player().death; i++) MenuTests.Play("key K");
         KillEnemies();
         Assert.True(Window(26));
         MenuTests.Play("press button_fight", "wait 0.1");
@@ -117,6 +118,7 @@ public class BattleTests
         MenuTests.Play("press button_fight", "wait 3");
         Assert.False(Window(27));
         Assert.Equal(4, Team(1).Length);  // 6 of 14: 2 and 4
+        Assert.True(GameObject.Find("input_child")); // the player is back with his controls
         Assert.Equal(8, FightInfo().FU_1[0].unit.Sum(u => u.count));
     }
 
@@ -159,6 +161,8 @@ public class BattleTests
         Assert.Equal(0, camera.index);
         MenuTests.Play("wait 6");
         Assert.False(camera.target.GetComponent<sc_man_new>().death);
+        MenuTests.Play("key P", "wait 2.5"); // a player and an enemy of the battle's two teams
+        Assert.Equal(0, Team(1).Single(m => !m.script_fight).team_enemy);
         Assert.Empty(Engine.errors);
     }
 

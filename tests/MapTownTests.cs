@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -106,11 +107,13 @@ public class MapTownTests
         Assert.True(Window(8));
         // the town's pools (random by nature): three volunteers, five mercenaries of level 4
         sc_global_build pool = windows.unit_1[0].GetComponent<sc_global_build>();
+        Assert.Equal(pool.recruit.unit.Sum(u => u.count) + pool.mercenary.unit.Sum(u => u.count), pool.recruit.unit_count + pool.mercenary.unit_count); // All(n)
         pool.recruit.unit = new List<ClassGlobalTypeUnit> { new ClassGlobalTypeUnit { clan = 1, type = 0, count = 3 } };
         pool.mercenary.unit = new List<ClassGlobalTypeUnit> { new ClassGlobalTypeUnit { clan = 1, type = 7, count = 5 } };
         MenuTests.Play("press button_recruit", "wait 0.1", "press button_recruit", "wait 0.1", "press button_recruit", "wait 0.1");
         Assert.Equal(1000 - 10, info.money);
         Assert.Equal(1, pool.recruit.unit[0].count);
+        Assert.Contains(GUI.records, r => r.text == "Recruit-Rus");
         Assert.Equal(8, Army.global_unit.unit_count);
         MenuTests.Play("press button_back", "wait 0.1", "press button_mercenary", "wait 0.1");
         for (int i = 0; i < 5; i++) MenuTests.Play("press button_recruit", "wait 0.1");
@@ -119,6 +122,10 @@ public class MapTownTests
         Assert.Equal(1, pool.mercenary.unit[0].count);
         Assert.True(GameObject.Find("help_simple")); // "No money."
         Assert.Equal(0, windows.help_simple_index);
+        int tavern = windows.window_num;
+        MenuTests.Play("press button_back", "wait 0.1");
+        Assert.False(GameObject.Find("help_simple"));
+        Assert.True(Window(tavern)); // the window under the message stays
     }
 
     [Fact]

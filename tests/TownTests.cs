@@ -92,12 +92,19 @@ public class TownTests
     {
         Buy(TownWorld.armourer, 1000, "tap 300 400", "wait 0.2");
         Assert.Equal(700, Player().money);
+        Assert.Contains(GUI.records, r => r.owner.name == "label[0]" && r.text == "Costume");
         Assert.Contains(2, Player().inventory);
         Play("press button_back", "wait 0.2", "quit");
         PlayerPrefs.Save();
         Start(TownWorld.town);
         Assert.Equal(700, Player().money);
         Assert.Equal(new[] { 2 }, Player().inventory.ToArray());
+        Start(TownWorld.weaponsmith, "time_x", 10); // the weaponsmith's axes and spears carry their names
+        Counter();
+        Play("press button[1]", "wait 0.3");
+        Assert.Contains(GUI.records, r => r.owner.name == "label[0]" && r.text == "Axe");
+        Play("press button_back", "wait 0.3", "press button", "wait 0.3", "press button[2]", "wait 0.3");
+        Assert.Contains(GUI.records, r => r.owner.name == "label[0]" && r.text == "Spear");
     }
 
     [Fact]
@@ -211,14 +218,15 @@ public class TownTests
     [Fact]
     public void The_chest_at_home_keeps_what_is_put_in_it_over_a_restart()
     {
-        Start(TownWorld.home, "inventory0", 610);
+        Start(TownWorld.home, "inventory0", 610, "2inventory0", 611, "2inventory1", 1);
         Play("wait 1.5", "hold 192 400 1.2", "wait 1", "press button[0]", "wait 0.3", "press button[1]", "wait 0.3");
         Assert.True(Window(12));
+        Play("tap 845 194", "wait 0.2", "press button_take", "wait 0.2"); // the chest's second cell
         Play("tap 80 180", "wait 0.2", "press button_out", "wait 0.2", "press button_back", "wait 0.2", "quit");
         PlayerPrefs.Save();
         Start(TownWorld.home);
-        Assert.Empty(Player().inventory);
-        Assert.Equal(new[] { 610 }, Player().inventory2.ToArray());
+        Assert.Equal(new[] { 1 }, Player().inventory.ToArray());
+        Assert.Equal(new[] { 611, 610 }, Player().inventory2.ToArray());
     }
 
     static windows Windows() { return GameObject.Find("Windows").GetComponent<windows>(); }
@@ -267,7 +275,7 @@ public class TownTests
         for (int i = 0; i < 5; i++)
         {
             Game().player.position = Vector3.zero; // a swing steps forward: back to the tree
-            Play("key Mouse0", "wait 1");
+            Play("key Mouse0", "wait 1.3"); // the axe's heavy swing is the longest
         }
         Assert.Equal(300, Player().money);
         Assert.Equal(56, Player().script_man.weapon_current.index);

@@ -25,6 +25,7 @@ public static class World
     static readonly Dictionary<int, int> garrison = new Dictionary<int, int> { { 9, 3 } };
     // the names the inspector gave clans (by index) and towns (by unit_name), shown by the mail and the captured town
     static readonly Dictionary<int, string> clan_names = new Dictionary<int, string> { { 1, "Rus" }, { 2, "Ottoman Empire" }, { 15, "Bandits" } };
+    static readonly Dictionary<int, string> nations = new Dictionary<int, string> { { 1, "Rus" }, { 2, "Ottoman" }, { 15, "Bandit" } }; // after a soldier's name
     static readonly Dictionary<int, string> town_names = new Dictionary<int, string> {
         { 1, "Moscow" }, { 2, "Kiev" }, { 5, "Smolensk" }, { 11, "Derbent" }, { 13, "Ankara" }, { 14, "Istanbul" },
         { 15, "Marmaris" }, { 16, "Bitlis" }, { 17, "Fethiye" }, { 18, "Alanya" }, { 3, "Vladimir" } };
@@ -64,7 +65,7 @@ public static class World
         {
             Color color;
             clan[c] = new ClassClan {
-                name = Name(clan_names, c), nation = "", index = c, bandits = c == 15, color = colors.TryGetValue(c, out color) ? color : Color.white,
+                name = Name(clan_names, c), nation = Name(nations, c), index = c, bandits = c == 15, color = colors.TryGetValue(c, out color) ? color : Color.white,
                 respect = new int[clans], ships = new[] { 93 }, icon_man = new[] { 0 }, icon_horse = new[] { 1 },
                 squad_type = new[] { Ints(0, 1, 2, 3) }, booty = new[] { Ints(1, 5, 8) },
                 type = new[] { new ClassClanType { unit = new[] { 0, 1, 2, 3 }, lord = new[] { 7 } } },

@@ -99,6 +99,7 @@ public static class GlobalMapScene
         GameObject input = Make.Go("input", windows.transform);
         GameObject help_simple = Make.Go("help_simple", windows.transform, false);
         Make.Wire(help_simple.AddComponent<gwn_help_simple>());
+        Make.Place(help_simple.transform.Find("button_back"), 0.7f, 0.38f, 0.22f, 0.075f); // where no window has a button
         Make.Wire(Make.Set(windows, "window", w, "window_sit", sit, "icons_profit", new Texture2D[10], "input", input.transform,
             "camera_transform", Make.Go("camera_control", windows.transform).transform, "help_simple", help_simple.transform));
         Make.Into(input.transform, windows, "button", "button_king");

@@ -412,6 +412,7 @@ public static class TownScenes
         Make.Set(w[18].GetComponent<win_per>(), "price", 100);
         Make.Set(w[16].GetComponent<win_bar>(), "objects", new List<int>(TownWorld.food));
         Make.Set(w[15].GetComponent<win_bet>(), "money", new[] { 10, 50, 100, 500 });
+        Make.Set(w[12].Find("inventory2").GetComponent<gui_inventory>(), "index", 1, "scale", new Vector2(5, 9)); // the chest's 45 cells: the second selection
         GameObject map = Make.Go("map_camera", w[24]);
         map.transform.eulerAngles = new Vector3(90, 0, 0);
         Make.Set(w[24].GetComponent<win_map>(), "Camera", Make.Add<Camera>(map, "orthographic", true, "orthographicSize", 50f));

@@ -31,6 +31,7 @@ public class sc_global_build : MonoBehaviour {
 		un_class.clan = script_unit.global_unit.old_clan;
 		un_class.count = count;
 		recruit.unit.Add (un_class);
+		recruit.ColculateSolders ();
 	}
 	private void AddMercenary(){
 		Invoke ("AddMercenary", Random.Range (300, 600));
@@ -49,6 +50,7 @@ public class sc_global_build : MonoBehaviour {
 			mercenary.unit.Add(un_class);
 			}
 		}
+		mercenary.ColculateSolders ();
 	}
 
 }

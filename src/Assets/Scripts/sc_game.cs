@@ -355,6 +355,7 @@ public class sc_game : MonoBehaviour
 			}
 			
 			script_player.SetPlayer(ob);
+			input_child.gameObject.SetActive(true); // the controls hidden at a death come back with the player
 			
 			player_team = script.team;
 			

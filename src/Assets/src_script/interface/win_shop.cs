@@ -71,7 +71,6 @@ public class win_shop : MonoBehaviour {
 		label[1].text = language.other.language[language.language].text[4];
 		label[2].text = script_info.objects[script_windows.object_index].price.ToString();
 		label[3].text = script_player.money.ToString();
-		label[0].text = script_windows.object_index.ToString();
 		button_buy.text = language.other.language[language.language].text[5];
 		if(button_back.down_pressed) {
 			script_player.player.gameObject.SetActive(true);

@@ -103,7 +103,7 @@ public class sc_man_new : MonoBehaviour
         animator = GetComponent<Animator>();
         animator.SetBool("old_fight", old_fight);
         team_enemy = Mathf.Abs(team - 1);
-        if (!script_fight && team == 1) team_enemy = 2; // outside a battle 1 fights 2 (training, underground)
+        if (!script_game.scrip_fight && team == 1) team_enemy = 2; // outside a battle 1 fights 2 (training, underground)
         health_max = unit.health;
         power = unit.power;
         accuracy = unit.accuracy;
