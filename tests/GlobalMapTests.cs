@@ -57,6 +57,11 @@ public class GlobalMapTests
         NewGame();
         MenuTests.Play("tap 400 400", "wait 10");
         Assert.True(Flat(Army(), new Vector3(100, 0, 80)) < 1);
+        // out of the camera's view it moves in steps, as fast (150 at about 10 a second)
+        MenuTests.Play("tap 1000 400", "wait 0.1");
+        game._camera.position += new Vector3(1000, 0, 0);
+        MenuTests.Play("wait 20");
+        Assert.True(Flat(Army(), new Vector3(250, 0, 80)) < 1);
     }
 
     [Fact]

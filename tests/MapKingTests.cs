@@ -155,8 +155,10 @@ public class MapKingTests
         MenuTests.Play("press button_back", "wait 0.1", "press but_take", "wait 0.1");
         Assert.True(windows.transform.Find("help_simple").gameObject.activeSelf);
         Assert.Equal("There is no place in the inventory.", Text("info"));
+        int count = game.script_fight.booty.objects.Count;
         MenuTests.Play("press but_take_all", "wait 0.1");
         Assert.Equal(info.max_inventory, info.inventory.Count);
+        Assert.Equal(count, game.script_fight.booty.objects.Count); // what found no place stays in the booty
     }
 
     [Fact]
@@ -380,6 +382,10 @@ public class MapKingTests
         Assert.Equal("No money.", Text("info"));
         Assert.Equal(-1, info.clan[1].respect[2]);
         Assert.Equal(5000, info.money);
+        info.clan[1].respect[2] = info.clan[1].respect[15] = 0; // no clan left to make peace with
+        MenuTests.Play("press button_king", "wait 0.1", "press button_peace", "wait 0.1", "press button_go", "wait 0.1");
+        Assert.Empty(Engine.errors);
+        Assert.False(Window(32));
     }
 
     [Fact]

@@ -106,6 +106,11 @@ public class MapPlayerTests
         Assert.True(map.orthographicSize > size - 5);
         MenuTests.Play("press button_ok", "wait 0.1", "press button[1]", "wait 0.1"); // the OK that closed it is not seen again
         Assert.True(Window(1));
+        // the target: a finger on the map (20 above the army, at 8 pixels to 1) sets the army's target under it
+        Vector3 army = game.script_unit.transform.position;
+        MenuTests.Play("press button_target", "wait 0.1", "hold 640 200 0.1", "wait 0.1");
+        Vector3 target = game.script_global_player.target.position;
+        Assert.True(Vector3.Distance(new Vector3(target.x, 0, target.z), new Vector3(army.x, 0, army.z + 20)) < 1);
     }
 
     [Fact]
@@ -190,6 +195,16 @@ public class MapPlayerTests
             Assert.Equal(5500, info.money);
             Assert.True(AdmobAd.Instance().interstitial_shown);
             Assert.Equal(1, Time.timeScale);
+            // the button comes back 30 s after the ad; the internet lost at that moment, it comes when it answers again
+            MenuTests.Play("tap 300 450", "wait 0.1"); // the army, sent to the sea by the button's tap, back on land
+            string host = Environment.GetEnvironmentVariable("WWW_HOST");
+            Environment.SetEnvironmentVariable("WWW_HOST", "localhost:1");
+            PlayerPrefs.SetInt("show", -10); // no offer of its own meanwhile
+            MenuTests.Play("wait 31");
+            Assert.False(GameObject.Find("button_money"));
+            Environment.SetEnvironmentVariable("WWW_HOST", host);
+            MenuTests.Play("wait 31");
+            Assert.True(GameObject.Find("button_money"));
         }
         finally
         {

@@ -158,6 +158,10 @@ public class MapTownTests
         Assert.Equal(5, Army.global_unit.unit_count);
         Assert.Equal(31, castle.global_unit.unit_count);
         Assert.Contains(Army.global_unit.unit, u => u.type == 3 && u.count == 1);
+        castle.global_unit.unit.Clear(); // a garrison with no soldiers: its list stays empty
+        MenuTests.Play("press button_back", "wait 0.1", "press button_solders", "wait 0.1", "press button_give_1", "wait 0.1");
+        Assert.True(Window(11));
+        Assert.Empty(Engine.errors);
     }
 
     [Fact]

@@ -69,7 +69,8 @@ public class gwn_units_town : MonoBehaviour
         }
 
         unit_0 = script_info.clan[script_windows.global_unit_0.global_unit.unit[script_windows.list_index_0].clan].units[script_windows.global_unit_0.global_unit.unit[script_windows.list_index_0].type];
-        unit_1 = script_info.clan[script_windows.global_unit_1.global_unit.unit[script_windows.list_index_1].clan].units[script_windows.global_unit_1.global_unit.unit[script_windows.list_index_1].type];
+        if (script_windows.global_unit_1.global_unit.unit.Count > 0)
+            unit_1 = script_info.clan[script_windows.global_unit_1.global_unit.unit[script_windows.list_index_1].clan].units[script_windows.global_unit_1.global_unit.unit[script_windows.list_index_1].type];
        // сc_body_screen представляет юниты в портрете
         if (script_windows.select_list_0)
         {
@@ -77,7 +78,7 @@ public class gwn_units_town : MonoBehaviour
             script_windows.select_list_0 = false;
         }
 
-        if (script_windows.select_list_1)
+        if (script_windows.select_list_1 && script_windows.global_unit_1.global_unit.unit.Count > 0)
         {
             body_screen.CreateUnit(unit_1, true, true, true, false, true);
             script_windows.select_list_1 = false;
@@ -107,6 +108,8 @@ public class gwn_units_town : MonoBehaviour
                     script_windows.global_unit_1.RemoveSolders(script_windows.list_index_1);
                     script_windows.SelectList(script_windows.list_index_0, 0);
                     script_windows.SelectList(script_windows.list_index_1, 1);
+                    list_0.select_num = script_windows.list_index_0;
+                    list_1.select_num = script_windows.list_index_1;
                 }
                 else
                 {

@@ -84,6 +84,7 @@ public class gwn_menu_town : MonoBehaviour
         }
         else if (button_oath.down_pressed)
         {
+            button_oath.down_pressed = false;
             sc_global_unit script = script_player.player.GetComponent<sc_global_unit>();
             if (script.global_unit.clan != 0 && script.global_unit.clan != script_windows.global_unit_1.global_unit.clan)
             {

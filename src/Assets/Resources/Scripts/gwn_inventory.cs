@@ -136,7 +136,7 @@ if (index == 0) return;
 
 script_info.inventory.Add(index); // добавляем в инвентарь снятый объект
 unit.armor[current_inventory].value[0] = 0;											 // для указанного снаряжения обнуляем класс снаряжения
-script_windows.object_index = script_info.inventory[script_windows.select_index];  		// показываем в информации на окне снятый объект
+script_windows.object_index = index;  		// показываем в информации на окне снятый объект
 body_screen.CreateUnit(unit, true, true, true,true,true);
 
 create_player = true;

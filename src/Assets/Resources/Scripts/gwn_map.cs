@@ -89,7 +89,7 @@ if (button_ok.down_pressed)
 
 			if (_p.y > Screen.height/7) // нажат ниже кнопки маштабирования карты
 			{
-			Ray ray2 = _camera.ScreenPointToRay(_p);
+			Ray ray2 = _camera.ScreenPointToRay(Input.GetKeyDown(KeyCode.Mouse0) ? _p : new Vector3(_p.x, Screen.height - _p.y, 0));
 			RaycastHit hit2;
 
 			if (Physics.Raycast(ray2, out hit2,5000,script_game.lm_global_unit))

@@ -73,15 +73,15 @@ public class sc_global_move : MonoBehaviour
                 timer += Time.deltaTime;
                 if (timer >= timer_temp)
                 {
-                    timer = 0;
                     if(out_camera)
                     {
-                        delta_time = timer_max;
+                        delta_time = timer;
                     }
                     else
                     {
                         delta_time = Time.deltaTime;
                     }
+                    timer = 0;
                     Move(delta_time);
                 }
             }

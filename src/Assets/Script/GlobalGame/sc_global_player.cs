@@ -48,7 +48,7 @@ public class sc_global_player : MonoBehaviour
                 }
                 if (start_position.y > Screen.height / 8 && start_position.x > Screen.width / 15)
                 {
-                    Ray ray = main_camera.ScreenPointToRay(Input.mousePosition);
+                    Ray ray = main_camera.ScreenPointToRay(start_position);
                     RaycastHit hit;
 
                     if (Physics.Raycast(ray, out hit, 5000, script_game.lm_global_unit))
@@ -113,7 +113,6 @@ public class sc_global_player : MonoBehaviour
         foreach (Touch touch in Input.touches)
         {
             Vector2 pos = touch.position;
-            pos.y = Screen.height - pos.y;
 
             if (touch.phase == TouchPhase.Began)
             {

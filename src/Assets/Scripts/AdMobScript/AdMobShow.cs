@@ -245,6 +245,7 @@ public class AdMobShow : MonoBehaviour
     {
         if (!internet)
         {
+            Invoke("ActivateButton", 30);
             return;
         }
         if (button_money)

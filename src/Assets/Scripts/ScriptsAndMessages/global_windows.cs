@@ -119,6 +119,7 @@ public class global_windows : MonoBehaviour
             }
             else if (button[4].down_pressed)
             {
+                button[4].down_pressed = false;
                 script_game.VisualSave();
                 script_info.Invoke("Save", 0.1f);
             }
@@ -178,6 +179,7 @@ public class global_windows : MonoBehaviour
             }
             else if (button[7].down_pressed)
             {
+                button[7].down_pressed = false;
                 script_player.Save();
             }
         

@@ -302,6 +302,7 @@ public class sc_global_unit : MonoBehaviour
                     }
                 }
             }
+            if (!target) { RestoreLord(); return; }
             tr = target.GetComponent<sc_global_unit>();
             transform.position = target.position;
             //Вставляем спор

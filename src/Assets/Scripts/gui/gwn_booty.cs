@@ -43,7 +43,8 @@ public class gwn_booty : MonoBehaviour
 		
 		if(but_take_all.down_pressed)
 		{
-			for(int num = 0; num < script_game.script_fight.booty.objects.Count; num++)
+			int num = 0;
+			for(; num < script_game.script_fight.booty.objects.Count; num++)
 			{
 				if(script_info.inventory.Count < script_info.max_inventory)
 				{
@@ -56,7 +57,7 @@ public class gwn_booty : MonoBehaviour
 				}
 			}
 			inventory.Reset();
-			script_game.script_fight.booty.objects.Clear();
+			script_game.script_fight.booty.objects.RemoveRange(0, num);
 			script_windows.SelectObject(0, inventory.objects, script_windows.select_index);
 		}
 		

@@ -53,7 +53,7 @@ public class gwn_war_peace : MonoBehaviour
         // если в приведенном документе выбирается clan
         // программа определяет, как объявить войну или заключить мир
         // и открывает новое меню
-        if (button_go.down_pressed)
+        if (button_go.down_pressed && clan.Count > 0)
         {
             button_go.down_pressed = false;
             script_windows.clan_1 = clan[script_windows.list_index_0];

@@ -50,7 +50,7 @@ public class sc_body : MonoBehaviour {
 		if(camera_tr && camera_point[camera_index])
 		{
 			camera_tr.position = 	Vector3.Lerp(camera_tr.position, 	camera_point[camera_index].position, 10*Time.deltaTime);
-			camera_tr.eulerAngles = Vector3.Lerp(camera_tr.eulerAngles, camera_point[camera_index].eulerAngles, 10*Time.deltaTime);
+			camera_tr.rotation = Quaternion.Slerp(camera_tr.rotation, camera_point[camera_index].rotation, 10*Time.deltaTime);
 		}
 		
 	}
