@@ -126,9 +126,12 @@ namespace UnityEngine
             return value;
         }
 
-        // what is drawn inside goes to position - scroll, clipped to position
+        // what is drawn inside goes to position - scroll, clipped to position; the scroll stops where the end of the
+        // content (viewRect) meets the end of the view, as the scrollbars stop it
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
         {
+            scrollPosition = new Vector2(Mathf.Clamp(scrollPosition.x, 0, Mathf.Max(0, viewRect.width - position.width)),
+                                         Mathf.Clamp(scrollPosition.y, 0, Mathf.Max(0, viewRect.height - position.height)));
             Rect s = Screen(position);
             views.Push(s);
             offsets.Push(new Vector2(s.x - scrollPosition.x, s.y - scrollPosition.y));

@@ -61,6 +61,45 @@ public class ControlsTests
     }
 
     [Fact]
+    public void Lists_of_two_columns_scroll_down_to_a_last_row_half_full_and_draw_an_entry_without_second_text()
+    {
+        Engine.Reset();
+        gui_list list = null;
+        gui_list2 list2 = null;
+        gui_list_box box = null;
+        Engine.Build(() =>
+        {
+            list = Columns<gui_list>(0);
+            list2 = Columns<gui_list2>(0.3f);
+            box = Columns<gui_list_box>(0.6f);
+        });
+        for (int i = 0; i < 5; i++) //three rows, two of them in view
+        {
+            list.names.Add("");
+            list2.text_0.Add("");
+            if (i < 4) list2.text_1.Add(""); //the last has no second text
+            box.element.Add(new ClassGUIList());
+        }
+        Input.Tap(64, 162); //the last row, first column, of each
+        Input.Tap(448, 162);
+        Input.Tap(832, 162);
+        Engine.Frame();
+        Assert.Equal(new[] { 4, 4, 4 }, new[] { list.select_num, list2.select_num, box.select_num });
+    }
+
+    // a list at x (a fraction of the screen), y 72: two columns of cells 128 x 72, two rows in view, scrolled down to the end
+    static T Columns<T>(float x) where T : Component
+    {
+        T list = new GameObject(typeof(T).Name).AddComponent<T>();
+        list.transform.localPosition = new Vector3(x, 0.1f, 0);
+        list.transform.localScale = new Vector3(0.2f, 0.2f, 1);
+        Inspector.Set(list, "scale", new Vector2(2, 0));
+        Inspector.Set(list, "scroll_size", Vector2.zero);
+        Inspector.Set(list, "scrollPosition", new Vector2(0, 1000));
+        return list;
+    }
+
+    [Fact]
     public void CopyCGU_leaves_the_original_armor_untouched()
     {
         ClassGlobalUnit unit = new ClassGlobalUnit { armor = new[] { new ClassInt { value = new[] { 5, 1 } } }, body = new ClassInt[0] };

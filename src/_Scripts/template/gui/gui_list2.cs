@@ -57,7 +57,7 @@ public class gui_list2 : MonoBehaviour {
 		// Параметы для текста тени
 		float temp_shadow_size = (Screen.width+Screen.height)*0.0005f*shadow_size;
 
-		scale.y	 = text_0.Count/scale.x;
+		scale.y	 = Mathf.Ceil(text_0.Count/scale.x);
 
 		Vector2 pos 	= new Vector2(Screen.width*transform.localPosition.x, Screen.height*transform.localPosition.y);
 		Vector2 temp_slot_size 	= new Vector2(Screen.width*slot_size.x, Screen.height*slot_size.y);
@@ -137,7 +137,7 @@ public class gui_list2 : MonoBehaviour {
 													   gui_style_text_0);
 									}
 								
-							if (gui_style_text_1!=null) 
+							if (gui_style_text_1!=null && temp_int < text_1.Count) 
 									{
 									gui_style_text_1.fontSize = (int)((Screen.width+Screen.height)/3/100 * (1 + font_size*font_size2));
 								

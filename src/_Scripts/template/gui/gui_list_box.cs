@@ -57,7 +57,7 @@ public class gui_list_box : MonoBehaviour {
 		// Параметы для текста тени
 		float temp_shadow_size = (Screen.width+Screen.height)*0.0005f*shadow_size;
 
-		scale.y	 = element.Count/scale.x;
+		scale.y	 = Mathf.Ceil(element.Count/scale.x);
 
 		Vector2 pos 	= new Vector2(Screen.width*transform.localPosition.x, Screen.height*transform.localPosition.y);
 		Vector2 temp_slot_size 	= new Vector2(Screen.width*slot_size.x, Screen.height*slot_size.y);
