@@ -83,9 +83,9 @@ public class gui_units_info : MonoBehaviour
         if (this.gui_style_text != null)
         {
             float top = slot.y;
+            unit_count = 0;
             if (this.global_unit.Count > 0)
             {
-                unit_count = 0;
                 for (int n = 0; n < this.global_unit.Count; n++)
                 {
                     ClassGlobalMapUnit _unit = this.global_unit[n].global_unit;

@@ -2645,7 +2645,7 @@ public class sc_language : MonoBehaviour {
                 one.text.Add("In underground fights you will be able to gain experience and earn money.");
                 one.text.Add("The armorer you can buy or sell armor.");
                 one.text.Add("The weaponsmith you can buy or sell weapons.");
-                one.text.Add("The weaponsmith you can buy or sell weapons.");
+                one.text.Add("At the doctor you can restore health and buy medicines.");
                 one.text.Add("At the food shop you can buy or sell food.");
                 one.text.Add("At home you can sleep, eat, use the chest.");
                 one.text.Add("Here you can earn money by chopping wood.");
@@ -3471,7 +3471,7 @@ public class sc_language : MonoBehaviour {
 				mgr.text.Add("睡眠2小时");
 				mgr.text.Add("睡眠3小时");
 				mgr.text.Add("睡眠5小时");
-				mgr.text.Add("睡眠6小时");
+				mgr.text.Add("睡眠10小时");
 				
 				sleep.language.Add(mgr);
 				
@@ -4321,7 +4321,7 @@ public class sc_language : MonoBehaviour {
 	
 	one = new ClassString();
 	
-	one.text.Add("Не хватает денег.");
+	one.text.Add("没钱.");
 	one.text.Add("Вы не можете забирать солдат.");
 	one.text.Add("有清单中没有任何地方.");
 	
@@ -4329,7 +4329,7 @@ public class sc_language : MonoBehaviour {
 	
 	one = new ClassString();
 	
-	one.text.Add("Не хватает денег.");
+	one.text.Add("お金がない。");
 	one.text.Add("Вы не можете забирать солдат.");
 	one.text.Add("インベントリ内の場所がありません。");
 	

@@ -48,7 +48,7 @@ public class gui_list_simple : MonoBehaviour
 		Vector2 temp_scroll_size = new Vector2(Screen.width*scroll_size.x, Screen.height*scroll_size.y);
 		Vector2 temp_back_round_size = new Vector2(Screen.width*back_round_size.x, Screen.height*back_round_size.y);
 		Vector2 temp_size = new Vector2(Screen.width*transform.localScale.x, Screen.height*transform.localScale.y);
-		Vector2 temp_all_size = new Vector2(element.Count*temp_slot_size.x, element.Count*temp_slot_size.y);
+		Vector2 temp_all_size = new Vector2(temp_slot_size.x, element.Count*temp_slot_size.y);
 		
 		if (texture)
 		{

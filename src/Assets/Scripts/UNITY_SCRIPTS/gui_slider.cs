@@ -57,7 +57,7 @@ public class gui_slider : MonoBehaviour
 		
 		float temp_pos = (Screen.width + Screen.height)*0.0005f*shadow_size;
 		
-		value = (int)GUI.HorizontalSlider(new Rect(rect.position.x + temp_pos, rect.position.y + temp_pos,
+		value = (int)GUI.HorizontalSlider(new Rect(rect.position.x, rect.position.y,
                                                     rect.width, rect.height),
                                                     (float)value, (float)min, (float)max);
 		
@@ -72,7 +72,7 @@ public class gui_slider : MonoBehaviour
 				GUI.color = Color.black;
 				GUI.Label(new Rect(rect.position.x + font_pos.x + temp_pos, rect.position.y + font_pos.y + temp_pos,
                     rect.width, rect.height),
-                    (value.ToString() + text), gui_style_text);
+                    ((draw_value ? value.ToString() : string.Empty) + text), gui_style_text);
 			}
 			
 			GUI.color = Color.white;
