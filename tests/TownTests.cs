@@ -231,13 +231,19 @@ public class TownTests
 
     static windows Windows() { return GameObject.Find("Windows").GetComponent<windows>(); }
 
-    [Fact]
-    public void Training_swaps_in_the_chosen_weapon_against_the_chosen_level_and_gives_the_weapons_back()
+    // a start in training that joins the fight with the second weapon against the second level
+    sc_training TrainingFight()
     {
         Start(TownWorld.training);
         Counter();
         Play("press button_weapon[1]", "press button_level[1]", "press button_ok", "wait 1.5");
-        sc_training training = GameObject.Find("Training").GetComponent<sc_training>();
+        return GameObject.Find("Training").GetComponent<sc_training>();
+    }
+
+    [Fact]
+    public void Training_swaps_in_the_chosen_weapon_against_the_chosen_level_and_gives_the_weapons_back()
+    {
+        sc_training training = TrainingFight();
         sc_man_new man = Player().script_man;
         Assert.Equal(1, man.team);
         Assert.Equal(47, man.weapon_current.index);
@@ -248,6 +254,18 @@ public class TownTests
         Play("wait 6");
         Assert.Equal(0, man.team);
         Assert.Equal(new[] { 69, 46, 70 }, man.weapon.ConvertAll(w => w.index).ToArray());
+    }
+
+    [Fact]
+    public void A_trainee_killed_in_the_fight_comes_back_and_fights_again_with_the_chosen_weapon()
+    {
+        sc_training training = TrainingFight();
+        foreach (Transform t in training.unit1.ToArray()) t.GetComponent<sc_man_new>().Damage(10000, Vector3.zero, 0, null); // he and his side
+        Play("wait 6", "hold 192 400 0.5", "wait 1", "press button", "wait 0.3", "press button_ok", "wait 0.5");
+        sc_man_new man = Game().player.GetComponent<sc_man_new>();
+        Assert.False(man.death);
+        Assert.Equal(1, man.team);
+        Assert.Equal(47, man.weapon_current.index);
     }
 
     [Fact]

@@ -170,6 +170,7 @@ public class sc_training : MonoBehaviour {
 
 		if(_player == true)
 		{
+			script_man = script_game.player.GetComponent<sc_man_new>();
 			inventory.enabled = false;
 			player_weapon1 = script_man.weapon[script_man.weapon.Count - 2].index;
 			player_weapon2 = script_man.weapon[script_man.weapon.Count - 1].index;
