@@ -184,6 +184,7 @@ public class sc_underground : MonoBehaviour
 					script_game.Save();
 					reward = false;
                     script_game.CreatePlayer(null);
+                    script_man = script_game.player.GetComponent<sc_man_new>();
                 }
                 
                 if(script_game.player != null)
