@@ -142,6 +142,19 @@ public class BattleTests
     }
 
     [Fact]
+    public void The_sword_does_not_aim_at_an_enemy_behind_the_player()
+    {
+        Start("fight_scale", 2);  // the player against one enemy
+        MenuTests.Play("wait 2");
+        sc_player player = game.GetComponent<sc_player>();
+        Assert.Equal(0, player.script_man.weapon_current.type);
+        Vector3 back = player._camera.forward;
+        Team(1)[0].transform.position = game.player.position - new Vector3(back.x, 0, back.z).normalized * 3;
+        MenuTests.Play("wait 1");
+        Assert.Null(player.script_man_enemy);
+    }
+
+    [Fact]
     public void L_opens_the_level_window_M_breaks_the_shield_and_K_hurts_the_player_until_he_dies_and_the_camera_shows_the_others()
     {
         Start("fight_scale", 6);

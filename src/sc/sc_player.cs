@@ -554,7 +554,7 @@ public class sc_player : MonoBehaviour
             {
                 bool check = Physics.Linecast(player.position + new Vector3(0, 1.5f, 0), item.position + new Vector3(0, 1.5f, 0), out hit, script_game.layer_mask_kick);
                 distance = Vector3.Distance(player.position, item.position);
-                if (script_man.weapon_current.type == 1)
+                if (script_man.weapon_current.type == 1 || script_man.weapon_current.type == 0)
                 {
                     Vector3 up_face = Quaternion.LookRotation(item.position - player.position).eulerAngles;
                     if (script_man.horse)
