@@ -53,9 +53,10 @@ public class sc_town : MonoBehaviour {
 		float distance;
 		ClassPathPoint point = null;
 		Transform tr = null;
+		int count = 0;
 		for(int i = 0; i < script_path.path.Count; i++)
 		{
-			if(script_game.units.Count < man_max)
+			if(script_game.units.Count + count < man_max)
 			{
 				point = script_path.path[i];
 				distance = Vector3.Distance(_camera.position, point._position);
@@ -72,6 +73,7 @@ public class sc_town : MonoBehaviour {
 					script.script_game = script_game;
 					script.script_path = script_path;
 					script.point = point;
+					count++;
 				}
 			}
 		}

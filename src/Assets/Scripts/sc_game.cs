@@ -483,7 +483,7 @@ public class sc_game : MonoBehaviour
 		script.power = _power;
 		ob.localEulerAngles += new Vector3(UnityEngine.Random.Range(-f_metkost, f_metkost), UnityEngine.Random.Range(-f_metkost, f_metkost), 0);
 		
-		AudioSource.PlayClipAtPoint(sound_shot_bow[UnityEngine.Random.Range(0, sound_shot_bow.Length)], transform.position, 1);
+		AudioSource.PlayClipAtPoint(sound_shot_bow[UnityEngine.Random.Range(0, sound_shot_bow.Length)], _position, 1);
 	}
 
 	public Vector3 CalcArrow(Vector3 _position1, Vector3 _position2, bool _angle = false)

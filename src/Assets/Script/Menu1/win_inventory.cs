@@ -122,7 +122,7 @@ public class win_inventory : MonoBehaviour {
                 return;
             }
 
-            if (script_player.inventory.Count >= 500)
+            if (script_player.inventory.Count >= script_player.max_inventory)
             {
                 script_windows.helpbox.Activate(1);
                 return;

@@ -46,7 +46,7 @@ public class win_addtoinventory : MonoBehaviour {
 				inventory.scale.x = inventory.objects.Count;
 			} else {
 				script_windows.helpbox.Activate(1);
-				exit = true;
+				exit = i == 0;
 				break;
 			}
 		}
