@@ -232,6 +232,25 @@ public class BattleTests
     }
 
     [Fact]
+    public void A_stone_hurts_the_defender_it_lands_beside_more_than_one_further_off()
+    {
+        // the bandits' castle Derbent; the player's army has bought a catapult: its first stone comes down 0.7 m from one
+        // defender and about 2.4 m from another
+        FromTheMap(30, 0, 11, (map, castle) => map.script_unit.global_unit.siege.Add(9));
+        GameObject stone = null;
+        for (int i = 0; i < 60 && !stone; i++) { MenuTests.Play("wait 0.5"); stone = GameObject.Find("stone(Clone)"); }
+        sc_man_new near = Team(1)[0], far = Team(1)[1];
+        Vector3 at = near.transform.position;
+        far.transform.position = at + new Vector3(2.8f, 0, 0);
+        stone.transform.position = at + new Vector3(0.5f, 0.5f, 0);
+        stone.GetComponent<Rigidbody>().velocity = Vector3.down * 5;
+        int near_health = near.health, far_health = far.health;
+        MenuTests.Play("wait 0.2");
+        Assert.True(near_health - near.health > far_health - far.health);
+        Assert.True(far.health < far_health);
+    }
+
+    [Fact]
     public void The_player_rides_his_horse_and_his_lowered_lance_strikes_the_enemy_he_rides_at()
     {
         // the horse put on in the map's inventory (its second cell); a spear and a shield taken; horses on in the options

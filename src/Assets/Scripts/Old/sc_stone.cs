@@ -28,17 +28,17 @@ public class sc_stone : MonoBehaviour {
 		if(_hit && _hit.root.tag == "siege")
 		{
 		sc_siege _siege_script = _hit.root.GetComponent<sc_siege>();
-			_siege_script.Damage(500);
+			_siege_script.Damage(damage);
 		}
 		if(_hit && _hit.root.tag == "gate")
 		{
 		sc_gate _gate_script = _hit.root.GetComponent<sc_gate>();
-			_gate_script.Damage(500,transform.TransformDirection(Vector3.forward));
+			_gate_script.Damage(damage,transform.TransformDirection(Vector3.forward));
 		}
 		if(_hit && _hit.root.tag == "horse")
 		{
 		sc_horse _horse_script = _hit.root.GetComponent<sc_horse>();
-			_horse_script.Damage(500,1);
+			_horse_script.Damage(damage,1);
 		}
 	Transform new_effect = Instantiate(effect,transform.position,Quaternion.identity) as Transform;
 	new_effect.audio.clip = script_game.sound_stone_impact[Random.Range(0,script_game.sound_stone_impact.Length)];
@@ -51,7 +51,7 @@ public class sc_stone : MonoBehaviour {
 	{
 	float distance = 0;
 	Vector3 stone = transform.position;
-	for(int i = 0;i<script_game.team_units[team]._transform.Count;i++)
+	for(int i = script_game.team_units[team]._transform.Count-1;i>=0;i--)
 		if(script_game.team_units[team]._transform[i])
 		{
 		distance = Vector3.Distance(stone,script_game.team_units[team]._transform[i].position);
@@ -60,9 +60,9 @@ public class sc_stone : MonoBehaviour {
 		sc_man_new _man_script = script_game.team_units[team]._transform[i].GetComponent<sc_man_new>();
 			if(!_man_script.death)
 			{
-				_man_script.Damage(distance*damage,stone,2,null);
+				_man_script.Damage((1-distance/3)*damage,stone,2,null);
 				if(_man_script.script_horse)
-					_man_script.script_horse.Damage(distance*damage,1);
+					_man_script.script_horse.Damage((1-distance/3)*damage,1);
 			}
 		}
 		}
