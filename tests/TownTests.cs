@@ -401,6 +401,16 @@ public class TownTests
     }
 
     [Fact]
+    public void A_saved_player_who_rides_on_the_map_comes_into_the_town_on_foot()
+    {
+        Start(TownWorld.town, "level", 1, "armor6", 7); // the map's horse put on; the town has no fight to ride in
+        Play("wait 1.5");
+        Assert.False(Player().script_man.horse);
+        Assert.Equal(20, Player().script_man.defence_num); // Start ran to its end
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
     public void A_door_whose_fee_is_more_than_the_money_keeps_the_player_out()
     {
         Start(TownWorld.town, "money", 5);

@@ -746,7 +746,7 @@ public class sc_man_new : MonoBehaviour
 
         WeaponSelect(0);
 
-        if (horse != 0 && !script_fight.castle && script_fight.horses)
+        if (horse != 0 && script_fight && !script_fight.castle && script_fight.horses)
             CreateHorse(script_info.objects[horse]);
         #endregion
     }
@@ -870,7 +870,8 @@ public class sc_man_new : MonoBehaviour
                 Destroy(weapon[_index].objects[i].gameObject);
         }
         weapon.RemoveAt(_index);
-        NextWeapon(true);
+        weapon_index = weapon_index + 1 < weapon.Count ? weapon_index + 1 : 0;
+        WeaponSelect(weapon_index);
     }
 
     public void ShieldDelete()
