@@ -141,7 +141,7 @@ public class sc_catapult : MonoBehaviour {
 		Invoke("FindTarget",3);
 		if(target_enemy)
 		{
-			if(script_man_target && !script_man_target.death || target_type!=0) //продолжать атаковать, если цель не убита
+			if(script_man_target && !script_man_target.death || target_type>1) //продолжать атаковать, если цель не убита
 			return;
 		}
 		
@@ -229,7 +229,7 @@ public class sc_catapult : MonoBehaviour {
 					}
 				}
 			}
-			if(!man2)
+			if(!best_target)
 			for(int i = 0;i<script_game.team_units[script_siege.team_enemy]._transform.Count;i++)
 			{
 				man = script_game.team_units[script_siege.team_enemy]._transform[i];
