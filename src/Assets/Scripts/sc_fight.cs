@@ -730,7 +730,7 @@ public class sc_fight : MonoBehaviour
 					if (lr_index >= FU.Count)
 					{
 						load_recources = false;
-						lab_lr.enabled = false;
+						if (lab_lr) lab_lr.enabled = false;
 					}
 				}
 			}
@@ -920,7 +920,7 @@ public class sc_fight : MonoBehaviour
 	{
 		for (int i = 0; i < 10; i++)
 		{
-			if (script_game.team_units[0]._transform.Count > 0)
+			if (script_game.team_units[0]._transform.Count > 1)
 			{
 				script_game.team_units[0]._transform[Random.Range(1, script_game.team_units[0]._transform.Count)].GetComponent<sc_man_new>().Damage(10000, Vector3.zero, 1, null);
 			}
