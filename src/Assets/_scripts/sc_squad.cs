@@ -74,6 +74,7 @@ public class sc_squad : MonoBehaviour
 						Squad(2);
 						SquadCommand(1);
 						CanCommand();
+						castle = false;
 					}
 					else
 					{
@@ -242,7 +243,7 @@ public class sc_squad : MonoBehaviour
 						{
 							_bot.other_doing = true;
 							_bot.squad_target = null;
-							_bot.target_position = transform.TransformPoint(Vector3.forward * 10.0f) + new Vector3(Random.Range(-_squad_man / 5, _squad_man / 5), 0, Random.Range(-_squad_man / 5, _squad_man / 5));
+							_bot.target_position = transform.position + new Vector3(Random.Range(-_squad_man / 5, _squad_man / 5), 0, Random.Range(-_squad_man / 5, _squad_man / 5));
 							_bot.target = true;
 							_bot.stop_distance = 0.5f;
 						}
