@@ -23,7 +23,7 @@ public class sc_arrow : MonoBehaviour
 		if (Time.timeScale != 0)
 		{
 			RaycastHit hit;
-			bool isHit = UnityEngine.Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, speed * Time.deltaTime);
+			bool isHit = UnityEngine.Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, velocity.magnitude * Time.deltaTime);
             if (isHit)
 			{
 				if (!root || (root && hit.transform != root.transform) || !root)
