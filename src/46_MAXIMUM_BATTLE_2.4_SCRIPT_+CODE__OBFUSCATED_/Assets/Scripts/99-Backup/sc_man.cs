@@ -202,6 +202,10 @@ public class sc_man : MonoBehaviour
 									{
 										col.transform.root.GetComponent <sc_man>().ShieldDamage ((int)weapon_current.info.info [0] / 2, weapon_current.info.physic_material);
 									}
+									if (shield_collider)
+									{
+										shield_collider.gameObject.layer = 0;
+									}
 									return;
 								}
 								else
@@ -277,6 +281,11 @@ public class sc_man : MonoBehaviour
 	void OnCollisionEnter (Collision _collision)
 	{
 		collision = true;
+	}
+	
+	void OnCollisionExit (Collision _collision)
+	{
+		collision = false;
 	}
 	
 	void MoveFalse ()
@@ -748,7 +757,8 @@ public class sc_man : MonoBehaviour
 			}
 		}
 		weapon.RemoveAt (_index);
-		NextWeapon (true);
+		weapon_index = weapon_index + 1 < weapon.Count ? weapon_index + 1 : 0;
+		WeaponSelect (weapon_index);
 	}
 	
 	// УДАЛИТЬ ЩИТ //
