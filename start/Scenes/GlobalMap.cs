@@ -6,7 +6,7 @@ using UnityEngine;
 // The map is 320 x 180; the camera shows all of it: a screen point (X, Y) is the map point (X / 4, 180 - Y / 4).
 public static class GlobalMapScene
 {
-    // global_windows.window[N] (jobs-global.md section 1); null: an empty window
+    // global_windows.window[N]; null: an empty window
     static readonly Type[] window = {
         typeof(gwn_menu), typeof(gwn_map), typeof(gwn_units), typeof(gwn_player_menu), typeof(gwn_unit_info), typeof(gwn_fight),
         typeof(gwn_auto_fight), typeof(gwn_many_units), typeof(gwn_menu_town), typeof(gwn_help), typeof(gwn_menu_st),
