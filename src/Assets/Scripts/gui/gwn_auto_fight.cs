@@ -73,11 +73,11 @@ public class gwn_auto_fight : MonoBehaviour
 		
 		if(_unit.unit_0.Count > 0)
 		{
-			for(int num_0 = 0; num_0 < _unit.unit_0.Count; num_0++)
+			for(int i = 0; i < _unit.unit_0.Count; i++)
 			{
-				ClassGlobalTypeUnit item_0 = _unit.unit_0[num_0];
+				ClassGlobalTypeUnit dead = _unit.unit_0[i];
 				bool active = false;
-				for(int num_1 = 0; num_1 < loss_unit.unit_0.Count; num_1++)
+				for(int j = 0; j < loss_unit.unit_0.Count; j++)
 				{
 					count_loss++;
 					if(count_loss > 100000)
@@ -85,11 +85,11 @@ public class gwn_auto_fight : MonoBehaviour
 						Debug.Log("Error0");
 						return;
 					}
-					ClassGlobalTypeUnit item_1 = loss_unit.unit_0[num_1];
+					ClassGlobalTypeUnit loss = loss_unit.unit_0[j];
 					
-					if(item_0.clan == item_1.clan && item_0.type == item_1.type)
+					if(dead.clan == loss.clan && dead.type == loss.type)
 					{
-						item_1.count++;
+						loss.count++;
 						active = true;
 						break;
 					}
@@ -97,8 +97,8 @@ public class gwn_auto_fight : MonoBehaviour
 				if(!active)
 				{
 					ClassGlobalTypeUnit unit_type = new ClassGlobalTypeUnit();
-                    unit_type.clan = item_0.clan;
-                    unit_type.type = item_0.type;
+                    unit_type.clan = dead.clan;
+                    unit_type.type = dead.type;
                     unit_type.count = 1;
                     loss_unit.unit_0.Add(unit_type);
 				}
@@ -106,11 +106,11 @@ public class gwn_auto_fight : MonoBehaviour
 		}
 		if(_unit.unit_1.Count > 0)
 		{
-			for(int num_0 = 0; num_0 < _unit.unit_1.Count; num_0++)
+			for(int i = 0; i < _unit.unit_1.Count; i++)
 			{
-				ClassGlobalTypeUnit item_0 = _unit.unit_1[num_0];
+				ClassGlobalTypeUnit dead = _unit.unit_1[i];
 				bool active = false;
-				for(int num_1 = 0; num_1 < loss_unit.unit_1.Count; num_1++)
+				for(int j = 0; j < loss_unit.unit_1.Count; j++)
 				{
 					count_loss++;
 					if(count_loss > 100000)
@@ -118,67 +118,67 @@ public class gwn_auto_fight : MonoBehaviour
 						Debug.Log("Error1");
 						return;
 					}
-					ClassGlobalTypeUnit item_1 = loss_unit.unit_1[num_1];
+					ClassGlobalTypeUnit loss = loss_unit.unit_1[j];
 					
-					if(item_0.clan == item_1.clan && item_0.type == item_1.type)
+					if(dead.clan == loss.clan && dead.type == loss.type)
 					{
-						item_1.count++;
+						loss.count++;
 						active = true;
-						num_1 = 1000;
+						j = 1000;
 					}
 				}
 				if(!active)
 				{
 					ClassGlobalTypeUnit unit_type = new ClassGlobalTypeUnit();
-                    unit_type.clan = item_0.clan;
-                    unit_type.type = item_0.type;
+                    unit_type.clan = dead.clan;
+                    unit_type.type = dead.type;
                     unit_type.count = 1;
                     loss_unit.unit_1.Add(unit_type);
 				}
 			}
 		}
 		
-		int count = 0;
-		for(int num = 0; num < loss_unit.unit_0.Count; num++)
+		int count_0 = 0;
+		for(int i = 0; i < loss_unit.unit_0.Count; i++)
 		{
-			ClassGlobalTypeUnit item = loss_unit.unit_0[num];
+			ClassGlobalTypeUnit item = loss_unit.unit_0[i];
 			string str = language.unit_type.language[language.language].text[script_info.clan[item.clan].units[item.type].name_index] + "-" + script_info.clan[item.clan].nation;
 			if(item.count > 1)
 			{
 				str = str + "(" + item.count + ")";
 			}
 			list_0.names.Add(str);
-			count += item.count;
+			count_0 += item.count;
 		}
-		lab_loss_0.text = language.gwn_other.language[language.language].text[9] + " (" + count + ")";
-		int count_0 = 0;
-		for(int num = 0; num < loss_unit.unit_1.Count; num++)
+		lab_loss_0.text = language.gwn_other.language[language.language].text[9] + " (" + count_0 + ")";
+		int count_1 = 0;
+		for(int i = 0; i < loss_unit.unit_1.Count; i++)
 		{
-			ClassGlobalTypeUnit item = loss_unit.unit_1[num];
+			ClassGlobalTypeUnit item = loss_unit.unit_1[i];
 			string str = language.unit_type.language[language.language].text[script_info.clan[item.clan].units[item.type].name_index] + "-" + script_info.clan[item.clan].nation;
 			if(item.count > 1)
 			{
 				str = str + "(" + item.count + ")";
 			}
 			list_1.names.Add(str);
-			count_0 += item.count;
+			count_1 += item.count;
 		}
-		lab_loss_1.text = language.gwn_other.language[language.language].text[10] + " (" + count_0 + ")";
+		lab_loss_1.text = language.gwn_other.language[language.language].text[10] + " (" + count_1 + ")";
 	}
 	
 	void ResetFights()
 	{
-		for(int num = 0; num < script_windows.unit_all_0.Count; num++)
+		for(int i = 0; i < script_windows.unit_all_0.Count; i++)
 		{
-			sc_global_unit unit = script_windows.unit_all_0[num];
+			sc_global_unit unit = script_windows.unit_all_0[i];
 			if(unit.fight)
 			{
 				unit.fight.GetComponent<sc_global_fight>().End();
 			}
 		}
-		for(int num = 0; num < script_windows.unit_all_1.Count; num++)
+		for(int i = 0; i < script_windows.unit_all_1.Count; i++)
 		{
-			sc_global_unit unit = script_windows.unit_all_1[num];
+			sc_global_unit unit = script_windows.unit_all_1[i];
 			if(unit.fight)
 			{
 				unit.fight.GetComponent<sc_global_fight>().End();
