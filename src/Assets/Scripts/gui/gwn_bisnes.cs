@@ -56,16 +56,16 @@ public class gwn_bisnes : MonoBehaviour
 	
 	public void Activate()
 	{
-		for(int num = 0; num < script_game.bisnes.Length; num++)
+		for(int i = 0; i < script_game.bisnes.Length; i++)
 		{
-			inv_bisnes.objects[num].price = script_game.bisnes[num].price;
-			if(PlayerPrefs.GetInt("bisnes" + script_windows.global_unit_1.global_unit.index + "_" + num) == 1)
+			inv_bisnes.objects[i].price = script_game.bisnes[i].price;
+			if(PlayerPrefs.GetInt("bisnes" + script_windows.global_unit_1.global_unit.index + "_" + i) == 1)
 			{
-				inv_bisnes.objects[num].text_0 = language.gwn_other.language[language.language].text[29];
+				inv_bisnes.objects[i].text_0 = language.gwn_other.language[language.language].text[29];
 			}
 			else
 			{
-				inv_bisnes.objects[num].text_0 = string.Empty;
+				inv_bisnes.objects[i].text_0 = string.Empty;
 			}
 		}
 	}

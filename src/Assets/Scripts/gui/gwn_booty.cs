@@ -43,12 +43,12 @@ public class gwn_booty : MonoBehaviour
 		
 		if(but_take_all.down_pressed)
 		{
-			int num = 0;
-			for(; num < script_game.script_fight.booty.objects.Count; num++)
+			int i = 0;
+			for(; i < script_game.script_fight.booty.objects.Count; i++)
 			{
 				if(script_info.inventory.Count < script_info.max_inventory)
 				{
-					script_info.AddInventory(script_game.script_fight.booty.objects[num]);
+					script_info.AddInventory(script_game.script_fight.booty.objects[i]);
 				}
 				else
 				{
@@ -57,7 +57,7 @@ public class gwn_booty : MonoBehaviour
 				}
 			}
 			inventory.Reset();
-			script_game.script_fight.booty.objects.RemoveRange(0, num);
+			script_game.script_fight.booty.objects.RemoveRange(0, i);
 			script_windows.SelectObject(0, inventory.objects, script_windows.select_index);
 		}
 		

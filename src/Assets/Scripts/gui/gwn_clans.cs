@@ -39,9 +39,9 @@ public class gwn_clans : MonoBehaviour
 		list_0.Reset();
 		list_1.Reset();
 		
-		for(int num = 0; num < script_info.all_clans.Length; num++)
+		for(int i = 0; i < script_info.all_clans.Length; i++)
 		{
-			ClassClan clan = script_info.clan[script_info.all_clans[num]];
+			ClassClan clan = script_info.clan[script_info.all_clans[i]];
 			ClassGUIList element = new ClassGUIList();
 			if(clan.index == 0)
 			{
@@ -62,11 +62,11 @@ public class gwn_clans : MonoBehaviour
 	{
 		list_1.Reset();
 		ClassClan clan = script_info.clan[script_info.all_clans[list_0.select_num]];
-		for(int num = 0; num < clan.respect.Length; num++)
+		for(int i = 0; i < clan.respect.Length; i++)
 		{
-			if(clan.respect[num] == -1)
+			if(clan.respect[i] == -1)
 			{
-				ClassClan enemy = script_info.clan[num];
+				ClassClan enemy = script_info.clan[i];
 				ClassGUIList element = new ClassGUIList();
 				if(enemy.index == 0)
 				{

@@ -54,20 +54,20 @@ public class gwn_dialog : MonoBehaviour
 			}
 		}
 		
-		for(int num = 0; num < button.Count; num++)
+		for(int i = 0; i < button.Count; i++)
 		{
-			if(button[num].down_pressed)
+			if(button[i].down_pressed)
 			{
-				button[num].down_pressed = false;
+				button[i].down_pressed = false;
 				int load_dialog = 0;
 				int index_window = 0;
-				if(dialog[index].button[num].dialog > 0)
+				if(dialog[index].button[i].dialog > 0)
 				{
-					load_dialog = dialog[index].button[num].dialog;	
+					load_dialog = dialog[index].button[i].dialog;	
 				}
-				if(dialog[index].button[num].function > 0)
+				if(dialog[index].button[i].function > 0)
 				{
-					index_window = script_windows.DialogFunction(dialog[index].button[num].function);
+					index_window = script_windows.DialogFunction(dialog[index].button[i].function);
 					if(index_window > 0)
 					{
 						load_dialog = index_window;
@@ -85,14 +85,14 @@ public class gwn_dialog : MonoBehaviour
 	{
 		ResetDialog();
 		index = _index;
-		for(int num = 0; num < dialog[index].button.Length; num++)
+		for(int i = 0; i < dialog[index].button.Length; i++)
 		{
 			Transform ob = Instantiate(button_ob) as Transform;
 			gui_button2 script_button = ob.GetComponent<gui_button2>();
 			ob.parent = transform;
-			ob.localPosition = new Vector3(button_pos.x, button_pos.y + (button_step * num), 0);
+			ob.localPosition = new Vector3(button_pos.x, button_pos.y + (button_step * i), 0);
 			ob.localScale = new Vector3(button_scale.x, button_scale.y, 1);
-			script_button.text = language.gwn_dialog.language[language.language].text[dialog[index].button[num].name];
+			script_button.text = language.gwn_dialog.language[language.language].text[dialog[index].button[i].name];
 			button.Add(script_button);
 		}
 		if(dialog[index].text == 0)
@@ -107,9 +107,9 @@ public class gwn_dialog : MonoBehaviour
 	
 	void ResetDialog()
 	{
-		for(int num = 0; num < button.Count; num++)
+		for(int i = 0; i < button.Count; i++)
 		{
-			Destroy(button[num].gameObject);	
+			Destroy(button[i].gameObject);	
 		}
 		button.Clear();
 		gui_text.text = string.Empty;
