@@ -92,36 +92,36 @@ public class sc_body_screen : MonoBehaviour {
 	
 	public void CreateUnit(ClassGlobalUnit _unit, bool _sword, bool _bow, bool _shield, bool _player, bool _horse = false)
 	{				
-		int v11 = 1;
+		int head_index = 1;
 		if(_unit.body.Length >0)
 		{
-			v11 = _unit.body[0].value[Random.Range(0, _unit.body[0].value.Length)];
+			head_index = _unit.body[0].value[Random.Range(0, _unit.body[0].value.Length)];
 		}
-		int v12 = 1;
+		int hair_index = 1;
 		if(_unit.body.Length >0)
 		{
-			v12 = _unit.body[1].value[Random.Range(0, _unit.body[1].value.Length)];
+			hair_index = _unit.body[1].value[Random.Range(0, _unit.body[1].value.Length)];
 		}		
 		
-		int v21 = _unit.armor[0].value[Random.Range(0, _unit.armor[0].value.Length)];
-		int v22 = _unit.armor[1].value[Random.Range(0, _unit.armor[1].value.Length)];
-		int v23 = _unit.armor[2].value[Random.Range(0, _unit.armor[2].value.Length)];
-		int v24 = _unit.armor[3].value[Random.Range(0, _unit.armor[3].value.Length)];
-		int v26 = _unit.armor[4].value[Random.Range(0, _unit.armor[4].value.Length)];
-		int v27 = _unit.armor[5].value[Random.Range(0, _unit.armor[5].value.Length)];
-		int v28 = _unit.armor[6].value[Random.Range(0, _unit.armor[6].value.Length)];
+		int helmet_index = _unit.armor[0].value[Random.Range(0, _unit.armor[0].value.Length)];
+		int armor_index = _unit.armor[1].value[Random.Range(0, _unit.armor[1].value.Length)];
+		int boots_index = _unit.armor[2].value[Random.Range(0, _unit.armor[2].value.Length)];
+		int shield_index = _unit.armor[3].value[Random.Range(0, _unit.armor[3].value.Length)];
+		int weapon_index = _unit.armor[4].value[Random.Range(0, _unit.armor[4].value.Length)];
+		int bow_index = _unit.armor[5].value[Random.Range(0, _unit.armor[5].value.Length)];
+		int horse_index = _unit.armor[6].value[Random.Range(0, _unit.armor[6].value.Length)];
 		
-		if(v22 == 0)
+		if(armor_index == 0)
 		{
-			v22=100;
+			armor_index=100;
 		}
 		
-		if(v23 == 0)
+		if(boots_index == 0)
 		{
-			v23=101;
+			boots_index=101;
 		}
 		
-		bool hide = script_info.objects[v22].value[0];
+		bool hide = script_info.objects[armor_index].value[0];
 		
 		if(unit)
 		{
@@ -139,13 +139,13 @@ public class sc_body_screen : MonoBehaviour {
 		}
 		
 
-		if(script_info.objects[v22].objects[0])
+		if(script_info.objects[armor_index].objects[0])
 		{
-			unit = Instantiate(script_info.objects[v22].objects[0]) as Transform;
+			unit = Instantiate(script_info.objects[armor_index].objects[0]) as Transform;
 		}
 		else
 		{
-			unit = Instantiate(Resources.Load(script_info.objects[v22].objects_name[0], typeof(Transform)) ) as Transform;
+			unit = Instantiate(Resources.Load(script_info.objects[armor_index].objects_name[0], typeof(Transform)) ) as Transform;
 		}
 
 		
@@ -160,74 +160,74 @@ public class sc_body_screen : MonoBehaviour {
 	
 		FindBones(unit);
 		
-		if(!hide && script_info.objects[v22].type2 == 0)
+		if(!hide && script_info.objects[armor_index].type2 == 0)
 		{
 			CreateArmor(script_info.hand[0], null, 0, hand_l);
 			CreateArmor(script_info.hand[1], null, 1, hand_r);
 			
-			CreateArmor(null, script_info.objects[v23], 0, foot_l);		
-			CreateArmor(null, script_info.objects[v23], 1, foot_r);	
+			CreateArmor(null, script_info.objects[boots_index], 0, foot_l);		
+			CreateArmor(null, script_info.objects[boots_index], 1, foot_r);	
 		}
 		
-		if(v21 > 0)
+		if(helmet_index > 0)
 		{			
-			CreateArmor(null, script_info.objects[v21], 0, head);		
+			CreateArmor(null, script_info.objects[helmet_index], 0, head);		
 		}
 		else
-			if(v12 > 0 && !hide && script_info.objects[v22].type2 == 0)
+			if(hair_index > 0 && !hide && script_info.objects[armor_index].type2 == 0)
 			{
-				Transform _object = CreateArmor(script_info.hair[v12], null, 0, head);
+				Transform _object = CreateArmor(script_info.hair[hair_index], null, 0, head);
 			}
 		
-		if(script_info.objects[v26].type2 == 2)
+		if(script_info.objects[weapon_index].type2 == 2)
 		{
 			_shield = false;
 		}
-		if(_shield && v24 > 0 && !hide)
+		if(_shield && shield_index > 0 && !hide)
 		{
-			CreateArmor(null, script_info.objects[v24], 0, fofearm_l);					
+			CreateArmor(null, script_info.objects[shield_index], 0, fofearm_l);					
 		}
 		
-		if(_sword && v26 > 0 && !hide)
+		if(_sword && weapon_index > 0 && !hide)
 		{
-			if(script_info.objects[v26].type2 != 2 && script_info.objects[v26].type2 != 1)
+			if(script_info.objects[weapon_index].type2 != 2 && script_info.objects[weapon_index].type2 != 1)
 			{
-				CreateArmor(null, script_info.objects[v26], 0, point[0]);					
+				CreateArmor(null, script_info.objects[weapon_index], 0, point[0]);					
 			}
 			else
-				if(script_info.objects[v26].type2 == 2 && script_info.objects[v26].name_index == 4)
+				if(script_info.objects[weapon_index].type2 == 2 && script_info.objects[weapon_index].name_index == 4)
 				{
-					CreateArmor(null, script_info.objects[v26], 0, point[3]);
+					CreateArmor(null, script_info.objects[weapon_index], 0, point[3]);
 				}
 				else
 				{
-					CreateArmor(null, script_info.objects[v26], 0, point[1]);					
+					CreateArmor(null, script_info.objects[weapon_index], 0, point[1]);					
 				}
 		}
 		
-		if(_bow && v27 > 0 && !hide)
+		if(_bow && bow_index > 0 && !hide)
 		{
-			CreateArmor(null, script_info.objects[v27], 1, spine_2);
-			CreateArmor(null, script_info.objects[v27], 0, point[2]);					
+			CreateArmor(null, script_info.objects[bow_index], 1, spine_2);
+			CreateArmor(null, script_info.objects[bow_index], 0, point[2]);					
 		}
 		
-		if(script_info.objects[v21].value[0] || v21 == 0)
+		if(script_info.objects[helmet_index].value[0] || helmet_index == 0)
 		{
-			if(!hide && script_info.objects[v22].type2 == 0)
+			if(!hide && script_info.objects[armor_index].type2 == 0)
 			{
-				CreateArmor(script_info.head[v11], null, 0, head);	
+				CreateArmor(script_info.head[head_index], null, 0, head);	
 			}
 		}
 		
-		if(_horse && v28 > 0)
+		if(_horse && horse_index > 0)
 		{
-			if(script_info.objects[v28].objects[0])
+			if(script_info.objects[horse_index].objects[0])
 			{
-				horse = Instantiate(script_info.objects[v28].objects[0]) as Transform;
+				horse = Instantiate(script_info.objects[horse_index].objects[0]) as Transform;
 			}
 			else
 			{
-				horse = Instantiate(Resources.Load(script_info.objects[v28].objects_name[0], typeof(Transform)) ) as Transform;
+				horse = Instantiate(Resources.Load(script_info.objects[horse_index].objects_name[0], typeof(Transform)) ) as Transform;
 			}
 						
 			horse.parent = create_point_horse;
@@ -280,23 +280,23 @@ public class sc_body_screen : MonoBehaviour {
 	
 	public Transform CreateArmor(Transform _object, ClassObject _object_class, int _object_index, Transform _bone)
 	{		
-		Transform aa;
+		Transform prefab;
 		
 		if(_object)
 		{
-			aa = _object;
+			prefab = _object;
 		}
 		else
 			if(_object_class.objects[_object_index])
 			{
-				aa = _object_class.objects[_object_index];
+				prefab = _object_class.objects[_object_index];
 			}
 			else
 			{
-				aa = Resources.Load(_object_class.objects_name[_object_index], typeof(Transform)) as Transform;					
+				prefab = Resources.Load(_object_class.objects_name[_object_index], typeof(Transform)) as Transform;					
 			}
 		
-		Transform item = Instantiate(aa) as Transform;
+		Transform item = Instantiate(prefab) as Transform;
 		item.parent = _bone;
 		
 		item.localPosition = Vector3.zero;
