@@ -194,8 +194,8 @@ public class gwn_units : MonoBehaviour
 			ClassGlobalTypeUnit _unit = global_unit.unit[script_windows.list_index_0];
 			for(int i=0; i<script_info.clan[_unit.clan].units[_unit.type].next_solder.Length; i++)
 			{
-				string text = language.unit_type.language[language.language].text[script_info.clan[_unit.clan].units[script_info.clan[_unit.clan].units[_unit.type].next_solder[i]].name_index]+"-"+script_info.clan[_unit.clan].nation;
-				list_upgrade.names.Add(text);
+				string name = language.unit_type.language[language.language].text[script_info.clan[_unit.clan].units[script_info.clan[_unit.clan].units[_unit.type].next_solder[i]].name_index]+"-"+script_info.clan[_unit.clan].nation;
+				list_upgrade.names.Add(name);
 			}
 			
 			body_screen.gui.active = false;
