@@ -230,12 +230,11 @@ public class gwn_units : MonoBehaviour
 			script_windows.units_recruit = false;
 		}
 		
-		ClassGlobalMapUnit _global_unit = script_windows.global_unit;
-		global_unit = _global_unit;
+		global_unit = script_windows.global_unit;
 		
-		if(_global_unit.unit.Count>0) 
+		if(global_unit.unit.Count>0) 
 		{
-			unit = script_info.clan[_global_unit.unit[0].clan].units[_global_unit.unit[0].type];
+			unit = script_info.clan[global_unit.unit[0].clan].units[global_unit.unit[0].type];
 			body_screen.Activate(true, true, 0);
 			body_screen.CreateUnit(unit, true, true, true, false, true);
 		}
