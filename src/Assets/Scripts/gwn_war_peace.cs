@@ -81,8 +81,8 @@ public class gwn_war_peace : MonoBehaviour
         {
             if (script_info.clan[player_clan].respect[script_info.all_clans[a]] == -1)
             {
-                string text = language.clan_name.language[language.language].text[script_info.clan[script_info.all_clans[a]].index];
-                list.names.Add(text);
+                string name = language.clan_name.language[language.language].text[script_info.clan[script_info.all_clans[a]].index];
+                list.names.Add(name);
                 list.colors.Add(script_info.clan[script_info.all_clans[a]].color);
                 clan.Add(script_info.all_clans[a]);
             }
@@ -99,8 +99,8 @@ public class gwn_war_peace : MonoBehaviour
         {
             if (script_info.clan[player_clan].respect[script_info.all_clans[a]] == 0)
             {
-                string text = language.clan_name.language[language.language].text[script_info.clan[script_info.all_clans[a]].index];
-                list.names.Add(text);
+                string name = language.clan_name.language[language.language].text[script_info.clan[script_info.all_clans[a]].index];
+                list.names.Add(name);
                 list.colors.Add(script_info.clan[script_info.all_clans[a]].color);
                 clan.Add(script_info.all_clans[a]);
             }
