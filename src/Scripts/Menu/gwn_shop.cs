@@ -95,8 +95,7 @@ public class gwn_shop : MonoBehaviour
     public void Activate()
     {
         unit = new ClassGlobalUnit();
-        ClassGlobalUnit SM = script_windows.script_info.clan[0].units[0];
-        unit = Functions.CopyCGU(SM);
+        unit = Functions.CopyCGU(script_windows.script_info.clan[0].units[0]);
         unit.health = 99999; //для того чтобы на экране показать, брони.
         body_screen.Activate(true, true, 0);
         body_screen.CreateUnit(unit, true, true, true, true, false);
