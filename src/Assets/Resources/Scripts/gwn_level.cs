@@ -130,33 +130,33 @@ button_plus[2].enabled = true;
 }
 
 public bool AddHealth(int _num) // увеличить здоровье
-{bool _bool = false;
+{bool added = false;
 if (unit.health < 1000) 
 {unit.health+= _num;
-_bool = true;
-}else return _bool; 
+added = true;
+}else return added; 
 
-return _bool;
+return added;
 }
 
 public bool AddPower(int _num) // увеличить силу
-{bool _bool = false;
+{bool added = false;
 if (unit.power < 100) 
 {unit.power+= _num;
-_bool = true;
-} else return _bool; 
+added = true;
+} else return added; 
 
-return _bool;
+return added;
 }
 
 public bool AddAccuracy(int _num) // увеличить точность
-{bool _bool = false;
+{bool added = false;
 if (unit.accuracy < 100) 
 {unit.accuracy+= _num;
-_bool = true;
-} else return _bool; 
+added = true;
+} else return added; 
 
-return _bool;
+return added;
 }
 
 
