@@ -87,17 +87,17 @@ else
  if ( script_info.objects[ script_windows.object_index].type < 10) // если это снаряжение
 {
 // создаем временную переменную
-int ov = unit.armor[ script_info.objects[script_windows.object_index].type].value[0];
+int old_object = unit.armor[ script_info.objects[script_windows.object_index].type].value[0];
 // изменяем снаряжение юнита
 unit.armor[ script_info.objects[script_windows.object_index].type].value[0] = script_windows.object_index;
 // закрепляем новое снаряжение на теле юнита
 body_screen.CreateUnit(unit, true, true, true,true,true);
 
 // если временная переменная больше 0
-if (ov > 0) 
+if (old_object > 0) 
 {
 // снимая снаряжение - заменяем его в инвентаре
-script_info.inventory[ script_windows.select_index] = ov; 
+script_info.inventory[ script_windows.select_index] = old_object; 
 	// и выбираем в окне инвентаря
 script_windows.SelectObject(0,inventory.objects,  script_windows.select_index);
 }
