@@ -446,7 +446,7 @@ public class sc_global_unit : MonoBehaviour
                     if (global_unit.king == 1 && script_info.clan[global_unit.clan].building.Count > 0)
                     {
                         float temp_screen = (Screen.width + Screen.height) / 60;
-                        rect_king = new Rect((name_pos.x - temp_screen / 2), ((int)Screen.height - name_pos.y) - temp_screen, temp_screen, temp_screen);
+                        rect_king = new Rect((name_pos.x - temp_screen / 2), (Screen.height - name_pos.y) - temp_screen, temp_screen, temp_screen);
                         gui_king = true;
                     }
                     gui_name = true;
