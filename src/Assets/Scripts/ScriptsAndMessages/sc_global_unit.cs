@@ -287,7 +287,7 @@ public class sc_global_unit : MonoBehaviour
         {
         //перемещаемся домой
             Transform target = null;
-            sc_global_unit tr = null;
+            sc_global_unit script_target = null;
             if (global_unit.home > 0) { target = script_game.unit[global_unit.home]; }
             if (!target && script_info.clan[global_unit.clan].building.Count > 0)
             { target = (script_game.unit[script_info.clan[global_unit.clan].building[Random.Range(0, script_info.clan[global_unit.clan].building.Count)]]); }
@@ -303,10 +303,10 @@ public class sc_global_unit : MonoBehaviour
                 }
             }
             if (!target) { RestoreLord(); return; }
-            tr = target.GetComponent<sc_global_unit>();
+            script_target = target.GetComponent<sc_global_unit>();
             transform.position = target.position;
             //Вставляем спор
-            if (!player && script_info.clan[global_unit.clan].respect[tr.global_unit.clan] != -1) { HitUnit(target); }
+            if (!player && script_info.clan[global_unit.clan].respect[script_target.global_unit.clan] != -1) { HitUnit(target); }
 
             //Возаращаем кенга-лорда
             RestoreLord();
