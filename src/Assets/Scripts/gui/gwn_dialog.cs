@@ -60,17 +60,17 @@ public class gwn_dialog : MonoBehaviour
 			{
 				button[i].down_pressed = false;
 				int load_dialog = 0;
-				int index_window = 0;
+				int answer = 0;
 				if(dialog[index].button[i].dialog > 0)
 				{
 					load_dialog = dialog[index].button[i].dialog;	
 				}
 				if(dialog[index].button[i].function > 0)
 				{
-					index_window = script_windows.DialogFunction(dialog[index].button[i].function);
-					if(index_window > 0)
+					answer = script_windows.DialogFunction(dialog[index].button[i].function);
+					if(answer > 0)
 					{
-						load_dialog = index_window;
+						load_dialog = answer;
 					}
 				}
 				if(load_dialog > 0)
