@@ -123,10 +123,10 @@ public class sc_global_move : MonoBehaviour
 
         float local_distance = Vector3.Distance(local_target_position, transform.position);
 
-        int local_index = 0;
-        if(target) local_index = script_target.global_unit.scale;
+        int local_scale = 0;
+        if(target) local_scale = script_target.global_unit.scale;
 
-        if(local_distance < (local_index + local_speed * _delta_time))
+        if(local_distance < (local_scale + local_speed * _delta_time))
         {
             if(have_point)
             {
@@ -138,7 +138,7 @@ public class sc_global_move : MonoBehaviour
                 {
                     Stop();
                     Vector3 local_position = target_position;
-                    local_position += transform.TransformDirection(Vector3.back * local_index);
+                    local_position += transform.TransformDirection(Vector3.back * local_scale);
                     transform.position = local_position;
                     script_unit.HitUnit(target);
                 }
