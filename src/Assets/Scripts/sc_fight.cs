@@ -579,7 +579,7 @@ public class sc_fight : MonoBehaviour
 		fight_sit[0].scr_count = (int)Mathf.Ceil(Mathf.Sqrt(fight_sit[0].count_max));
 
 		fight_sit[0].squad_width = (int)Mathf.Ceil(fight_sit[0].count_max / (fight_sit[0].scr_count / squad_width));
-		fight_sit[0].squad_height = (int)(fight_sit[0].count_max / fight_sit[0].squad_width);
+		fight_sit[0].squad_height = fight_sit[0].count_max / fight_sit[0].squad_width;
 
 		if (FU_all_1.Count > unit_1_scale)
 		{
