@@ -293,41 +293,41 @@ public class sc_fight : MonoBehaviour
 		input_ob.gameObject.SetActive(true);
 
 		int index = Random.Range(0,spawn_combination.Length);
-		int c = Random.Range(0, 2);
+		int player_side = Random.Range(0, 2);
 
 		if (castle)
 		{
-			c = Mathf.Abs(tactic_team - 1);
+			player_side = Mathf.Abs(tactic_team - 1);
 		}
 		else
 		if (near_fight)
 		{
 			index = 0;
-			c = 0;
+			player_side = 0;
 		}
-		int c_ = Mathf.Abs(c - 1);
+		int enemy_side = Mathf.Abs(player_side - 1);
 
-		int color_ = spawn_combination[index].value[c];
-		int color__ = spawn_combination[index].value[c_];
+		int player_spawn = spawn_combination[index].value[player_side];
+		int enemy_spawn = spawn_combination[index].value[enemy_side];
 
-		Transform player_point_ = spawn_unit[color_];
-		Transform enemy_point_ = spawn_unit[color__];
+		Transform player_point = spawn_unit[player_spawn];
+		Transform enemy_point = spawn_unit[enemy_spawn];
 
 		if (near_fight && !castle)
 		{
-			player_point_ = spawn_near_fight[c];
-			enemy_point_ = spawn_near_fight[c_];
+			player_point = spawn_near_fight[player_side];
+			enemy_point = spawn_near_fight[enemy_side];
 		}
 
-		player_point_.eulerAngles = Quaternion.LookRotation(enemy_point_.position - player_point_.position).eulerAngles;
-		enemy_point_.eulerAngles = Quaternion.LookRotation(player_point_.position - enemy_point_.position).eulerAngles;
+		player_point.eulerAngles = Quaternion.LookRotation(enemy_point.position - player_point.position).eulerAngles;
+		enemy_point.eulerAngles = Quaternion.LookRotation(player_point.position - enemy_point.position).eulerAngles;
 
 
 		for (int i = 0; i < script_fi.FU_0.Count; i++)
 		{
 			for (int ii = 0; ii < script_fi.FU_0[i].unit.Count; ii++)
 			{
-				ClassGlobalTypeUnit cgu_ = script_fi.FU_0[i].unit[ii];
+				ClassGlobalTypeUnit global_unit = script_fi.FU_0[i].unit[ii];
 				ClassFU fu = new ClassFU();
 
 				if (i == 0 && ii == 0 )
@@ -335,10 +335,10 @@ public class sc_fight : MonoBehaviour
 					fu.player = true;
 				}
 
-				fu.global_unit = cgu_;
-				fu.point = player_point_;
+				fu.global_unit = global_unit;
+				fu.point = player_point;
 				fu.team = 0;
-				fu.unit = script_info.clan[cgu_.clan].units[cgu_.type];
+				fu.unit = script_info.clan[global_unit.clan].units[global_unit.type];
 				for (int iii = 0; iii < script_fi.FU_0[i].unit[ii].count; iii++)
 				{
 					FU_all_0.Add(fu);
@@ -350,12 +350,12 @@ public class sc_fight : MonoBehaviour
 		{
 			for (int ii = 0; ii < script_fi.FU_1[i].unit.Count; ii++)
 			{
-				ClassGlobalTypeUnit cgu_ = script_fi.FU_1[i].unit[ii];
+				ClassGlobalTypeUnit global_unit = script_fi.FU_1[i].unit[ii];
 				ClassFU fu = new ClassFU();
-				fu.global_unit = cgu_;
-				fu.point = enemy_point_;
+				fu.global_unit = global_unit;
+				fu.point = enemy_point;
 				fu.team = 1;
-				fu.unit = script_info.clan[cgu_.clan].units[cgu_.type];
+				fu.unit = script_info.clan[global_unit.clan].units[global_unit.type];
 				for (int iii = 0; iii < script_fi.FU_1[i].unit[ii].count; iii++)
 				{
 					FU_all_1.Add(fu);
@@ -396,7 +396,7 @@ public class sc_fight : MonoBehaviour
 
 		CreateFightUnits();
 
-		AddCatapults(player_point_, enemy_point_);
+		AddCatapults(player_point, enemy_point);
 
 		CalculateUnits();
 	}
@@ -407,37 +407,37 @@ public class sc_fight : MonoBehaviour
 
 		int index = Random.Range(0, spawn_combination.Length);
 
-		int c = Random.Range(0, 2);
+		int player_side = Random.Range(0, 2);
 
 		if (castle)
 		{
-			c = Mathf.Abs(tactic_team - 1);
+			player_side = Mathf.Abs(tactic_team - 1);
 		}
         else
         if (near_fight)
         {
             index = 0;
-            c = 0;
+            player_side = 0;
         }
 
-		int c_ = Mathf.Abs(c - 1);
+		int enemy_side = Mathf.Abs(player_side - 1);
 
-		int color_ = spawn_combination[index].value[c];
-		int color__ = spawn_combination[index].value[c_];
+		int player_spawn = spawn_combination[index].value[player_side];
+		int enemy_spawn = spawn_combination[index].value[enemy_side];
 
-		Transform player_point_ = spawn_unit[color_];
-		Transform enemy_point_ = spawn_unit[color__];
+		Transform player_point = spawn_unit[player_spawn];
+		Transform enemy_point = spawn_unit[enemy_spawn];
 
 		if (near_fight && !castle)
 		{
-			player_point_ = spawn_near_fight[color_];
-			enemy_point_ = spawn_near_fight[color__];
+			player_point = spawn_near_fight[player_spawn];
+			enemy_point = spawn_near_fight[enemy_spawn];
 		}
 
         if (rotate_points)
         {
-            player_point_.eulerAngles = Quaternion.LookRotation(enemy_point_.position - player_point_.position).eulerAngles;
-            enemy_point_.eulerAngles = Quaternion.LookRotation(player_point_.position - enemy_point_.position).eulerAngles;
+            player_point.eulerAngles = Quaternion.LookRotation(enemy_point.position - player_point.position).eulerAngles;
+            enemy_point.eulerAngles = Quaternion.LookRotation(player_point.position - enemy_point.position).eulerAngles;
         }
 
 		for (int i = 0; i < _count_0; i++)
@@ -490,7 +490,7 @@ public class sc_fight : MonoBehaviour
 			}
 			else
 			{
-				fu.point = spawn_unit[color_];
+				fu.point = spawn_unit[player_spawn];
 			}
 
 			fu.team = 0;
@@ -536,7 +536,7 @@ public class sc_fight : MonoBehaviour
 			}
 			else
 			{
-				fu.point = spawn_unit[color__];
+				fu.point = spawn_unit[enemy_spawn];
 			}
 
 			fu.team = 1;
