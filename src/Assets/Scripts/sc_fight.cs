@@ -208,23 +208,23 @@ public class sc_fight : MonoBehaviour
 			fight_timer++;
 			if (fight_timer >= fight_timer_max)
 			{
-				ClassFU tf = FU[0];
-				ClassFS fs = fight_sit[tf.team];
+				ClassFU fu = FU[0];
+				ClassFS fs = fight_sit[fu.team];
 
-				float step_ = step;
+				float team_step = step;
 
-				if (castle && tf.team == tactic_team)
+				if (castle && fu.team == tactic_team)
 				{
-					step_ = step_castle;
+					team_step = step_castle;
 				}
 
-				Vector2 vec = new Vector2((fs.squad_width * step_) / 2, (fs.squad_height * step_) / 2);
+				Vector2 half_size = new Vector2((fs.squad_width * team_step) / 2, (fs.squad_height * team_step) / 2);
 
-				Vector3 pos = tf.point.TransformPoint(new Vector3(fs.pos.x * step_, 0, -fs.pos.y * step_) + new Vector3(-vec.x, 0, vec.y)); ;
+				Vector3 pos = fu.point.TransformPoint(new Vector3(fs.pos.x * team_step, 0, -fs.pos.y * team_step) + new Vector3(-half_size.x, 0, half_size.y)); ;
 
-				if (!tf.catapult)
+				if (!fu.catapult)
 				{
-					pos += new Vector3(Random.Range(-step_ / 2f, step_ / 2f), 0, Random.Range(-step_ / 2f, step_ / 2f));
+					pos += new Vector3(Random.Range(-team_step / 2f, team_step / 2f), 0, Random.Range(-team_step / 2f, team_step / 2f));
 				}
 
 				RaycastHit hit;
@@ -234,17 +234,17 @@ public class sc_fight : MonoBehaviour
 					pos = hit.point;
 				}
 
-				if (tf.catapult)
+				if (fu.catapult)
 				{
-					Transform catapult = Instantiate(script_info.objects[tf.catapult_index].objects[0], pos, tf.point.rotation) as Transform;
-					catapult.GetComponent<sc_siege>().team = tf.team;
+					Transform catapult = Instantiate(script_info.objects[fu.catapult_index].objects[0], pos, fu.point.rotation) as Transform;
+					catapult.GetComponent<sc_siege>().team = fu.team;
 				}
 
 				else
 
-				if (!tf.catapult)
+				if (!fu.catapult)
 				{
-					Transform unit = script_game.CreateUnit(tf.unit, 0, 0, pos, tf.point.eulerAngles, tf.player, tf.team);
+					Transform unit = script_game.CreateUnit(fu.unit, 0, 0, pos, fu.point.eulerAngles, fu.player, fu.team);
 
 					sc_man_new man = unit.GetComponent<sc_man_new>();
 					sc_bot_new bot = null;
@@ -256,7 +256,7 @@ public class sc_fight : MonoBehaviour
 					}
 
 					man.script_fight = this;
-					man.fight_unit = tf;
+					man.fight_unit = fu;
 
 					if (castle && bot)
 					{
