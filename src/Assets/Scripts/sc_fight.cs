@@ -778,25 +778,25 @@ public class sc_fight : MonoBehaviour
 	{
 		if (script_fi)
 		{
-			for (int tf = 0; tf < script_fi.FU_0.Count; tf++)
+			for (int n = 0; n < script_fi.FU_0.Count; n++)
 			{
-				for (int i = 0; i < script_fi.FU_0[tf].unit.Count; i++)
+				for (int i = 0; i < script_fi.FU_0[n].unit.Count; i++)
 				{
-					if (script_fi.FU_0[tf].unit[i].count <= 0)
+					if (script_fi.FU_0[n].unit[i].count <= 0)
 					{
-						script_fi.FU_0[tf].unit.RemoveAt(i);
+						script_fi.FU_0[n].unit.RemoveAt(i);
 						i--;
 					}
  				}
 			}
 
-			for (int tf = 0; tf < script_fi.FU_1.Count; tf++)
+			for (int n = 0; n < script_fi.FU_1.Count; n++)
 			{
-				for (int i = 0; i < script_fi.FU_1[tf].unit.Count; i++)
+				for (int i = 0; i < script_fi.FU_1[n].unit.Count; i++)
 				{
-					if (script_fi.FU_1[tf].unit[i].count <= 0)
+					if (script_fi.FU_1[n].unit[i].count <= 0)
 					{
-						script_fi.FU_1[tf].unit.RemoveAt(i);
+						script_fi.FU_1[n].unit.RemoveAt(i);
 						i--;
 					}
 				}
@@ -894,21 +894,21 @@ public class sc_fight : MonoBehaviour
 			script_fi.booty.active = true;
 		}
 
-		for (int i0 = 0; i0 < script_fi.FU_0.Count; i0++)
+		for (int i = 0; i < script_fi.FU_0.Count; i++)
 		{
-			ClassGlobalMapUnit gmu_ = script_fi.FU_0[i0];
-			if (gmu_.unit.Count <= 0)
+			ClassGlobalMapUnit map_unit = script_fi.FU_0[i];
+			if (map_unit.unit.Count <= 0)
 			{
-				PlayerPrefs.SetInt("start_loss" + gmu_.index, script_fi.FU_1[Random.Range(0, script_fi.FU_1.Count)].index);
+				PlayerPrefs.SetInt("start_loss" + map_unit.index, script_fi.FU_1[Random.Range(0, script_fi.FU_1.Count)].index);
 			}
 		}
 
-		for (int i1 = 0; i1 < script_fi.FU_1.Count; i1++)
+		for (int i = 0; i < script_fi.FU_1.Count; i++)
 		{
-			ClassGlobalMapUnit gmu_ = script_fi.FU_1[i1];
-			if (gmu_.unit.Count <= 0)
+			ClassGlobalMapUnit map_unit = script_fi.FU_1[i];
+			if (map_unit.unit.Count <= 0)
 			{
-				PlayerPrefs.SetInt("start_loss" + gmu_.index, script_fi.FU_0[Random.Range(0, script_fi.FU_0.Count)].index);
+				PlayerPrefs.SetInt("start_loss" + map_unit.index, script_fi.FU_0[Random.Range(0, script_fi.FU_0.Count)].index);
 			}
 		}
 
@@ -941,22 +941,22 @@ public class sc_fight : MonoBehaviour
 
 	public void LoadCastleOpt()
 	{
-		Transform ap_ = transform.FindChild("defence_points").FindChild("point_archer");
-		Transform sp_ = transform.FindChild("defence_points").FindChild("point_sworder");
-		Transform sa_ = transform.FindChild("defence_points").FindChild("point_attack");
+		Transform point_archer = transform.FindChild("defence_points").FindChild("point_archer");
+		Transform point_sworder = transform.FindChild("defence_points").FindChild("point_sworder");
+		Transform point_attack = transform.FindChild("defence_points").FindChild("point_attack");
 
 		points_archer.Clear();
 		points_sworder.Clear();
 		points_attack.Clear();
 
-		for (int i = 0; i < ap_.childCount; i++)
+		for (int i = 0; i < point_archer.childCount; i++)
 		{
-			points_archer.Add(ap_.GetChild(i).position);
+			points_archer.Add(point_archer.GetChild(i).position);
 		}
 
-		for (int i = 0; i < sp_.childCount; i++)
+		for (int i = 0; i < point_sworder.childCount; i++)
 		{
-			Vector3 pos = sp_.GetChild(i).position;
+			Vector3 pos = point_sworder.GetChild(i).position;
 
 			RaycastHit hit;
 			if (Physics.Raycast(pos, Vector3.down, out hit, 10))
@@ -968,9 +968,9 @@ public class sc_fight : MonoBehaviour
 			points_sworder.Add(pos);
 		}
 
-		for (int i = 0; i < sa_.childCount; i++)
+		for (int i = 0; i < point_attack.childCount; i++)
 		{
-			Vector3 pos = sa_.GetChild(i).position;
+			Vector3 pos = point_attack.GetChild(i).position;
 
 			RaycastHit hit;
 			if (Physics.Raycast(pos, Vector3.down, out hit, 10))
