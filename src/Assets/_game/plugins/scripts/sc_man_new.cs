@@ -537,13 +537,13 @@ public class sc_man_new : MonoBehaviour
         hit_horse = false;
     }
 
-    void SetHorse(bool _index)
+    void SetHorse(bool _horse)
     {
-        animator.SetBool("horse", _index);
-        collider.isTrigger = _index;
-        rigidbody.isKinematic = _index;
-        if (!_index) KickFalse();
-        if (_index) { hit_distance = 1; target_height = 0.8f; }
+        animator.SetBool("horse", _horse);
+        collider.isTrigger = _horse;
+        rigidbody.isKinematic = _horse;
+        if (!_horse) KickFalse();
+        if (_horse) { hit_distance = 1; target_height = 0.8f; }
         else { hit_distance = 0.7f; target_height = 1.3f; }
     }
 
