@@ -449,12 +449,12 @@ public class sc_man_new : MonoBehaviour
               script_game.layer_mask_kick);
             if (ray && hit.distance < weapon_current.info.info[1] + hit_distance)
             {
-                float dist_horse = 2;
-                if (script_horse) dist_horse = 2 + script_horse.rigidbody.velocity.magnitude;
+                float power_plus = 2;
+                if (script_horse) power_plus = 2 + script_horse.rigidbody.velocity.magnitude;
                 if (hit.transform == enemy)
                 {
                     script_enemy.Hit(weapon_current.info.info[0] +
-                      power * dist_horse, hit.point, weapon_current.info.physic_material,
+                      power * power_plus, hit.point, weapon_current.info.physic_material,
                       this, _hit);
                     result = true;
                 }
@@ -466,7 +466,7 @@ public class sc_man_new : MonoBehaviour
                         if (shorse.team != team)
                         {
                             shorse.Damage(weapon_current.info.info[0] +
-                              power * dist_horse, weapon_current.info.physic_material);
+                              power * power_plus, weapon_current.info.physic_material);
                             result = true;
                         }
                     }
