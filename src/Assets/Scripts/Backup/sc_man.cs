@@ -153,9 +153,9 @@ public class sc_man : MonoBehaviour
 					speed_temp = 1;
 				}
 				
-				Vector3 veco = transform.TransformDirection (direction) * speed * 3;
+				Vector3 velocity = transform.TransformDirection (direction) * speed * 3;
 				
-				transform.rigidbody.velocity = new Vector3 (veco.x, transform.rigidbody.velocity.y, veco.z);
+				transform.rigidbody.velocity = new Vector3 (velocity.x, transform.rigidbody.velocity.y, velocity.z);
 				
 				RotateTo (rotation);
 				direction = Vector3.Lerp (direction, direction_temp, 10 * Time.deltaTime);
@@ -255,8 +255,8 @@ public class sc_man : MonoBehaviour
 					    && anim_state.IsName ("attack_" + attack_num) && !kick)
 					{
 						weapon_current.temp_object.gameObject.SetActive (false);
-						Quaternion rotationo = Quaternion.LookRotation (target_position - (transform.position + new Vector3 (0, 1.5f, 0)));
-						Vector3 eulerangles = rotationo.eulerAngles;
+						Quaternion shot_rotation = Quaternion.LookRotation (target_position - (transform.position + new Vector3 (0, 1.5f, 0)));
+						Vector3 eulerangles = shot_rotation.eulerAngles;
 						script_game.AttackArcher (null, transform.position + new Vector3 (0, 1.5f, 0), eulerangles, (int)weapon_current.info.info [0] * 5 + accuracy + power, accuracy, 0);
 						BowShootSound ();
 						kick = true;
