@@ -868,8 +868,7 @@ public class sc_man : MonoBehaviour
 	Vector3 LocalVelocity (Vector3 _vel, Vector3 _rot)
 	{
 		Vector3 localRot = (Quaternion.FromToRotation (Vector3.forward, _vel)).eulerAngles - _rot;
-		Vector3 localVel = Direction (localRot);
-		return localVel;
+		return Direction (localRot);
 	}
 	
 	///////////////////////////////////////
