@@ -69,7 +69,7 @@ public class win_fight_loss : MonoBehaviour {
 	}
 	//Подсчет потерь
 	private void CalculateLoss(ClassAutoFightUnit _unit) {
-		int b = 0;
+		int count_loss = 0;
 		//Очищаем листы
 		list_0.Reset();
 		list_1.Reset();
@@ -79,8 +79,8 @@ public class win_fight_loss : MonoBehaviour {
 				ClassGlobalTypeUnit _unit0 = _unit.unit_0[i]; 
 				bool _exit = false;
 				for(int j = 0; j < loss_unit.unit_0.Count; j++) {
-					b++;
-					if(b > 100000) {
+					count_loss++;
+					if(count_loss > 100000) {
 						Debug.Log("Error0");
 						return;
 					}
@@ -106,8 +106,8 @@ public class win_fight_loss : MonoBehaviour {
 				ClassGlobalTypeUnit _unit0 = _unit.unit_1[i]; 
 				bool _exit = false;
 				for(int j = 0; j < loss_unit.unit_1.Count; j++) {
-					b++;
-					if(b > 100000) {
+					count_loss++;
+					if(count_loss > 100000) {
 						Debug.Log("Error1");
 						return;
 					}
@@ -128,21 +128,21 @@ public class win_fight_loss : MonoBehaviour {
 			}
 		}
 		//Пересчитываем
-		int _num0 = 0;
+		int _count_0 = 0;
 		for(int i = 0; i < loss_unit.unit_0.Count; i++) {
 			ClassGlobalTypeUnit _unit0 = loss_unit.unit_0[i];
 			string _s = script_info.clan[_unit0.clan].units[_unit0.type].name + "(" + _unit0.count + ")";
 			list_0.names.Add(_s);
-			_num0 += _unit0.count;
+			_count_0 += _unit0.count;
 		}
-		lab_loss_0.text = language.gwn_other.language[language.language].text[9] + " (" + _num0 + ")"; //Клананы
-		int _num1 = 0;
+		lab_loss_0.text = language.gwn_other.language[language.language].text[9] + " (" + _count_0 + ")"; //Клананы
+		int _count_1 = 0;
 		for(int i = 0; i < loss_unit.unit_1.Count; i++) {
 			ClassGlobalTypeUnit _unit0 = loss_unit.unit_1[i];
 			string _s = script_info.clan[_unit0.clan].units[_unit0.type].name + "(" + _unit0.count + ")";
 			list_1.names.Add(_s);
-			_num1 += _unit0.count;
+			_count_1 += _unit0.count;
 		}
-		lab_loss_1.text = language.gwn_other.language[language.language].text[10] + " (" + _num1 + ")"; //Клананы
+		lab_loss_1.text = language.gwn_other.language[language.language].text[10] + " (" + _count_1 + ")"; //Клананы
 	}
 }
