@@ -126,8 +126,8 @@ public class win_fight_units : MonoBehaviour {
 			}
 			script_windows.SelectList(0);
 		}
-		int _num = Random.Range(0, 2);
-		if(script_fight.can_bow && _num == 0) {
+		int _rand = Random.Range(0, 2);
+		if(script_fight.can_bow && _rand == 0) {
 			script_fight.bow = true;
 		}
 		else {
