@@ -129,8 +129,8 @@ public class sc_castle : MonoBehaviour
             {
                 if (script_fi.tower[a] != 0)
                 {
-                    Transform scr_tw = Instantiate(towers[script_fi.tower[a]], tower_point[a].position, tower_point[a].rotation) as Transform;
-                    scr_tw.GetComponent<sc_tower>().SetTower(type_castle[2], material_body, material_roof, script_fight.tactic_team);
+                    Transform new_tower = Instantiate(towers[script_fi.tower[a]], tower_point[a].position, tower_point[a].rotation) as Transform;
+                    new_tower.GetComponent<sc_tower>().SetTower(type_castle[2], material_body, material_roof, script_fight.tactic_team);
                 }
             }
         }
@@ -141,8 +141,8 @@ public class sc_castle : MonoBehaviour
             {
                 for (int a = 0; a < tower_point.Length; a++)
                 {
-                    Transform scr_tw = Instantiate(towers[tower], tower_point[a].position, tower_point[a].rotation) as Transform;
-                    scr_tw.GetComponent<sc_tower>().SetTower(1, material_body, material_roof, script_fight.tactic_team);
+                    Transform new_tower = Instantiate(towers[tower], tower_point[a].position, tower_point[a].rotation) as Transform;
+                    new_tower.GetComponent<sc_tower>().SetTower(1, material_body, material_roof, script_fight.tactic_team);
                 }
             }
         }
