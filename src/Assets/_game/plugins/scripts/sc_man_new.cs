@@ -185,10 +185,10 @@ public class sc_man_new : MonoBehaviour
         }
         else
         {
-            Vector3 tr = Quaternion.Slerp(_transform.rotation,
+            Vector3 angles = Quaternion.Slerp(_transform.rotation,
               Quaternion.Euler(0, _rotation, 0),
               rotation_speed * Time.deltaTime).eulerAngles;
-            _transform.eulerAngles = new Vector3(_transform.eulerAngles.x, tr.y,
+            _transform.eulerAngles = new Vector3(_transform.eulerAngles.x, angles.y,
               _transform.eulerAngles.z);
         }
     }
