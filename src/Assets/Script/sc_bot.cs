@@ -140,9 +140,9 @@ public class sc_bot : MonoBehaviour {
 					}
 					if(script_man_enemy.can_attack && distance<script_man_enemy.weapon_current.info.info[1]+1.5f && Vector3.Angle(enemy.TransformDirection(Vector3.forward),_transform.position-enemy.position)<20){
 						if(!script_man.defence && !defence){
-							int a =  UnityEngine.Random.Range(0,100);
+							int rand =  UnityEngine.Random.Range(0,100);
 							defence = true;
-							if(a<=script_man.defence_num){
+							if(rand<=script_man.defence_num){
 								script_man.Defence(false);
 								can_attack = true;
 							}
