@@ -208,23 +208,23 @@ public class sc_fight : MonoBehaviour
 			fight_timer++;
 			if (fight_timer >= fight_timer_max)
 			{
-				ClassFU tf = FU[0];
-				ClassFS fs = fight_sit[tf.team];
+				ClassFU fu = FU[0];
+				ClassFS fs = fight_sit[fu.team];
 
-				float step_ = step;
+				float team_step = step;
 
-				if (castle && tf.team == tactic_team)
+				if (castle && fu.team == tactic_team)
 				{
-					step_ = step_castle;
+					team_step = step_castle;
 				}
 
-				Vector2 vec = new Vector2((fs.squad_width * step_) / 2, (fs.squad_height * step_) / 2);
+				Vector2 half_size = new Vector2((fs.squad_width * team_step) / 2, (fs.squad_height * team_step) / 2);
 
-				Vector3 pos = tf.point.TransformPoint(new Vector3(fs.pos.x * step_, 0, -fs.pos.y * step_) + new Vector3(-vec.x, 0, vec.y)); ;
+				Vector3 pos = fu.point.TransformPoint(new Vector3(fs.pos.x * team_step, 0, -fs.pos.y * team_step) + new Vector3(-half_size.x, 0, half_size.y)); ;
 
-				if (!tf.catapult)
+				if (!fu.catapult)
 				{
-					pos += new Vector3(Random.Range(-step_ / 2f, step_ / 2f), 0, Random.Range(-step_ / 2f, step_ / 2f));
+					pos += new Vector3(Random.Range(-team_step / 2f, team_step / 2f), 0, Random.Range(-team_step / 2f, team_step / 2f));
 				}
 
 				RaycastHit hit;
@@ -234,17 +234,17 @@ public class sc_fight : MonoBehaviour
 					pos = hit.point;
 				}
 
-				if (tf.catapult)
+				if (fu.catapult)
 				{
-					Transform catapult = Instantiate(script_info.objects[tf.catapult_index].objects[0], pos, tf.point.rotation) as Transform;
-					catapult.GetComponent<sc_siege>().team = tf.team;
+					Transform catapult = Instantiate(script_info.objects[fu.catapult_index].objects[0], pos, fu.point.rotation) as Transform;
+					catapult.GetComponent<sc_siege>().team = fu.team;
 				}
 
 				else
 
-				if (!tf.catapult)
+				if (!fu.catapult)
 				{
-					Transform unit = script_game.CreateUnit(tf.unit, 0, 0, pos, tf.point.eulerAngles, tf.player, tf.team);
+					Transform unit = script_game.CreateUnit(fu.unit, 0, 0, pos, fu.point.eulerAngles, fu.player, fu.team);
 
 					sc_man_new man = unit.GetComponent<sc_man_new>();
 					sc_bot_new bot = null;
@@ -256,7 +256,7 @@ public class sc_fight : MonoBehaviour
 					}
 
 					man.script_fight = this;
-					man.fight_unit = tf;
+					man.fight_unit = fu;
 
 					if (castle && bot)
 					{
@@ -293,41 +293,41 @@ public class sc_fight : MonoBehaviour
 		input_ob.gameObject.SetActive(true);
 
 		int index = Random.Range(0,spawn_combination.Length);
-		int c = Random.Range(0, 2);
+		int player_side = Random.Range(0, 2);
 
 		if (castle)
 		{
-			c = Mathf.Abs(tactic_team - 1);
+			player_side = Mathf.Abs(tactic_team - 1);
 		}
 		else
 		if (near_fight)
 		{
 			index = 0;
-			c = 0;
+			player_side = 0;
 		}
-		int c_ = Mathf.Abs(c - 1);
+		int enemy_side = Mathf.Abs(player_side - 1);
 
-		int color_ = spawn_combination[index].value[c];
-		int color__ = spawn_combination[index].value[c_];
+		int player_spawn = spawn_combination[index].value[player_side];
+		int enemy_spawn = spawn_combination[index].value[enemy_side];
 
-		Transform player_point_ = spawn_unit[color_];
-		Transform enemy_point_ = spawn_unit[color__];
+		Transform player_point = spawn_unit[player_spawn];
+		Transform enemy_point = spawn_unit[enemy_spawn];
 
 		if (near_fight && !castle)
 		{
-			player_point_ = spawn_near_fight[c];
-			enemy_point_ = spawn_near_fight[c_];
+			player_point = spawn_near_fight[player_side];
+			enemy_point = spawn_near_fight[enemy_side];
 		}
 
-		player_point_.eulerAngles = Quaternion.LookRotation(enemy_point_.position - player_point_.position).eulerAngles;
-		enemy_point_.eulerAngles = Quaternion.LookRotation(player_point_.position - enemy_point_.position).eulerAngles;
+		player_point.eulerAngles = Quaternion.LookRotation(enemy_point.position - player_point.position).eulerAngles;
+		enemy_point.eulerAngles = Quaternion.LookRotation(player_point.position - enemy_point.position).eulerAngles;
 
 
 		for (int i = 0; i < script_fi.FU_0.Count; i++)
 		{
 			for (int ii = 0; ii < script_fi.FU_0[i].unit.Count; ii++)
 			{
-				ClassGlobalTypeUnit cgu_ = script_fi.FU_0[i].unit[ii];
+				ClassGlobalTypeUnit global_unit = script_fi.FU_0[i].unit[ii];
 				ClassFU fu = new ClassFU();
 
 				if (i == 0 && ii == 0 )
@@ -335,10 +335,10 @@ public class sc_fight : MonoBehaviour
 					fu.player = true;
 				}
 
-				fu.global_unit = cgu_;
-				fu.point = player_point_;
+				fu.global_unit = global_unit;
+				fu.point = player_point;
 				fu.team = 0;
-				fu.unit = script_info.clan[cgu_.clan].units[cgu_.type];
+				fu.unit = script_info.clan[global_unit.clan].units[global_unit.type];
 				for (int iii = 0; iii < script_fi.FU_0[i].unit[ii].count; iii++)
 				{
 					FU_all_0.Add(fu);
@@ -350,12 +350,12 @@ public class sc_fight : MonoBehaviour
 		{
 			for (int ii = 0; ii < script_fi.FU_1[i].unit.Count; ii++)
 			{
-				ClassGlobalTypeUnit cgu_ = script_fi.FU_1[i].unit[ii];
+				ClassGlobalTypeUnit global_unit = script_fi.FU_1[i].unit[ii];
 				ClassFU fu = new ClassFU();
-				fu.global_unit = cgu_;
-				fu.point = enemy_point_;
+				fu.global_unit = global_unit;
+				fu.point = enemy_point;
 				fu.team = 1;
-				fu.unit = script_info.clan[cgu_.clan].units[cgu_.type];
+				fu.unit = script_info.clan[global_unit.clan].units[global_unit.type];
 				for (int iii = 0; iii < script_fi.FU_1[i].unit[ii].count; iii++)
 				{
 					FU_all_1.Add(fu);
@@ -396,7 +396,7 @@ public class sc_fight : MonoBehaviour
 
 		CreateFightUnits();
 
-		AddCatapults(player_point_, enemy_point_);
+		AddCatapults(player_point, enemy_point);
 
 		CalculateUnits();
 	}
@@ -407,37 +407,37 @@ public class sc_fight : MonoBehaviour
 
 		int index = Random.Range(0, spawn_combination.Length);
 
-		int c = Random.Range(0, 2);
+		int player_side = Random.Range(0, 2);
 
 		if (castle)
 		{
-			c = Mathf.Abs(tactic_team - 1);
+			player_side = Mathf.Abs(tactic_team - 1);
 		}
         else
         if (near_fight)
         {
             index = 0;
-            c = 0;
+            player_side = 0;
         }
 
-		int c_ = Mathf.Abs(c - 1);
+		int enemy_side = Mathf.Abs(player_side - 1);
 
-		int color_ = spawn_combination[index].value[c];
-		int color__ = spawn_combination[index].value[c_];
+		int player_spawn = spawn_combination[index].value[player_side];
+		int enemy_spawn = spawn_combination[index].value[enemy_side];
 
-		Transform player_point_ = spawn_unit[color_];
-		Transform enemy_point_ = spawn_unit[color__];
+		Transform player_point = spawn_unit[player_spawn];
+		Transform enemy_point = spawn_unit[enemy_spawn];
 
 		if (near_fight && !castle)
 		{
-			player_point_ = spawn_near_fight[color_];
-			enemy_point_ = spawn_near_fight[color__];
+			player_point = spawn_near_fight[player_spawn];
+			enemy_point = spawn_near_fight[enemy_spawn];
 		}
 
         if (rotate_points)
         {
-            player_point_.eulerAngles = Quaternion.LookRotation(enemy_point_.position - player_point_.position).eulerAngles;
-            enemy_point_.eulerAngles = Quaternion.LookRotation(player_point_.position - enemy_point_.position).eulerAngles;
+            player_point.eulerAngles = Quaternion.LookRotation(enemy_point.position - player_point.position).eulerAngles;
+            enemy_point.eulerAngles = Quaternion.LookRotation(player_point.position - enemy_point.position).eulerAngles;
         }
 
 		for (int i = 0; i < _count_0; i++)
@@ -490,7 +490,7 @@ public class sc_fight : MonoBehaviour
 			}
 			else
 			{
-				fu.point = spawn_unit[color_];
+				fu.point = spawn_unit[player_spawn];
 			}
 
 			fu.team = 0;
@@ -536,7 +536,7 @@ public class sc_fight : MonoBehaviour
 			}
 			else
 			{
-				fu.point = spawn_unit[color__];
+				fu.point = spawn_unit[enemy_spawn];
 			}
 
 			fu.team = 1;
@@ -579,7 +579,7 @@ public class sc_fight : MonoBehaviour
 		fight_sit[0].scr_count = (int)Mathf.Ceil(Mathf.Sqrt(fight_sit[0].count_max));
 
 		fight_sit[0].squad_width = (int)Mathf.Ceil(fight_sit[0].count_max / (fight_sit[0].scr_count / squad_width));
-		fight_sit[0].squad_height = (int)(fight_sit[0].count_max / fight_sit[0].squad_width);
+		fight_sit[0].squad_height = fight_sit[0].count_max / fight_sit[0].squad_width;
 
 		if (FU_all_1.Count > unit_1_scale)
 		{
@@ -778,25 +778,25 @@ public class sc_fight : MonoBehaviour
 	{
 		if (script_fi)
 		{
-			for (int tf = 0; tf < script_fi.FU_0.Count; tf++)
+			for (int n = 0; n < script_fi.FU_0.Count; n++)
 			{
-				for (int i = 0; i < script_fi.FU_0[tf].unit.Count; i++)
+				for (int i = 0; i < script_fi.FU_0[n].unit.Count; i++)
 				{
-					if (script_fi.FU_0[tf].unit[i].count <= 0)
+					if (script_fi.FU_0[n].unit[i].count <= 0)
 					{
-						script_fi.FU_0[tf].unit.RemoveAt(i);
+						script_fi.FU_0[n].unit.RemoveAt(i);
 						i--;
 					}
  				}
 			}
 
-			for (int tf = 0; tf < script_fi.FU_1.Count; tf++)
+			for (int n = 0; n < script_fi.FU_1.Count; n++)
 			{
-				for (int i = 0; i < script_fi.FU_1[tf].unit.Count; i++)
+				for (int i = 0; i < script_fi.FU_1[n].unit.Count; i++)
 				{
-					if (script_fi.FU_1[tf].unit[i].count <= 0)
+					if (script_fi.FU_1[n].unit[i].count <= 0)
 					{
-						script_fi.FU_1[tf].unit.RemoveAt(i);
+						script_fi.FU_1[n].unit.RemoveAt(i);
 						i--;
 					}
 				}
@@ -894,21 +894,21 @@ public class sc_fight : MonoBehaviour
 			script_fi.booty.active = true;
 		}
 
-		for (int i0 = 0; i0 < script_fi.FU_0.Count; i0++)
+		for (int i = 0; i < script_fi.FU_0.Count; i++)
 		{
-			ClassGlobalMapUnit gmu_ = script_fi.FU_0[i0];
-			if (gmu_.unit.Count <= 0)
+			ClassGlobalMapUnit map_unit = script_fi.FU_0[i];
+			if (map_unit.unit.Count <= 0)
 			{
-				PlayerPrefs.SetInt("start_loss" + gmu_.index, script_fi.FU_1[Random.Range(0, script_fi.FU_1.Count)].index);
+				PlayerPrefs.SetInt("start_loss" + map_unit.index, script_fi.FU_1[Random.Range(0, script_fi.FU_1.Count)].index);
 			}
 		}
 
-		for (int i1 = 0; i1 < script_fi.FU_1.Count; i1++)
+		for (int i = 0; i < script_fi.FU_1.Count; i++)
 		{
-			ClassGlobalMapUnit gmu_ = script_fi.FU_1[i1];
-			if (gmu_.unit.Count <= 0)
+			ClassGlobalMapUnit map_unit = script_fi.FU_1[i];
+			if (map_unit.unit.Count <= 0)
 			{
-				PlayerPrefs.SetInt("start_loss" + gmu_.index, script_fi.FU_0[Random.Range(0, script_fi.FU_0.Count)].index);
+				PlayerPrefs.SetInt("start_loss" + map_unit.index, script_fi.FU_0[Random.Range(0, script_fi.FU_0.Count)].index);
 			}
 		}
 
@@ -941,22 +941,22 @@ public class sc_fight : MonoBehaviour
 
 	public void LoadCastleOpt()
 	{
-		Transform ap_ = transform.FindChild("defence_points").FindChild("point_archer");
-		Transform sp_ = transform.FindChild("defence_points").FindChild("point_sworder");
-		Transform sa_ = transform.FindChild("defence_points").FindChild("point_attack");
+		Transform point_archer = transform.FindChild("defence_points").FindChild("point_archer");
+		Transform point_sworder = transform.FindChild("defence_points").FindChild("point_sworder");
+		Transform point_attack = transform.FindChild("defence_points").FindChild("point_attack");
 
 		points_archer.Clear();
 		points_sworder.Clear();
 		points_attack.Clear();
 
-		for (int i = 0; i < ap_.childCount; i++)
+		for (int i = 0; i < point_archer.childCount; i++)
 		{
-			points_archer.Add(ap_.GetChild(i).position);
+			points_archer.Add(point_archer.GetChild(i).position);
 		}
 
-		for (int i = 0; i < sp_.childCount; i++)
+		for (int i = 0; i < point_sworder.childCount; i++)
 		{
-			Vector3 pos = sp_.GetChild(i).position;
+			Vector3 pos = point_sworder.GetChild(i).position;
 
 			RaycastHit hit;
 			if (Physics.Raycast(pos, Vector3.down, out hit, 10))
@@ -968,9 +968,9 @@ public class sc_fight : MonoBehaviour
 			points_sworder.Add(pos);
 		}
 
-		for (int i = 0; i < sa_.childCount; i++)
+		for (int i = 0; i < point_attack.childCount; i++)
 		{
-			Vector3 pos = sa_.GetChild(i).position;
+			Vector3 pos = point_attack.GetChild(i).position;
 
 			RaycastHit hit;
 			if (Physics.Raycast(pos, Vector3.down, out hit, 10))

@@ -185,10 +185,10 @@ public class sc_man_new : MonoBehaviour
         }
         else
         {
-            Vector3 tr = Quaternion.Slerp(_transform.rotation,
+            Vector3 angles = Quaternion.Slerp(_transform.rotation,
               Quaternion.Euler(0, _rotation, 0),
               rotation_speed * Time.deltaTime).eulerAngles;
-            _transform.eulerAngles = new Vector3(_transform.eulerAngles.x, tr.y,
+            _transform.eulerAngles = new Vector3(_transform.eulerAngles.x, angles.y,
               _transform.eulerAngles.z);
         }
     }
@@ -449,12 +449,12 @@ public class sc_man_new : MonoBehaviour
               script_game.layer_mask_kick);
             if (ray && hit.distance < weapon_current.info.info[1] + hit_distance)
             {
-                float dist_horse = 2;
-                if (script_horse) dist_horse = 2 + script_horse.rigidbody.velocity.magnitude;
+                float power_plus = 2;
+                if (script_horse) power_plus = 2 + script_horse.rigidbody.velocity.magnitude;
                 if (hit.transform == enemy)
                 {
                     script_enemy.Hit(weapon_current.info.info[0] +
-                      power * dist_horse, hit.point, weapon_current.info.physic_material,
+                      power * power_plus, hit.point, weapon_current.info.physic_material,
                       this, _hit);
                     result = true;
                 }
@@ -466,7 +466,7 @@ public class sc_man_new : MonoBehaviour
                         if (shorse.team != team)
                         {
                             shorse.Damage(weapon_current.info.info[0] +
-                              power * dist_horse, weapon_current.info.physic_material);
+                              power * power_plus, weapon_current.info.physic_material);
                             result = true;
                         }
                     }
@@ -537,13 +537,13 @@ public class sc_man_new : MonoBehaviour
         hit_horse = false;
     }
 
-    void SetHorse(bool _index)
+    void SetHorse(bool _horse)
     {
-        animator.SetBool("horse", _index);
-        collider.isTrigger = _index;
-        rigidbody.isKinematic = _index;
-        if (!_index) KickFalse();
-        if (_index) { hit_distance = 1; target_height = 0.8f; }
+        animator.SetBool("horse", _horse);
+        collider.isTrigger = _horse;
+        rigidbody.isKinematic = _horse;
+        if (!_horse) KickFalse();
+        if (_horse) { hit_distance = 1; target_height = 0.8f; }
         else { hit_distance = 0.7f; target_height = 1.3f; }
     }
 
