@@ -8,7 +8,7 @@ using UnityEngine;
 // that the player walks into.
 public static class TownScenes
 {
-    // windows.window[N] (jobs-town-fight.md section 2)
+    // windows.window[N]
     static readonly Type[] window = {
         typeof(win_level), typeof(win_training), typeof(win_entrance), typeof(win_armorman), typeof(win_shop), typeof(win_inventory),
         typeof(win_armorman), typeof(win_sale), typeof(win_menu), typeof(win_home), typeof(win_sleep), typeof(win_sleep_time),
