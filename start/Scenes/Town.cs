@@ -176,7 +176,7 @@ public static class TownScenes
     static void Show(Component c, string field, int row = 0)
     {
         Make.Place(c.transform.Find(field), 0.4f, 0.45f + row * 0.1f, 0.2f, 0.075f);
-        ((Behaviour)c.transform.Find(field).GetComponent<MonoBehaviour>()).enabled = false;
+        c.transform.Find(field).GetComponent<MonoBehaviour>().enabled = false;
     }
 
     // home: sleep, the chest and the backpack at the bed, food from the servant
@@ -355,7 +355,7 @@ public static class TownScenes
             "lab_solders", "but_squad", "but_spec_next", "but_spec_back", "but_restart" };
         for (int i = 0; i < top.Length; i++) Make.Place(go.transform.Find(top[i]), i < 4 ? 0.02f + i * 0.2f : 2, 0.02f, 0.18f, 0.05f);
         foreach (string name in new[] { "lab_money_add", "lab_cross_hit", "health_horse", "bar_wanted", "lab_solders", "but_squad" })
-            ((Behaviour)go.transform.Find(name).GetComponent<MonoBehaviour>()).enabled = false;
+            go.transform.Find(name).GetComponent<MonoBehaviour>().enabled = false;
         go.transform.Find("lab_money_add").gameObject.AddComponent<AudioSource>();
 
         // the windows and the HUD's buttons along the bottom: level, inventory, menu, health, map; the windows that
