@@ -25,7 +25,7 @@ public class win_health : MonoBehaviour {
 		bar[1].text = script_player.satiety/10 + "/" + script_player.satiety_max/10;
 		bar[1].count_1 = script_player.satiety;
 		bar[1].count_0 = script_player.satiety_max;
-		bar[2].text = (int)(script_player.stamina/10) + "/" + script_player.stamina_max/10;
+		bar[2].text = script_player.stamina/10 + "/" + script_player.stamina_max/10;
 		bar[2].count_1 = script_player.stamina;
 		bar[2].count_0 = script_player.stamina_max;
 		//Тексты
