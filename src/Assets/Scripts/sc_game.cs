@@ -301,7 +301,7 @@ public class sc_game : MonoBehaviour
 		
 		Transform ob = null;
 		
-		if((bool)script_info.objects[body_ran].objects[0])
+		if(script_info.objects[body_ran].objects[0])
         {
 			ob = Instantiate(script_info.objects[body_ran].objects[0], _pos, Quaternion.Euler(_rot)) as Transform;
         }
