@@ -86,8 +86,7 @@ public class win_shop : MonoBehaviour {
 		Time.timeScale = 1;
 		
 		unit = new ClassGlobalUnit();
-		ClassGlobalUnit _unit = script_windows.script_info.clan[0].units[0];
-		unit = Functions.CopyCGU(_unit);
+		unit = Functions.CopyCGU(script_windows.script_info.clan[0].units[0]);
 		unit.health = 99999;
 		body_screen.gameObject.SetActive(true);
 		body_screen.CreateUnit(unit, true, true, true, true, false);
