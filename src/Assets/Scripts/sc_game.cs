@@ -307,10 +307,10 @@ public class sc_game : MonoBehaviour
         }
         else
         {
-            Transform ldd = Resources.Load(script_info.objects[body_ran].objects_name[0], typeof(Transform)) as Transform;
-            ob = Instantiate(ldd) as Transform;
+            Transform prefab = Resources.Load(script_info.objects[body_ran].objects_name[0], typeof(Transform)) as Transform;
+            ob = Instantiate(prefab) as Transform;
             
-            script_info.objects[body_ran].objects[0] = ldd;
+            script_info.objects[body_ran].objects[0] = prefab;
             
             ob.position = _pos;
 		    ob.eulerAngles = _rot;
