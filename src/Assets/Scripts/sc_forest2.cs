@@ -104,20 +104,20 @@ public class sc_forest2 : MonoBehaviour
 
 	void DestroyAnimals()
 	{
-		foreach (Transform ao in animals.ToArray())
+		foreach (Transform animal in animals.ToArray())
 		{
-			if (!ao)
+			if (!animal)
 			{
 				continue;
 			}
 
-			float distance = Vector3.Distance(camera_transform.position, ao.position);
+			float distance = Vector3.Distance(camera_transform.position, animal.position);
 
 			if (distance > create_distance + 50)
 			{
-				animals.Remove(ao);
-				script_game.animals.Remove(ao);
-				Destroy(ao.gameObject);
+				animals.Remove(animal);
+				script_game.animals.Remove(animal);
+				Destroy(animal.gameObject);
 			}
 		}
 	}
