@@ -547,16 +547,16 @@ public class sc_player : MonoBehaviour
         if (script_man.weapon_current.type == 1) beforeDist = 60f;
         enemy = null;
         sc_man_new script_enemy;
-        foreach (Transform item in script_game.team_units[script_man.team_enemy]._transform)
+        foreach (Transform unit in script_game.team_units[script_man.team_enemy]._transform)
         {
-            script_enemy = item.GetComponent<sc_man_new>();
-            if (item != player && !script_enemy.death && script_enemy.team != script_man.team)
+            script_enemy = unit.GetComponent<sc_man_new>();
+            if (unit != player && !script_enemy.death && script_enemy.team != script_man.team)
             {
-                bool check = Physics.Linecast(player.position + new Vector3(0, 1.5f, 0), item.position + new Vector3(0, 1.5f, 0), out hit, script_game.layer_mask_kick);
-                distance = Vector3.Distance(player.position, item.position);
+                bool check = Physics.Linecast(player.position + new Vector3(0, 1.5f, 0), unit.position + new Vector3(0, 1.5f, 0), out hit, script_game.layer_mask_kick);
+                distance = Vector3.Distance(player.position, unit.position);
                 if (script_man.weapon_current.type == 1 || script_man.weapon_current.type == 0)
                 {
-                    Vector3 up_face = Quaternion.LookRotation(item.position - player.position).eulerAngles;
+                    Vector3 up_face = Quaternion.LookRotation(unit.position - player.position).eulerAngles;
                     if (script_man.horse)
                     {
                         enemy_angle = Functions.AngleSingle180Abs(up_face.y - camera_child.eulerAngles.y);
@@ -566,13 +566,13 @@ public class sc_player : MonoBehaviour
                         enemy_angle = Functions.AngleSingle180Abs(up_face.y - _camera.eulerAngles.y);
                     }
                 }
-                if (check && hit.transform.root == item)
+                if (check && hit.transform.root == unit)
                 {
                     if ((script_man.weapon_current.type == 1 && distance < beforeDist && enemy_angle < search_angle) || (script_man.weapon_current.type == 0 && distance < beforeDist && enemy_angle < 30f))
                     {
                         beforeDist = distance;
                         search_angle = enemy_angle;
-                        enemy_target = item;
+                        enemy_target = unit;
                     }
                 }
             }
