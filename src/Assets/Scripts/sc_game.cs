@@ -301,16 +301,16 @@ public class sc_game : MonoBehaviour
 		
 		Transform ob = null;
 		
-		if((bool)script_info.objects[body_ran].objects[0])
+		if(script_info.objects[body_ran].objects[0])
         {
 			ob = Instantiate(script_info.objects[body_ran].objects[0], _pos, Quaternion.Euler(_rot)) as Transform;
         }
         else
         {
-            Transform ldd = Resources.Load(script_info.objects[body_ran].objects_name[0], typeof(Transform)) as Transform;
-            ob = Instantiate(ldd) as Transform;
+            Transform prefab = Resources.Load(script_info.objects[body_ran].objects_name[0], typeof(Transform)) as Transform;
+            ob = Instantiate(prefab) as Transform;
             
-            script_info.objects[body_ran].objects[0] = ldd;
+            script_info.objects[body_ran].objects[0] = prefab;
             
             ob.position = _pos;
 		    ob.eulerAngles = _rot;
