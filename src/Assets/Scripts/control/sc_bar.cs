@@ -31,12 +31,12 @@ public class sc_bar : MonoBehaviour {
 		
 	private Vector2 GetSize(){//Rect of size.
 	Vector3 _s = transform.localScale;
-		Vector2 _pixel = new Vector2((int)(Screen.width/2), (int)(Screen.height/2));
+		Vector2 _pixel = new Vector2(Screen.width/2, Screen.height/2);
 		return new Vector2(_pixel.x*_s.x, _pixel.y*_s.y);
 	}
 	private Vector2 GetSize1(){//Rect of size.
 	Vector3 _s = transform.localScale;
-		Vector2 _pixel = new Vector2((int)(Screen.width/2), (int)(Screen.height/2));
+		Vector2 _pixel = new Vector2(Screen.width/2, Screen.height/2);
 		return new Vector2(_pixel.x*_s.x/count_0*count_1, _pixel.y*_s.y);
 	}
 }
