@@ -17,11 +17,11 @@ public class sc_bar : MonoBehaviour {
 			GUI.DrawTexture(GetPixelInset(true), texture_1);
 		}
 	}
-	private Rect GetPixelInset(bool _index){
+	private Rect GetPixelInset(bool _fill){
 		Vector2 _center = GetCenter();
 		Vector2 _size = GetSize();
-		if(_index){
-			_size = GetSize1();}
+		if(_fill){
+			_size = GetFillSize();}
 		return new Rect(_center.x, _center.y, _size.x, _size.y);
 	}	
 	private Vector2 GetCenter(){//Rect of center,pointer of center on Screen.
@@ -34,7 +34,7 @@ public class sc_bar : MonoBehaviour {
 		Vector2 _pixel = new Vector2(Screen.width/2, Screen.height/2);
 		return new Vector2(_pixel.x*_s.x, _pixel.y*_s.y);
 	}
-	private Vector2 GetSize1(){//Rect of size.
+	private Vector2 GetFillSize(){//Rect of size.
 	Vector3 _s = transform.localScale;
 		Vector2 _pixel = new Vector2(Screen.width/2, Screen.height/2);
 		return new Vector2(_pixel.x*_s.x/count_0*count_1, _pixel.y*_s.y);
