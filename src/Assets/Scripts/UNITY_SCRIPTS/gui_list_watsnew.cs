@@ -89,40 +89,40 @@ public class gui_list_watsnew : MonoBehaviour
                                                         );
 		
 		temp_pos = 0;
-		float m = temp_size.y*0.15f;
-		float s = temp_size.y*0.05f;
+		float line_height = temp_size.y*0.15f;
+		float margin = temp_size.y*0.05f;
 		for (int i = 0; i < element.Length; i++)
 		{
 			int j = element.Length - 1 - i;
 			
-			temp_pos += m/2;
+			temp_pos += line_height/2;
 			for (int k = 0; k < element[j].text.Length; k++)
 			{
-				temp_pos += m;
+				temp_pos += line_height;
 				string text_temp = element[j].text[k].text;
 				if (element[j].text[k].type >= 0)
 				{
 					text_temp = text.language[language.language].text[element[j].text[k].type];
 				}
-				GUI.Label(new Rect(0, temp_pos - m, temp_size.x, temp_slot_size.y), text_temp, gui_style_text);
+				GUI.Label(new Rect(0, temp_pos - line_height, temp_size.x, temp_slot_size.y), text_temp, gui_style_text);
 			}
 			
-			int hor = (int)Mathf.Ceil((float)element[j].armor.Length/(float)scale);
-			int cc = 0;
-			for (int k = 0; k < hor; k++)
+			int rows = (int)Mathf.Ceil((float)element[j].armor.Length/(float)scale);
+			int n = 0;
+			for (int k = 0; k < rows; k++)
 			{
 				for (int l = 0; l < scale; l++)
 				{
 					GUI.Box(new Rect(temp_slot_scale*l, temp_pos + temp_slot_scale*k, temp_slot_scale, temp_slot_scale), string.Empty);
-					if (cc < element[j].armor.Length && element[j].armor[cc])
+					if (n < element[j].armor.Length && element[j].armor[n])
 					{
-						GUI.DrawTexture(new Rect(temp_slot_scale*l + s/2, s/2 + (temp_pos + temp_slot_scale*k), temp_slot_scale - s, temp_slot_scale - s), element[j].armor[cc]);
+						GUI.DrawTexture(new Rect(temp_slot_scale*l + margin/2, margin/2 + (temp_pos + temp_slot_scale*k), temp_slot_scale - margin, temp_slot_scale - margin), element[j].armor[n]);
 					}
-					cc++;
+					n++;
 				}
 			}
 			
-			temp_pos += hor*temp_slot_scale;
+			temp_pos += rows*temp_slot_scale;
 		}
 		
 		if (gui_style_text != null)
