@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 #pragma warning disable 0649
-public class ClassWNEText : object
+public class ClassWNEText
 {
 	public string text;
 	public int type = -1;
@@ -11,7 +11,7 @@ public class ClassWNEText : object
 
 [System.Serializable]
 #pragma warning disable 0649
-public class ClassWhatsNewElement : object
+public class ClassWhatsNewElement
 {
 	public float version;
 	public Texture2D[] armor;
