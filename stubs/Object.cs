@@ -30,8 +30,7 @@ namespace UnityEngine
         public static Object Instantiate(Object original) { return Serializer.Instantiate(original); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            Object clone = Serializer.Instantiate(original, position, rotation);
-            return clone;
+            return Serializer.Instantiate(original, position, rotation);
         }
         public static void Destroy(Object obj) { Destroy(obj, 0); }
         public static void Destroy(Object obj, float t) { if (!(obj is null)) Engine.destroy_queue.Add(new Engine.Doomed { obj = obj, due = Time.time + t }); }
