@@ -6,7 +6,7 @@ using Xunit;
 // Every test drives the one engine: none runs beside another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The controls, helpers and the weather clock that the jobs rest on.
+// The controls, helpers and the weather clock that the game rests on.
 public class ControlsTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The global map's fights, booty, oath, lords and crown, played as the start plays them (issue 10, jobs J13-J21, J28).
+// The global map's fights, booty, oath, lords and crown, played as the start plays them.
 // A new game in Rus: the army stands in Moscow (200 520) with Ivan Grozny, Rus's king; Derbent, the bandits' small
 // castle, at 400 560; Istanbul, the Ottoman Empire's castle, at 1080 520.
 public class MapKingTests
