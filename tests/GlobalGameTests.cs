@@ -26,7 +26,7 @@ public class GlobalGameTests
             windows.script_game = game;
             windows.window = new Transform[47];
             windows.window_sit = new ClassGWSit[47];
-            for (int i = 0; i < 47; i++)
+            for (int i = 0; i < windows.window.Length; i++)
             {
                 windows.window[i] = new GameObject("window" + i).transform;
                 windows.window_sit[i] = new ClassGWSit();
