@@ -60,32 +60,32 @@ public class sc_body : MonoBehaviour {
 		camera_index=_camera;				
 		
 		
-		int v11 = 1;
+		int head_index = 1;
 		if(_unit.body.Length >0)
 		{
-			v11 = _unit.body[0].value[Random.Range(0, _unit.body[0].value.Length)];
+			head_index = _unit.body[0].value[Random.Range(0, _unit.body[0].value.Length)];
 		}
-		int v12 = 1;
+		int hair_index = 1;
 		if(_unit.body.Length >0)
 		{
-			v12 = _unit.body[1].value[Random.Range(0, _unit.body[1].value.Length)];
+			hair_index = _unit.body[1].value[Random.Range(0, _unit.body[1].value.Length)];
 		}		
 		
-		int v21 = _unit.armor[0].value[Random.Range(0, _unit.armor[0].value.Length)];
-		int v22 = _unit.armor[1].value[Random.Range(0, _unit.armor[1].value.Length)];
-		int v23 = _unit.armor[2].value[Random.Range(0, _unit.armor[2].value.Length)];
-		int v24 = _unit.armor[3].value[Random.Range(0, _unit.armor[3].value.Length)];
-		int v26 = _unit.armor[4].value[Random.Range(0, _unit.armor[4].value.Length)];
-		int v27 = _unit.armor[5].value[Random.Range(0, _unit.armor[5].value.Length)];
+		int helmet_index = _unit.armor[0].value[Random.Range(0, _unit.armor[0].value.Length)];
+		int armor_index = _unit.armor[1].value[Random.Range(0, _unit.armor[1].value.Length)];
+		int boots_index = _unit.armor[2].value[Random.Range(0, _unit.armor[2].value.Length)];
+		int shield_index = _unit.armor[3].value[Random.Range(0, _unit.armor[3].value.Length)];
+		int weapon_index = _unit.armor[4].value[Random.Range(0, _unit.armor[4].value.Length)];
+		int bow_index = _unit.armor[5].value[Random.Range(0, _unit.armor[5].value.Length)];
 		
-		if(v22 == 0)
+		if(armor_index == 0)
 		{
-			v22=100;
+			armor_index=100;
 		}
 		
-		if(v23 == 0)
+		if(boots_index == 0)
 		{
-			v23=101;
+			boots_index=101;
 		}
 		
 		if(unit)
@@ -93,55 +93,55 @@ public class sc_body : MonoBehaviour {
 			Destroy(unit.gameObject);
 		}
 
-		unit = Instantiate(script_info.objects[v22].objects[0], create_point.position, create_point.rotation) as Transform;
+		unit = Instantiate(script_info.objects[armor_index].objects[0], create_point.position, create_point.rotation) as Transform;
 		unit.parent = transform;
 		FindBones(unit);
 		
 		CreateArmor(script_info.hand[0], hand_l);
 		CreateArmor(script_info.hand[1], hand_r);		
 		
-		if(v21 > 0)
+		if(helmet_index > 0)
 		{
-			CreateArmor(script_info.objects[v21].objects[0], head);		
+			CreateArmor(script_info.objects[helmet_index].objects[0], head);		
 		}
 		else
-			if(v12 > 0)
+			if(hair_index > 0)
 			{
-				Transform _object = CreateArmor(script_info.hair[v12], head);
+				Transform _object = CreateArmor(script_info.hair[hair_index], head);
 				Color color = script_game.color_hair[Random.Range(0, script_game.color_hair.Length)];
 				
 				_object.GetChild(0).renderer.material.color = color;
 				_object.GetChild(1).renderer.material.color = color;
 			}
 	
-		CreateArmor(script_info.objects[v23].objects[0], foot_l);		
-		CreateArmor(script_info.objects[v23].objects[1], foot_r);	
+		CreateArmor(script_info.objects[boots_index].objects[0], foot_l);		
+		CreateArmor(script_info.objects[boots_index].objects[1], foot_r);	
 		
-		if(_shield && v24 > 0)
+		if(_shield && shield_index > 0)
 		{
-			CreateArmor(script_info.objects[v24].objects[0], fofearm_l);					
+			CreateArmor(script_info.objects[shield_index].objects[0], fofearm_l);					
 		}
 		
 		
-		if(_sword && v26 > 0 && script_info.objects[v26].type2 != 2)
+		if(_sword && weapon_index > 0 && script_info.objects[weapon_index].type2 != 2)
 		{
-			CreateArmor(script_info.objects[v26].objects[0], point[0]);					
+			CreateArmor(script_info.objects[weapon_index].objects[0], point[0]);					
 		}
 		else
-			if(_sword && v26 > 0)
+			if(_sword && weapon_index > 0)
 			{
-				CreateArmor(script_info.objects[v26].objects[0], point[1]);					
+				CreateArmor(script_info.objects[weapon_index].objects[0], point[1]);					
 			}
 			
-		if(_bow && v27 > 0)
+		if(_bow && bow_index > 0)
 		{
-			CreateArmor(script_info.objects[v27].objects[1], spine_2);
-			CreateArmor(script_info.objects[v27].objects[0], point[2]);					
+			CreateArmor(script_info.objects[bow_index].objects[1], spine_2);
+			CreateArmor(script_info.objects[bow_index].objects[0], point[2]);					
 		}
 
-		if(script_info.objects[v21].value[0] || v21 == 0)
+		if(script_info.objects[helmet_index].value[0] || helmet_index == 0)
 		{
-			CreateArmor(script_info.head[v11], head);	
+			CreateArmor(script_info.head[head_index], head);	
 		}
 		
 		unit.localScale = new Vector3(10, 10, 10);
