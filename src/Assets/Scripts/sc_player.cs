@@ -518,11 +518,11 @@ public class sc_player : MonoBehaviour
             script_minimap.target = null;
         }
     }
-    public void SetHorse(bool _index)
+    public void SetHorse(bool _horse)
     {
-        horse = _index;
-        script_camera.look_target = _index;
-        if (_index)
+        horse = _horse;
+        script_camera.look_target = _horse;
+        if (_horse)
         {
             joystick.min_magnitude = 0f;
         }
@@ -532,7 +532,7 @@ public class sc_player : MonoBehaviour
             _camera.localEulerAngles += new Vector3(0f, script_camera.lt_angle, 0f);
             script_camera.lt_angle = 0f;
         }
-        health_horse.enabled = _index;
+        health_horse.enabled = _horse;
     }
     void FindEnemy()
     {

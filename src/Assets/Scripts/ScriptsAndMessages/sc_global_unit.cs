@@ -253,11 +253,11 @@ public class sc_global_unit : MonoBehaviour
         script_game.HitUnit(this, _unit.GetComponent<sc_global_unit>());
     }
     //-------------------------Вставляем компоненты---------------------------------
-    public void ActivateComponents(bool _index)
+    public void ActivateComponents(bool _activate)
     {
-        if(GetComponent<sc_global_move>()) { GetComponent<sc_global_move>().enabled = _index; }
-        if(GetComponent<sc_global_bot>()) { GetComponent<sc_global_bot>().enabled = _index; }
-        ActivateName(_index);
+        if(GetComponent<sc_global_move>()) { GetComponent<sc_global_move>().enabled = _activate; }
+        if(GetComponent<sc_global_bot>()) { GetComponent<sc_global_bot>().enabled = _activate; }
+        ActivateName(_activate);
         
     }
     //------------------------Вставляем компоненты---------------------------------
